@@ -1,0 +1,433 @@
+using System;
+using PropertyMS.DAL;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace PropertyMS.Setting
+{
+    partial class StockSelectManage
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StockSelectManage));
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.cmbStock = new System.Windows.Forms.ComboBox();
+            this.ChkShow0 = new System.Windows.Forms.CheckBox();
+            this.btnsele = new System.Windows.Forms.Button();
+            this.txtsele = new System.Windows.Forms.TextBox();
+            this.btnexport = new System.Windows.Forms.Button();
+            this.btnclose = new System.Windows.Forms.Button();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.dtgv = new System.Windows.Forms.DataGridView();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.刷新ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.导出全部ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.关闭ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lblpagetitle = new System.Windows.Forms.Label();
+            this.btnlastpage = new System.Windows.Forms.Button();
+            this.btnnextpage = new System.Windows.Forms.Button();
+            this.btnfirstpage = new System.Windows.Forms.Button();
+            this.btnprepage = new System.Windows.Forms.Button();
+            this.ndpageCurrent = new System.Windows.Forms.NumericUpDown();
+            this.btnjump = new System.Windows.Forms.Button();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.TreeCommunity = new System.Windows.Forms.TreeView();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dtgv)).BeginInit();
+            this.contextMenuStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.ndpageCurrent)).BeginInit();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBox1.Controls.Add(this.cmbStock);
+            this.groupBox1.Controls.Add(this.ChkShow0);
+            this.groupBox1.Controls.Add(this.btnsele);
+            this.groupBox1.Controls.Add(this.txtsele);
+            this.groupBox1.Controls.Add(this.btnexport);
+            this.groupBox1.Controls.Add(this.btnclose);
+            this.groupBox1.Location = new System.Drawing.Point(5, 0);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(815, 60);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            // 
+            // cmbStock
+            // 
+            this.cmbStock.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cmbStock.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbStock.DropDownWidth = 120;
+            this.cmbStock.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmbStock.FormattingEnabled = true;
+            this.cmbStock.ItemHeight = 17;
+            this.cmbStock.Location = new System.Drawing.Point(541, 23);
+            this.cmbStock.Name = "cmbStock";
+            this.cmbStock.Size = new System.Drawing.Size(100, 25);
+            this.cmbStock.TabIndex = 17;
+            // 
+            // ChkShow0
+            // 
+            this.ChkShow0.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.ChkShow0.AutoSize = true;
+            this.ChkShow0.Checked = true;
+            this.ChkShow0.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ChkShow0.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.ChkShow0.Location = new System.Drawing.Point(445, 24);
+            this.ChkShow0.Name = "ChkShow0";
+            this.ChkShow0.Size = new System.Drawing.Size(92, 24);
+            this.ChkShow0.TabIndex = 13;
+            this.ChkShow0.Text = "显示0库存";
+            this.ChkShow0.UseVisualStyleBackColor = true;
+            this.ChkShow0.CheckedChanged += new System.EventHandler(this.ChkShow0_CheckedChanged);
+            // 
+            // btnsele
+            // 
+            this.btnsele.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnsele.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnsele.Image = global::PropertyMS.Properties.Resources.按钮查询;
+            this.btnsele.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnsele.Location = new System.Drawing.Point(742, 22);
+            this.btnsele.Name = "btnsele";
+            this.btnsele.Size = new System.Drawing.Size(65, 27);
+            this.btnsele.TabIndex = 1;
+            this.btnsele.Text = "查询";
+            this.btnsele.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnsele.UseVisualStyleBackColor = true;
+            this.btnsele.Click += new System.EventHandler(this.btnsele_Click);
+            // 
+            // txtsele
+            // 
+            this.txtsele.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtsele.BackColor = System.Drawing.Color.White;
+            this.txtsele.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtsele.Location = new System.Drawing.Point(642, 23);
+            this.txtsele.Multiline = true;
+            this.txtsele.Name = "txtsele";
+            this.txtsele.Size = new System.Drawing.Size(100, 25);
+            this.txtsele.TabIndex = 12;
+            this.txtsele.Enter += new System.EventHandler(this.txtsele_Enter);
+            this.txtsele.Leave += new System.EventHandler(this.txtsele_Leave);
+            // 
+            // btnexport
+            // 
+            this.btnexport.Enabled = false;
+            this.btnexport.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnexport.Image = global::PropertyMS.Properties.Resources.按钮导出;
+            this.btnexport.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnexport.Location = new System.Drawing.Point(5, 22);
+            this.btnexport.Name = "btnexport";
+            this.btnexport.Size = new System.Drawing.Size(65, 27);
+            this.btnexport.TabIndex = 4;
+            this.btnexport.Text = "导出";
+            this.btnexport.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnexport.UseVisualStyleBackColor = true;
+            this.btnexport.Click += new System.EventHandler(this.btnexport_Click);
+            // 
+            // btnclose
+            // 
+            this.btnclose.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnclose.Image = global::PropertyMS.Properties.Resources.按钮关闭;
+            this.btnclose.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnclose.Location = new System.Drawing.Point(75, 22);
+            this.btnclose.Name = "btnclose";
+            this.btnclose.Size = new System.Drawing.Size(65, 27);
+            this.btnclose.TabIndex = 5;
+            this.btnclose.Text = "关闭";
+            this.btnclose.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnclose.UseVisualStyleBackColor = true;
+            this.btnclose.Click += new System.EventHandler(this.btnclose_Click);
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBox2.Controls.Add(this.dtgv);
+            this.groupBox2.Location = new System.Drawing.Point(208, 50);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new System.Drawing.Size(612, 465);
+            this.groupBox2.TabIndex = 1;
+            this.groupBox2.TabStop = false;
+            // 
+            // dtgv
+            // 
+            this.dtgv.AllowUserToAddRows = false;
+            this.dtgv.AllowUserToDeleteRows = false;
+            this.dtgv.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dtgv.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dtgv.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
+            this.dtgv.BackgroundColor = System.Drawing.Color.White;
+            this.dtgv.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.dtgv.ContextMenuStrip = this.contextMenuStrip1;
+            this.dtgv.Location = new System.Drawing.Point(5, 15);
+            this.dtgv.Name = "dtgv";
+            this.dtgv.ReadOnly = true;
+            this.dtgv.RowTemplate.Height = 23;
+            this.dtgv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dtgv.Size = new System.Drawing.Size(602, 445);
+            this.dtgv.TabIndex = 0;
+            this.dtgv.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dtgv_CellMouseDown);
+            this.dtgv.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dtgv_DataBindingComplete);
+            this.dtgv.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dtgv_RowPostPaint);
+            // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.刷新ToolStripMenuItem,
+            this.toolStripSeparator4,
+            this.导出全部ToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.关闭ToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new System.Drawing.Size(135, 88);
+            // 
+            // 刷新ToolStripMenuItem
+            // 
+            this.刷新ToolStripMenuItem.Name = "刷新ToolStripMenuItem";
+            this.刷新ToolStripMenuItem.Size = new System.Drawing.Size(134, 24);
+            this.刷新ToolStripMenuItem.Text = "刷新";
+            this.刷新ToolStripMenuItem.Click += new System.EventHandler(this.刷新ToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(131, 6);
+            // 
+            // 导出全部ToolStripMenuItem
+            // 
+            this.导出全部ToolStripMenuItem.Enabled = false;
+            this.导出全部ToolStripMenuItem.Name = "导出全部ToolStripMenuItem";
+            this.导出全部ToolStripMenuItem.Size = new System.Drawing.Size(134, 24);
+            this.导出全部ToolStripMenuItem.Text = "导出全部";
+            this.导出全部ToolStripMenuItem.Click += new System.EventHandler(this.导出全部ToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(131, 6);
+            // 
+            // 关闭ToolStripMenuItem
+            // 
+            this.关闭ToolStripMenuItem.Name = "关闭ToolStripMenuItem";
+            this.关闭ToolStripMenuItem.Size = new System.Drawing.Size(134, 24);
+            this.关闭ToolStripMenuItem.Text = "关闭";
+            this.关闭ToolStripMenuItem.Click += new System.EventHandler(this.关闭ToolStripMenuItem_Click);
+            // 
+            // lblpagetitle
+            // 
+            this.lblpagetitle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblpagetitle.AutoSize = true;
+            this.lblpagetitle.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.lblpagetitle.Location = new System.Drawing.Point(8, 522);
+            this.lblpagetitle.Name = "lblpagetitle";
+            this.lblpagetitle.Size = new System.Drawing.Size(211, 20);
+            this.lblpagetitle.TabIndex = 2;
+            this.lblpagetitle.Text = "共 0 条数据，每页 0 条，共 0 页";
+            // 
+            // btnlastpage
+            // 
+            this.btnlastpage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnlastpage.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnlastpage.Location = new System.Drawing.Point(765, 519);
+            this.btnlastpage.Name = "btnlastpage";
+            this.btnlastpage.Size = new System.Drawing.Size(50, 27);
+            this.btnlastpage.TabIndex = 7;
+            this.btnlastpage.Text = "尾页";
+            this.btnlastpage.UseVisualStyleBackColor = true;
+            this.btnlastpage.Click += new System.EventHandler(this.btnlastpage_Click);
+            // 
+            // btnnextpage
+            // 
+            this.btnnextpage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnnextpage.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnnextpage.Location = new System.Drawing.Point(709, 519);
+            this.btnnextpage.Name = "btnnextpage";
+            this.btnnextpage.Size = new System.Drawing.Size(50, 27);
+            this.btnnextpage.TabIndex = 8;
+            this.btnnextpage.Text = "后页";
+            this.btnnextpage.UseVisualStyleBackColor = true;
+            this.btnnextpage.Click += new System.EventHandler(this.btnnextpage_Click);
+            // 
+            // btnfirstpage
+            // 
+            this.btnfirstpage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnfirstpage.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnfirstpage.Location = new System.Drawing.Point(536, 519);
+            this.btnfirstpage.Name = "btnfirstpage";
+            this.btnfirstpage.Size = new System.Drawing.Size(50, 27);
+            this.btnfirstpage.TabIndex = 10;
+            this.btnfirstpage.Text = "首页";
+            this.btnfirstpage.UseVisualStyleBackColor = true;
+            this.btnfirstpage.Click += new System.EventHandler(this.btnfirstpage_Click);
+            // 
+            // btnprepage
+            // 
+            this.btnprepage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnprepage.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnprepage.Location = new System.Drawing.Point(592, 519);
+            this.btnprepage.Name = "btnprepage";
+            this.btnprepage.Size = new System.Drawing.Size(50, 27);
+            this.btnprepage.TabIndex = 9;
+            this.btnprepage.Text = "前页";
+            this.btnprepage.UseVisualStyleBackColor = true;
+            this.btnprepage.Click += new System.EventHandler(this.btnprepage_Click);
+            // 
+            // ndpageCurrent
+            // 
+            this.ndpageCurrent.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.ndpageCurrent.Font = new System.Drawing.Font("微软雅黑", 10F);
+            this.ndpageCurrent.Location = new System.Drawing.Point(651, 520);
+            this.ndpageCurrent.Maximum = new decimal(new int[] {
+            999999,
+            0,
+            0,
+            0});
+            this.ndpageCurrent.Name = "ndpageCurrent";
+            this.ndpageCurrent.Size = new System.Drawing.Size(48, 25);
+            this.ndpageCurrent.TabIndex = 13;
+            this.ndpageCurrent.Value = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            // 
+            // btnjump
+            // 
+            this.btnjump.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnjump.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnjump.Location = new System.Drawing.Point(703, 531);
+            this.btnjump.Name = "btnjump";
+            this.btnjump.Size = new System.Drawing.Size(2, 2);
+            this.btnjump.TabIndex = 14;
+            this.btnjump.Text = "跳转隐藏";
+            this.btnjump.UseVisualStyleBackColor = true;
+            this.btnjump.Click += new System.EventHandler(this.btnjump_Click);
+            // 
+            // panel1
+            // 
+            this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left)));
+            this.panel1.Controls.Add(this.TreeCommunity);
+            this.panel1.Location = new System.Drawing.Point(5, 62);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(197, 453);
+            this.panel1.TabIndex = 16;
+            // 
+            // TreeCommunity
+            // 
+            this.TreeCommunity.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.TreeCommunity.BackColor = System.Drawing.Color.White;
+            this.TreeCommunity.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.TreeCommunity.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.TreeCommunity.ForeColor = System.Drawing.SystemColors.WindowText;
+            this.TreeCommunity.FullRowSelect = true;
+            this.TreeCommunity.HideSelection = false;
+            this.TreeCommunity.Indent = 20;
+            this.TreeCommunity.ItemHeight = 30;
+            this.TreeCommunity.Location = new System.Drawing.Point(6, 13);
+            this.TreeCommunity.Name = "TreeCommunity";
+            this.TreeCommunity.Size = new System.Drawing.Size(184, 435);
+            this.TreeCommunity.TabIndex = 3;
+            this.TreeCommunity.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeCommunity_AfterSelect);
+            // 
+            // StockSelectManage
+            // 
+            this.AcceptButton = this.btnjump;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 21F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(825, 550);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.btnjump);
+            this.Controls.Add(this.ndpageCurrent);
+            this.Controls.Add(this.btnfirstpage);
+            this.Controls.Add(this.btnprepage);
+            this.Controls.Add(this.btnnextpage);
+            this.Controls.Add(this.btnlastpage);
+            this.Controls.Add(this.lblpagetitle);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.groupBox2);
+            this.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.MinimumSize = new System.Drawing.Size(825, 550);
+            this.Name = "StockSelectManage";
+            this.Text = "Basic";
+            this.Load += new System.EventHandler(this.UserInfo_Load);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dtgv)).EndInit();
+            this.contextMenuStrip1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ndpageCurrent)).EndInit();
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Label lblpagetitle;
+        private System.Windows.Forms.Button btnexport;
+        private System.Windows.Forms.Button btnclose;
+        private System.Windows.Forms.Button btnlastpage;
+        private System.Windows.Forms.Button btnnextpage;
+        private System.Windows.Forms.Button btnfirstpage;
+        private System.Windows.Forms.Button btnprepage;
+        private System.Windows.Forms.DataGridView dtgv;
+        private System.Windows.Forms.TextBox txtsele;
+        private System.Windows.Forms.Button btnsele;
+        private System.Windows.Forms.NumericUpDown ndpageCurrent;
+        private System.Windows.Forms.Button btnjump;
+        private System.Windows.Forms.CheckBox ChkShow0;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem 刷新ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem 导出全部ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem 关闭ToolStripMenuItem;
+        private ComboBox cmbStock;
+        private Panel panel1;
+        private TreeView TreeCommunity;
+
+    }
+}
