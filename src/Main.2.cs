@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Media;
 using System.Xml.Serialization;
-using PropertyMS.Query;
 using PropertyMS.Setting;
-using PropertyMS.Print;
-using PropertyMS.Water;
-using PropertyMS.Webservice;
 namespace PropertyMS
 {
     public partial class Main : Form

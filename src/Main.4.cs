@@ -1,6 +1,5 @@
 namespace PropertyMS
 {
-    using Interop.grproLib;
     using PropertyMS.DAL;
     using PropertyMS.Properties;
     using Ionic.Zip;
@@ -12,7 +11,6 @@ namespace PropertyMS
     using System.Drawing.Text;
     using System.Security.Cryptography;
     using System.Windows.Forms;
-    using AxInterop.grproLib;
 
     public partial class Main : Form
     {

@@ -48,6 +48,21 @@ namespace PropertyMS
         /// </summary>
         public static Hashtable HP;
 
+        /// <summary>
+        /// 数据库连接字符串（Login 从 App.config 读取）
+        /// </summary>
+        public static string ConStr;
+        /// <summary>
+        /// 客户端版本号
+        /// </summary>
+        public static string SoftVersionCode;
+        /// <summary>
+        /// 注册状态 1-已注册 0-未注册
+        /// </summary>
+        public static string RegStatus;
+        public static string EditionType;
+        public static string DBName;
+
         public string FormTitle;
         public string FormPath;
 
@@ -373,14 +388,21 @@ namespace PropertyMS
         /// called, so handlers attached to the Closing event, such as Main_Closing, are not raised
         /// from here.
         /// </summary>
+        private bool exitConfirmed;
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
+            // Application.Exit() closes this window again (Mono re-enters OnClosing): ask once.
+            if (exitConfirmed)
+            {
+                return;
+            }
             DialogResult dr = MessageBox.Show("确定要退出系统吗?", "提示",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 
             if (dr == DialogResult.Yes)
             {
                 e.Cancel = false;
+                exitConfirmed = true;
                 Application.Exit();
             }
             else

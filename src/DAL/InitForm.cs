@@ -302,7 +302,7 @@ namespace PropertyMS.DAL
         {
             long iCnChar;
 
-            byte[] ZW = System.Text.Encoding.Default.GetBytes(CnChar);
+            byte[] ZW = System.Text.Encoding.GetEncoding(936).GetBytes(CnChar);
             //如果是字母，则直接返回
             if (ZW.Length == 1)
             {

@@ -52,7 +52,7 @@ namespace PropertyMS.DAL
         /// <param name="strSelectCmd">查询语句</param>
         /// <param name="paras">参数</param>
         /// <returns>DataTable</returns>
-        private static DataTable GetDatatable(string strSelectCmd, params SqlParameter[] paras)
+        public static DataTable GetDatatable(string strSelectCmd, params SqlParameter[] paras)
         {
             using (SqlConnection conn = new SqlConnection(connStr))
             {

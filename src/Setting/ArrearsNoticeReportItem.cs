@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using PropertyMS.Model;
 using System.Configuration;
 using PropertyMS.DAL;
 

@@ -1,5 +1,4 @@
 using PropertyMS.DAL;
-using PropertyMS.ReportTemplate;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using PropertyMS.Model;
 using PropertyMS.DAL;
 using PropertyMS.Properties;
 using grproLib;

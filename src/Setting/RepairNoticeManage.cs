@@ -3,8 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using PropertyMS.DAL;
-using PropertyMS.Operate;
-using PropertyMS.Costmanage;
 
 namespace PropertyMS.Setting
 {
