@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace PropertyMS.Tests
+{
+    /// <summary>
+    /// One UI thread with a message loop for every form of the tests; actions run on it through Invoke.
+    /// </summary>
+    public static class Ui
+    {
+        private static Control invoker;
+
+        public static void Start()
+        {
+            if (invoker != null) return;
+            var ready = new ManualResetEvent(false);
+            var t = new Thread(() =>
+            {
+                invoker = new Control();
+                invoker.CreateControl();
+                var h = invoker.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            ready.WaitOne();
+        }
+
+        public static T Get<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            invoker.Invoke((MethodInvoker)(() => { try { result = f(); } catch (Exception e) { error = e; } }));
+            if (error != null) throw new TargetInvocationException(error.Message, error);
+            return result;
+        }
+
+        public static void Run(Action a) { Get(() => { a(); return 0; }); }
+
+        public static IAsyncResult Begin(Action a, Action<Exception> onError)
+        {
+            return invoker.BeginInvoke((MethodInvoker)(() => { try { a(); } catch (Exception e) { onError(e); } }));
+        }
+
+        /// <summary>A control by name anywhere inside the form (call on the UI thread).</summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            var c = parent.Controls.Find(name, true).OfType<T>().FirstOrDefault();
+            if (c == null) throw new ArgumentException(parent.Name + " has no " + typeof(T).Name + " " + name);
+            return c;
+        }
+
+        /// <summary>A field of a form (private or not), e.g. a DataTable or an ID it keeps.</summary>
+        public static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new ArgumentException(o.GetType().Name + " has no field " + name);
+        }
+
+        /// <summary>Calls a method of a form by name, as its event would (handlers take (null, EventArgs.Empty)).</summary>
+        public static object Call(object o, string method, params object[] args)
+        {
+            var m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return m.Invoke(o, args);
+        }
+
+        /// <summary>Opens a page of Main as its buttons do and returns the hosted form.</summary>
+        public static Form OpenPage(Main main, string className, string title)
+        {
+            return Get(() =>
+            {
+                main.openpage(className, title, "PropertyMS.Setting." + className);
+                var tabs = Find<TabControl>(main, "tabControl1");
+                return (Form)tabs.TabPages[className].Controls[0];
+            });
+        }
+    }
+
+    /// <summary>
+    /// Runs an action on the UI thread and answers the modal dialogs it opens: each dialog is given to
+    /// the handler (default: a message box is answered Yes/OK and its text recorded).
+    /// </summary>
+    public static class Dialogs
+    {
+        public static List<string> Run(Action action, Func<Form, bool> handler = null, DialogResult answer = DialogResult.None, int timeoutSeconds = 60)
+        {
+            var texts = new List<string>();
+            Exception error = null;
+            var before = Ui.Get(() => new HashSet<Form>(Application.OpenForms.Cast<Form>()));
+            var handled = new HashSet<Form>();
+            var ar = Ui.Begin(action, e => error = e);
+            var deadline = DateTime.Now.AddSeconds(timeoutSeconds);
+            while (!ar.IsCompleted)
+            {
+                if (DateTime.Now > deadline) throw new TimeoutException("dialog not answered; seen: " + string.Join(" | ", texts));
+                Thread.Sleep(50);
+                Ui.Run(() =>
+                {
+                    foreach (var f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (before.Contains(f) || handled.Contains(f) || !f.Visible || !f.Modal) continue;
+                        handled.Add(f);
+                        if (IsMessageBox(f))
+                        {
+                            texts.Add(MessageText(f));
+                            f.DialogResult = answer != DialogResult.None ? answer : DefaultAnswer(f);
+                        }
+                        else if (handler == null || !handler(f))
+                        {
+                            texts.Add(f.Name);
+                            f.Close();
+                        }
+                    }
+                });
+            }
+            if (error != null) throw new TargetInvocationException(error.Message, error);
+            return texts;
+        }
+
+        private static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
+
+        private static string MessageText(Form f)
+        {
+            foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (fi.FieldType == typeof(string) && fi.Name.Contains("text") && !fi.Name.Contains("caption"))
+                    return (string)fi.GetValue(f);
+            return f.Text;
+        }
+
+        private static DialogResult DefaultAnswer(Form f)
+        {
+            foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (fi.FieldType == typeof(MessageBoxButtons))
+                {
+                    var b = (MessageBoxButtons)fi.GetValue(f);
+                    if (b == MessageBoxButtons.YesNo || b == MessageBoxButtons.YesNoCancel) return DialogResult.Yes;
+                    if (b == MessageBoxButtons.RetryCancel) return DialogResult.Retry;
+                    if (b == MessageBoxButtons.AbortRetryIgnore) return DialogResult.Ignore;
+                }
+            return DialogResult.OK;
+        }
+    }
+}
