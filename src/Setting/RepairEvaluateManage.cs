@@ -61,8 +61,8 @@ namespace PropertyMS.Setting
 
         private void UserInfo_Load(object sender, EventArgs e)
         {
-            //添加日志管理指派记录
-            InitForm.AddLog("指派记录", "查看");
+            //添加日志管理业主评价
+            InitForm.AddLog("业主评价", "查看");
             CheckRole();
             bindcmbStatus();
             SetDefaultText();
@@ -133,7 +133,7 @@ namespace PropertyMS.Setting
         private void btnclose_Click(object sender, EventArgs e)
         {
             //添加日志管理关闭
-            InitForm.AddLog("指派记录", "关闭");
+            InitForm.AddLog("业主评价", "关闭");
             this.Close();
         }
 

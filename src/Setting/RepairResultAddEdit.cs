@@ -244,7 +244,7 @@ namespace PropertyMS.Setting
         {
             this.ResultStatus = 3;
         }
-        //获取房间列表
+        //获取已绑定微信的业主列表
         private static DataTable GetRoomList(string BillID)
         {
             string sqlstr = "";
@@ -256,7 +256,7 @@ namespace PropertyMS.Setting
             sqlstr += "select Room_ID, Community_ID, Room_Code, Room_Owner from E_Basic_Info_Room";
             sqlstr += ") as TB on TA.Room_ID = TB.Room_ID left join(";
             sqlstr += "select Room_ID, RoomOpenid_OpenID from Wechat_RoomOpenid";
-            sqlstr += ") as TC on TB.Room_ID = TC.Room_ID";
+            sqlstr += ") as TC on TB.Room_ID = TC.Room_ID where TC.RoomOpenid_OpenID <> ''";
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             return dt;
         }

@@ -51,7 +51,7 @@ namespace PropertyMS.Setting
 
         private void UserInfo_Load(object sender, EventArgs e)
         {
-            DAL.InitForm.AddLog("指派记录", "查看");
+            DAL.InitForm.AddLog("维修结果", "查看");
             CheckRole();
             bindcmbStatus();
             SetDefaultText();
@@ -117,7 +117,7 @@ namespace PropertyMS.Setting
 
         private void btnclose_Click(object sender, EventArgs e)
         {
-            DAL.InitForm.AddLog("指派记录", "关闭");
+            DAL.InitForm.AddLog("维修结果", "关闭");
             Close();
         }
 
