@@ -30,14 +30,17 @@ namespace PropertyMS.Tests
         {
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             StartServer();
-            var cfg = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            cfg.ConnectionStrings.ConnectionStrings["ConStr"].ConnectionString =
-                "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false";
-            cfg.Save(ConfigurationSaveMode.Modified);
+            // Login reads ConStr from this AppDomain's configuration file: point it at the stand-in.
+            string cfgFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            var xml = System.Xml.Linq.XDocument.Load(cfgFile);
+            foreach (var add in xml.Descendants("add").Where(a => (string)a.Attribute("name") == "ConStr"))
+                add.SetAttributeValue("connectionString", "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false");
+            xml.Save(cfgFile);
             ConfigurationManager.RefreshSection("connectionStrings");
             Ui.Start();
-            Main = SignIn(AdminName, AdminPassword);
-            Assert.NotNull(Main);
+            var messages = new System.Collections.Generic.List<string>();
+            Main = SignIn(AdminName, AdminPassword, messages);
+            if (Main == null) throw new Exception("sign-in failed: " + string.Join(" | ", messages));
         }
 
         public Main Main { get; private set; }
@@ -83,15 +86,16 @@ namespace PropertyMS.Tests
                 RedirectStandardError = true,
             };
             server = Process.Start(psi);
+            var errors = new System.Text.StringBuilder();
+            new System.Threading.Thread(() => errors.Append(server.StandardError.ReadToEnd())) { IsBackground = true }.Start();
             string line;
             var deadline = DateTime.Now.AddSeconds(60);
             while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("listening"))
             {
                 if (DateTime.Now > deadline) break;
             }
-            if (line == null) throw new Exception("SQL Server stand-in did not start: " + server.StandardError.ReadToEnd());
-            server.BeginOutputReadLine();
-            server.BeginErrorReadLine();
+            if (line == null) { server.WaitForExit(5000); throw new Exception("SQL Server stand-in did not start: " + errors); }
+            new System.Threading.Thread(() => server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
         }
 
         private static string FindRoot()
