@@ -545,6 +545,8 @@ sealed class Translator
                 var x = Expr(ns, ref i, b);
                 if (name == null && i < b && ns[i].Is("AS")) { i++; name = ns[i++].V; }
                 else if (name == null && i < b && (ns[i].K is T.Name or T.Str || (ns[i].K == T.Word && !Keywords.Contains(ns[i].V)))) name = ns[i++].V;
+                // a qualified column keeps its name as an explicit alias, so ORDER BY name resolves to it as on SQL Server
+                if (name == null && x.Col != null && x.Sql.Contains('.')) name = x.Col;
                 string outName = name ?? x.Col;
                 if (outName == null && top) { outName = "__c" + idx; name = outName; }
                 if (outName != null && x.Ty != null) SetAlias(outName, x.Ty);
