@@ -30,13 +30,12 @@ namespace PropertyMS.Tests
         {
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             StartServer();
-            // Login reads ConStr from this AppDomain's configuration file: point it at the stand-in.
-            string cfgFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            var xml = System.Xml.Linq.XDocument.Load(cfgFile);
-            foreach (var add in xml.Descendants("add").Where(a => (string)a.Attribute("name") == "ConStr"))
-                add.SetAttributeValue("connectionString", "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false");
-            xml.Save(cfgFile);
-            ConfigurationManager.RefreshSection("connectionStrings");
+            // Login reads ConStr from the configuration: point it at the stand-in (Mono's RefreshSection
+            // does not re-read the file, so the loaded setting is made writable and changed in place).
+            var setting = ConfigurationManager.ConnectionStrings["ConStr"];
+            foreach (var name in new[] { "readOnly", "_bReadOnly" })
+                typeof(ConfigurationElement).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(setting, false);
+            setting.ConnectionString = "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false";
             Ui.Start();
             var messages = new System.Collections.Generic.List<string>();
             Main = SignIn(AdminName, AdminPassword, messages);
@@ -107,6 +106,7 @@ namespace PropertyMS.Tests
 
         public void Dispose()
         {
+            Ui.Stop();
             try { if (server != null && !server.HasExited) server.Kill(); } catch { }
             try { Directory.Delete(DataDir, true); } catch { }
         }

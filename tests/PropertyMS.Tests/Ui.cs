@@ -13,12 +13,13 @@ namespace PropertyMS.Tests
     public static class Ui
     {
         private static Control invoker;
+        private static Thread thread;
 
         public static void Start()
         {
             if (invoker != null) return;
             var ready = new ManualResetEvent(false);
-            var t = new Thread(() =>
+            var t = thread = new Thread(() =>
             {
                 invoker = new Control();
                 invoker.CreateControl();
@@ -30,6 +31,19 @@ namespace PropertyMS.Tests
             t.IsBackground = true;
             t.Start();
             ready.WaitOne();
+        }
+
+        /// <summary>Closes every form and ends the UI thread's message loop, so the test domain unloads cleanly.</summary>
+        public static void Stop()
+        {
+            if (invoker == null) return;
+            invoker.BeginInvoke((MethodInvoker)(() =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } }
+                Application.ExitThread();
+            }));
+            thread.Join(10000);
+            invoker = null;
         }
 
         public static T Get<T>(Func<T> f)
