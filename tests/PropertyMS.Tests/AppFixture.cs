@@ -30,12 +30,7 @@ namespace PropertyMS.Tests
         {
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             StartServer();
-            // Login reads ConStr from the configuration: point it at the stand-in (Mono's RefreshSection
-            // does not re-read the file, so the loaded setting is made writable and changed in place).
-            var setting = ConfigurationManager.ConnectionStrings["ConStr"];
-            foreach (var name in new[] { "readOnly", "_bReadOnly" })
-                typeof(ConfigurationElement).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(setting, false);
-            setting.ConnectionString = "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false";
+            SetConnectionString("ConStr", "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false");
             Ui.Start();
             var messages = new System.Collections.Generic.List<string>();
             Main = SignIn(AdminName, AdminPassword, messages);
@@ -63,38 +58,58 @@ namespace PropertyMS.Tests
             });
         }
 
+        /// <summary>
+        /// Points a setting of the configuration (read through ConfigurationManager) at this machine. Mono's
+        /// RefreshSection does not re-read the file, so the loaded setting is made writable and changed in place.
+        /// </summary>
+        public static void SetConnectionString(string name, string value)
+        {
+            var setting = ConfigurationManager.ConnectionStrings[name];
+            foreach (var field in new[] { "readOnly", "_bReadOnly" })
+                typeof(ConfigurationElement).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(setting, false);
+            setting.ConnectionString = value;
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>Starts a stand-in of stubs/ (built by run.sh) and waits for its "listening" line.</summary>
+        public static Process StartStub(string name, string args)
+        {
+            var psi = new ProcessStartInfo("dotnet", "\"" + Path.Combine(RepoRoot, "stubs", name, "bin", "Release", "net10.0", name + ".dll") + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            var p = Process.Start(psi);
+            var errors = new System.Text.StringBuilder();
+            new System.Threading.Thread(() => errors.Append(p.StandardError.ReadToEnd())) { IsBackground = true }.Start();
+            string line;
+            while ((line = p.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
+            if (line == null) { p.WaitForExit(5000); throw new Exception(name + " stand-in did not start: " + errors); }
+            new System.Threading.Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            return p;
+        }
+
         public static DataTable Query(string sql) { return SQLHelper.GetDatatable(sql); }
 
         public static object Scalar(string sql) { var t = Query(sql); return t.Rows.Count > 0 ? t.Rows[0][0] : null; }
 
         private void StartServer()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = FreePort();
             DataDir = Path.Combine(Path.GetTempPath(), "pms-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataDir);
             string db = Path.Combine(RepoRoot, "src", "Database");
-            var psi = new ProcessStartInfo("dotnet",
-                "\"" + Path.Combine(RepoRoot, "stubs", "SqlServer", "bin", "Release", "net10.0", "SqlServer.dll") + "\" --port " + Port +
-                " --data \"" + DataDir + "\" --create PropertyMS \"" + Path.Combine(db, "Schema.sql") + "\" \"" + Path.Combine(db, "Seed.sql") + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            server = Process.Start(psi);
-            var errors = new System.Text.StringBuilder();
-            new System.Threading.Thread(() => errors.Append(server.StandardError.ReadToEnd())) { IsBackground = true }.Start();
-            string line;
-            var deadline = DateTime.Now.AddSeconds(60);
-            while ((line = server.StandardOutput.ReadLine()) != null && !line.StartsWith("listening"))
-            {
-                if (DateTime.Now > deadline) break;
-            }
-            if (line == null) { server.WaitForExit(5000); throw new Exception("SQL Server stand-in did not start: " + errors); }
-            new System.Threading.Thread(() => server.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            server = StartStub("SqlServer", "--port " + Port + " --data \"" + DataDir + "\" --create PropertyMS \"" +
+                Path.Combine(db, "Schema.sql") + "\" \"" + Path.Combine(db, "Seed.sql") + "\"");
         }
 
         private static string FindRoot()

@@ -102,5 +102,33 @@ namespace PropertyMS.Tests
             // sign in again so the other tests keep their user
             Assert.NotNull(AppFixture.SignIn("admin", "admin"));
         }
+    
+        [Fact]
+        public void AboutShowsTheNewestVersionOfTheUpdateServer()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-soft-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "1.0.1.zip"), new byte[0]);
+            int port = AppFixture.FreePort();
+            var server = AppFixture.StartStub("UpdateServer", "--port " + port + " --dir \"" + dir + "\"");
+            AppFixture.SetConnectionString("SoftUpdateUrl", "http://127.0.0.1:" + port);
+            try
+            {
+                Form about = Ui.Get(() => { var f = new AboutSystem(); f.Show(); return (Form)f; });
+                Ui.Run(() =>
+                {
+                    Assert.Equal("当前客户端版本：1.0.0", Ui.Find<Label>(about, "lblVersion").Text);
+                    Assert.Equal("注册状态：[未注册]", Ui.Find<Label>(about, "lblReg").Text);
+                    Assert.Equal("最新版本：1.0.1", Ui.Find<Label>(about, "lblNewVersion").Text);
+                    Assert.True(Ui.Find<Button>(about, "btnupdate").Enabled);
+                    about.Close();
+                });
+            }
+            finally
+            {
+                server.Kill();
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
     }
 }
