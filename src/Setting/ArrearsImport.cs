@@ -304,7 +304,7 @@ namespace PropertyMS.Setting
                 int r = 0;
                 r = e.RowIndex + 1;
                 string strRowNumber = (r).ToString();
-                e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

@@ -399,7 +399,7 @@ namespace PropertyMS.Setting
                 // Row headers are numbered from 1, matching the row numbers in the messages.
                 i = e.RowIndex + 1;
                 string rownum = i.ToString();
-                e.Graphics.DrawString(rownum, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rownum, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (System.Exception ex)
             {

@@ -397,7 +397,7 @@ namespace PropertyMS.Setting
                 int rowNumber = 0;
                 rowNumber = e.RowIndex + 1;
                 string s = rowNumber.ToString();
-                e.Graphics.DrawString(s, e.InheritedRowStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
+                e.Graphics.DrawString(s, e.InheritedRowStyle.Font ?? ((Control)sender).Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
             }
             catch (Exception exception)
             {

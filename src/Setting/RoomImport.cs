@@ -413,7 +413,7 @@ namespace PropertyMS.Setting
                 // messages.
                 aa = Convert.ToInt32(e.RowIndex) + 1;
                 string rowID = aa.ToString();
-                e.Graphics.DrawString(rowID, e.InheritedRowStyle.Font, b, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
+                e.Graphics.DrawString(rowID, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
             }
             catch (Exception ex)
             {

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace PropertyMS.Tests
+{
+    /// <summary>Excel import and export through the program's pages, answering Mono's real file dialogs.</summary>
+    [Collection("App")]
+    public class ExcelTests
+    {
+        private readonly AppFixture app;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pms-excel-" + Guid.NewGuid().ToString("N"));
+
+        public ExcelTests(AppFixture app)
+        {
+            this.app = app;
+            Directory.CreateDirectory(dir);
+        }
+
+        /// <summary>
+        /// Answers Mono's Open/Save file dialog (a CommonDialog+DialogForm) by typing the path into its file-name box
+        /// and pressing its accept button; leaves the ProgressForm to close itself.
+        /// </summary>
+        private static Func<Form, bool> FileDialog(string path)
+        {
+            return f =>
+            {
+                if (f.Name == "ProgressForm") return true;
+                if (f.GetType().Name != "DialogForm") return false;
+                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            };
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (var x in All(k)) yield return x;
+            }
+        }
+
+        private static void WriteBook(string path, params string[][] rows)
+        {
+            IWorkbook book = path.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] != "") row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            using (var fs = File.Create(path)) book.Write(fs);
+        }
+
+        private static List<string[]> ReadBook(string path)
+        {
+            IWorkbook book;
+            using (var fs = File.OpenRead(path)) book = WorkbookFactory.Create(fs);
+            ISheet sheet = book.GetSheetAt(0);
+            var rows = new List<string[]>();
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                rows.Add(row == null ? new string[0] : Enumerable.Range(0, row.LastCellNum).Select(c => row.GetCell(c)?.ToString() ?? "").ToArray());
+            }
+            return rows;
+        }
+
+        [Fact]
+        public void FloorImport_TemplateThenGoodRowsInAndBadRowRefused()
+        {
+            var page = Ui.OpenPage(app.Main, "ImportDataManage", "初始数据导入");
+            // ImportDataManage shows the import dialog modally; the test drives it while it is open.
+            var shown = Ui.Begin(() => Ui.Find<Button>(page, "BtnFloorImport").PerformClick(), e => { });
+            Form dlg = null;
+            for (int i = 0; i < 200 && dlg == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                dlg = Ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FloorImport" && f.Visible));
+            }
+            Assert.NotNull(dlg);
+            try
+            {
+                string template = Path.Combine(dir, "楼座模板.xls");
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorDownLoad").PerformClick(), FileDialog(template));
+                Assert.Contains("模板下载成功！", msgs);
+                Assert.Equal(new[] { "楼座", "排序" }, ReadBook(template)[0]);
+
+                string bad = Path.Combine(dir, "bad.xlsx");
+                WriteBook(bad, new[] { "楼座", "排序" }, new[] { "导入A座", "11" }, new[] { "导入B座", "12" }, new[] { "导入C座", "" });
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), FileDialog(bad));
+                Assert.Equal(new[] { "检测到有空行存在：\n第3,行！\n" }, msgs);
+                Assert.Equal(0, Ui.Get(() => Ui.Find<DataGridView>(dlg, "dataGridView1").Rows.Count));
+
+                string good = Path.Combine(dir, "good.xls");
+                WriteBook(good, new[] { "楼座", "排序" }, new[] { "导入A座", "11" }, new[] { "导入B座", "12" });
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), FileDialog(good));
+                Assert.Empty(msgs);
+                Assert.Equal(2, Ui.Get(() => Ui.Find<DataGridView>(dlg, "dataGridView1").Rows.Count));
+
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorInport").PerformClick(), FileDialog(""));
+                Assert.Single(msgs);
+                Assert.StartsWith("导入完成！\n共 2 条。\n成功 2 条。", msgs[0]);
+                var floors = AppFixture.Query("select Floor_Name,Floor_Ord from E_Basic_Info_Floor where Floor_Name like '导入%' and Community_ID=" + Main.CommunityID + " order by Floor_Ord");
+                Assert.Equal(new[] { "导入A座:11", "导入B座:12" }, floors.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
+            }
+            finally
+            {
+                Ui.Run(() => dlg.Close());
+                shown.AsyncWaitHandle.WaitOne(10000);
+            }
+        }
+    }
+}
