@@ -330,7 +330,7 @@ namespace PropertyMS.Setting
                 #region 添加行号
                 result = e.RowIndex + 1;
                 string rowIdx = (result).ToString();
-                e.Graphics.DrawString(rowIdx, e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rowIdx, e.InheritedRowStyle.Font ?? ((Control)sender).Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                 #endregion
             }
             catch (Exception ex)

@@ -321,7 +321,7 @@ namespace PropertyMS.Setting
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
                 // Draws the 1-based row number inside the row header, offset 10 by 5 pixels.
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
@@ -352,6 +352,9 @@ namespace PropertyMS.Setting
         //单元格值改变调用的方法
         private void dtgv_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Column 10 (用量) is written below; Mono raises CellValueChanged even for an unchanged value,
+            // so reacting to it would recurse without end.
+            if (e.ColumnIndex == 10) return;
             //当前有数据的用量开始计算
             GetUseCount();
         }

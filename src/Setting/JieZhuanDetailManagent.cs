@@ -264,7 +264,7 @@ namespace PropertyMS.Setting
                 rowIndex = e.RowIndex + 1;
                 string s = rowIndex.ToString();
                 // Numbers come from the row index, so they restart at 1 on each page.
-                e.Graphics.DrawString(s, e.InheritedRowStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
+                e.Graphics.DrawString(s, e.InheritedRowStyle.Font ?? ((Control)sender).Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
             }
             catch (Exception exception)
             {

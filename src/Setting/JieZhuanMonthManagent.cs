@@ -378,7 +378,7 @@ namespace PropertyMS.Setting
                 // Numbering restarts at 1 on every page. Page 2 shows 1-25, not 26-50.
                 rowindex = (e.RowIndex + 1);
                 string rowIndex = rowindex.ToString();
-                e.Graphics.DrawString(rowIndex, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rowIndex, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

@@ -542,7 +542,7 @@ namespace PropertyMS.Setting
                 int num;
                 num = e.RowIndex + 1;
                 string strnum = num.ToString();
-                e.Graphics.DrawString(strnum, e.InheritedRowStyle.Font, RowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(strnum, e.InheritedRowStyle.Font ?? ((Control)sender).Font, RowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

@@ -471,7 +471,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 var v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
@@ -505,6 +505,9 @@ namespace PropertyMS.Setting
         /// </summary>
         private void dtgv_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Column 10 (用量) is written below; Mono raises CellValueChanged even for an unchanged value,
+            // so reacting to it would recurse without end.
+            if (e.ColumnIndex == 10) return;
             string str = dtgv.SelectedRows[0].Cells[8].Value.ToString();
             string sty = dtgv.SelectedRows[0].Cells[9].Value.ToString();
             decimal amount = 0;

@@ -120,5 +120,44 @@ namespace PropertyMS.Tests
                 shown.AsyncWaitHandle.WaitOne(10000);
             }
         }
+
+        [Fact]
+        public void HotMeterExportHoldsTheSheetAndReadingsComeBackFromExcel()
+        {
+            string c = Main.CommunityID;
+            AppFixture.Query("insert into E_Basic_Info_Floor(Floor_Name,Floor_Ord,Community_ID) values('导出楼',90," + c + ")");
+            string floor = AppFixture.Scalar("select max(Floor_ID) from E_Basic_Info_Floor").ToString();
+            AppFixture.Query("insert into E_Basic_Info_Unit(Unit_Name,Floor_ID,Unit_Ord) values('1单元'," + floor + ",1)");
+            string unit = AppFixture.Scalar("select max(Unit_ID) from E_Basic_Info_Unit").ToString();
+            AppFixture.Query("insert into E_Basic_Info_Room(Community_ID,Floor_ID,Unit_ID,Room_Code,Room_Floor,Room_Owner) values(" + c + "," + floor + "," + unit + ",'901',9,'甲')");
+            AppFixture.Query("insert into E_Basic_Info_Room(Community_ID,Floor_ID,Unit_ID,Room_Code,Room_Floor,Room_Owner) values(" + c + "," + floor + "," + unit + ",'902',9,'乙')");
+            AppFixture.Query("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Meter_Type,Charging_Item_Status) values(" + c + ",2,'导出暖气费',3,1)");
+            int item = Convert.ToInt32(AppFixture.Scalar("select max(Charging_Item_ID) from E_Basic_Charging_Item"));
+            AppFixture.Query("insert into E_Basic_Distribut_Charging(Community_ID,Room_ID,Charging_Item_ID,Charging_Type_ID) select " + c + ",Room_ID," + item + ",2 from E_Basic_Info_Room where Unit_ID=" + unit);
+            if (AppFixture.Query("select * from E_Basic_MeterTuiTag").Rows.Count == 0)
+                AppFixture.Query("insert into E_Basic_MeterTuiTag(MeterTuiTag_Name,MeterTuiTag_Status) values('2024暖季',1)");
+
+            var page = Ui.OpenPage(app.Main, "HotMeterManage", "抄供暖表");
+            Ui.Run(() => Ui.Find<ComboBox>(page, "CmbCharge").SelectedValue = item);
+            Dialogs.Run(() => Ui.Find<Button>(page, "btnsele").PerformClick());
+            string[] columns = { "楼座", "单元", "房间", "业主", "上期抄表日期", "上期读数", "本期读数" };
+            var shown = Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>()
+                .Select(r => columns.Select(n => r.Cells[n].Value?.ToString() ?? "").ToArray()).ToList());
+            Assert.Equal(new[] { "导出楼", "1单元", "901", "甲", "", "", "" }, shown[0]);
+
+            string path = Path.Combine(dir, "暖表.xlsx");
+            var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnExport").PerformClick(), FileDialog(path));
+            Assert.Equal(new[] { "导出成功！" }, msgs);
+            var book = ReadBook(path);
+            Assert.Equal(columns, book[0]);
+            Assert.Equal(shown.Select(r => string.Join("|", r)), book.Skip(1).Select(r => string.Join("|", r.Concat(Enumerable.Repeat("", 7)).Take(7))));
+
+            // the meter reader fills in 本期读数 and the sheet comes back
+            string filled = Path.Combine(dir, "暖表-已抄.xls");
+            WriteBook(filled, columns, new[] { "导出楼", "1单元", "901", "甲", "", "", "120.5" }, new[] { "导出楼", "1单元", "902", "乙", "", "", "98" });
+            msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnImport").PerformClick(), FileDialog(filled));
+            Assert.Equal(new[] { "上期读数应导入：0 个，成功：0 个，失败：0 个。\n本期读数应导入：2 个，成功：2 个，失败：0 个。" }, msgs);
+            Assert.Equal(new[] { "120.5", "98" }, Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["本期读数"].Value.ToString()).ToArray()));
+        }
     }
 }
