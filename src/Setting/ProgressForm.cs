@@ -92,7 +92,7 @@ namespace PropertyMS.Setting
             // ProgressForm
             // 
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(400, 120);
+            this.ClientSize = new System.Drawing.Size(400, 125);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblInfo);
