@@ -6,7 +6,7 @@ namespace PropertyMS.Setting
 {
 	public partial class AccountBill : Form
 	{
-		private DataTable ListDT;
+		private DataTable ListDT = new DataTable();
 		private Button BtnPrinte;
 		private Button btnclose;
 		private AxgrproLib.AxGRDisplayViewer axGRDisplayViewer1;
@@ -63,6 +63,7 @@ namespace PropertyMS.Setting
 			}
 			SqlStr +=" where Charging_Up_ID = " + editId;
 			DataTable Ftb=SQLHelper.GetDatatable(SqlStr);
+			this.ListDT = Ftb;//交账记录作为明细行
 			// Only the first row is used. With no matching row, every field, including the
 			// community name, stays empty.
 			if (Ftb.Rows.Count > 0){
@@ -77,6 +78,17 @@ namespace PropertyMS.Setting
 				this.Real_Charging_Up_Amount = Ftb.Rows[0]["实交金额"].ToString();
 				this.Charging_Up_Mark = Ftb.Rows[0]["备注"].ToString();
 			}
+		}
+		/// <summary>
+		/// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+		/// </summary>
+		private void GetReport()
+		{
+			Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\AccountBill.grf");
+			Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+			Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+			axGRDisplayViewer1.Report = Report;
+			axGRDisplayViewer1.Start();
 		}
 		private void ReportInitialize()
 		{

@@ -56,11 +56,11 @@ namespace PropertyMS.Setting
         //角色权限设定
         private void CheckRole()
         {
-            if (PropertyMS.Varieties.Main.HP.ContainsValue(this.Name.ToString() + "-btnExport"))
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnExport"))
             {
                 BtnExport.Enabled = true;
             }
-            if (PropertyMS.Varieties.Main.HP.ContainsValue(this.Name.ToString() + "-btnPrinte"))
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnPrinte"))
             {
                 this.BtnPrint.Enabled = true;
             }
@@ -78,12 +78,24 @@ namespace PropertyMS.Setting
             DAL.GridReportHelper.FillRecordToReport(Report, dTable);//自动适配数据集
         }
         //传入参数
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\AllReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(this.SDate).ToShortDateString();
             Report.ParameterByName("截止日期").AsString = Convert.ToDateTime(this.EDate).ToShortDateString();
             Report.ParameterByName("小区名称").AsString = this.CName;
-            Report.ParameterByName("制表人").AsString = PropertyMS.Varieties.Main.UserName;
+            Report.ParameterByName("制表人").AsString = Main.UserName;
         }
 
         //转义SQL字符串中的单引号
@@ -114,7 +126,7 @@ namespace PropertyMS.Setting
                 sqlstr += " and Room_ID =" + RoomID;
             }
             //出账类型
-            if (PropertyMS.Varieties.Main.DepositTag == 0)
+            if (Main.DepositTag == 0)
             {
                 sqlstr += " and Receive_Fee_DepositType=1";
             }

@@ -49,11 +49,11 @@ namespace PropertyMS.Setting
         }
         private void CheckRole()
         {
-            if (Main.HP.ContainsValue(this.Name.ToString() + "-BtnExport"))
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnExport"))
             {
                 this.BtnExport.Enabled = true;
             }
-            if (Main.HP.ContainsValue(this.Name.ToString() + "-BtnPrinte"))
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnPrinte"))
             {
                 this.BtnPrint.Enabled = true;
             }
@@ -70,6 +70,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, table);
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ArrearsNoticeReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
         }

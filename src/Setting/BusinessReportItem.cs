@@ -96,14 +96,26 @@ namespace PropertyMS.Setting
         }
 
         /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\BusinessReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
+        /// <summary>
         /// 初始化报表
         /// </summary>
         private void ReportInitialize()
         {
             GetParaData();
-            Report.ParameterByName("收款金额").AsFloat = Convert.ToDouble(AllMoney);
-            Report.ParameterByName("余额抵扣").AsFloat = Convert.ToDouble(BalanceMoney);
-            Report.ParameterByName("收款结余").AsFloat = Convert.ToDouble(OutMoney);
+            Report.ParameterByName("收款金额").AsFloat = Convert.ToDouble(AllMoney == "" ? "0" : AllMoney);
+            Report.ParameterByName("余额抵扣").AsFloat = Convert.ToDouble(BalanceMoney == "" ? "0" : BalanceMoney);
+            Report.ParameterByName("收款结余").AsFloat = Convert.ToDouble(OutMoney == "" ? "0" : OutMoney);
             GetTypeMoney();
             Report.ParameterByName("收款方式").AsString = TypeMoney;
             Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(SDate).ToShortDateString();

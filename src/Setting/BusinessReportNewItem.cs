@@ -131,6 +131,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, rsFirst);   //把数据库里取出来的数据匹配到报表中
         }
         /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\BusinessReportNewItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
+        /// <summary>
         /// 报表初始化
         /// </summary>
         private void ReportInitialize()
@@ -139,9 +151,9 @@ namespace PropertyMS.Setting
             // strings.
             GetParaData();
             // These parameter names must match the report template exactly.
-            Report.ParameterByName("收款金额").AsFloat = System.Convert.ToDouble(AllMoney);
-            Report.ParameterByName("余额抵扣").AsFloat = System.Convert.ToDouble(BalanceMoney);
-            Report.ParameterByName("收款结余").AsFloat = System.Convert.ToDouble(OutMoney);
+            Report.ParameterByName("收款金额").AsFloat = System.Convert.ToDouble(AllMoney == "" ? "0" : AllMoney);
+            Report.ParameterByName("余额抵扣").AsFloat = System.Convert.ToDouble(BalanceMoney == "" ? "0" : BalanceMoney);
+            Report.ParameterByName("收款结余").AsFloat = System.Convert.ToDouble(OutMoney == "" ? "0" : OutMoney);
             // GetTypeMoney must run before TypeMoney is passed to the report.
             GetTypeMoney();
             Report.ParameterByName("收款方式").AsString = TypeMoney;

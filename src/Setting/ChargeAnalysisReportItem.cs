@@ -75,6 +75,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, objDT);
         }
         /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ChargeAnalysisReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
+        /// <summary>
         /// 报表初始化
         /// </summary>
         private void ReportInitialize()
@@ -93,7 +105,7 @@ namespace PropertyMS.Setting
             sqlstr = "";
             sqlstr += "select TTA.Charging_Divide_ID,TTA.费用项目,ISNULL(TTA.应收汇总,0) 应收汇总,ISNULL(TTB.结算金额,0) 结算金额";
             sqlstr += ",ISNULL(TTA.应收汇总, 0) - ISNULL(TTB.结算金额, 0) 未收金额";
-            sqlstr += ",ISNULL(TTB.结算金额, 0) / ISNULL(TTA.应收汇总, 0) '收费率'";
+            sqlstr += ",ISNULL(TTB.结算金额, 0) / NULLIF(ISNULL(TTA.应收汇总, 0), 0) '收费率'";
             sqlstr += ",ISNULL(优惠金额, 0) 优惠金额";
             sqlstr += " from (";
             sqlstr += "select TC.Charging_Divide_ID, Charging_Divide_Name '费用项目', ISNULL(SUM(Fee_Receivable), 0) as '应收汇总'";

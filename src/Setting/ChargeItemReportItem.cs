@@ -72,6 +72,18 @@ namespace PropertyMS.Setting
         }
 
         /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ChargeItemReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
+        /// <summary>
         /// 报表初始化
         /// </summary>
         private void ReportInitialize()

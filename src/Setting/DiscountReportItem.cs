@@ -104,6 +104,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, dt);
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\DiscountReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(SDate).ToShortDateString();
@@ -163,11 +175,11 @@ namespace PropertyMS.Setting
             sqlstr += "select Charging_Divide_ID, Charging_Divide_Name from E_Basic_Charging_Divide";
             sqlstr += ") as TH on TG.Charging_Divide_ID = TH.Charging_Divide_ID";
             sqlstr += " where 1 = 1";
-            if (SDate != " ")
+            if (SDate != "")
             {
                 sqlstr = sqlstr + " and Charge_Record_Date >= '" + Quote(SDate) + "'";
             }
-            if (EDate != " ")
+            if (EDate != "")
             {
                 sqlstr = sqlstr + " and Charge_Record_Date <= '" + Quote(EDate) + "'";
             }

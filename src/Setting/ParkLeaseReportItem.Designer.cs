@@ -76,6 +76,18 @@ namespace PropertyMS.Setting
 
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ParkLeaseReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             ((IGridppReport)Report).ParameterByName("小区名称").AsString = this.CName;
@@ -280,7 +292,7 @@ namespace PropertyMS.Setting
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChargeAnalysisReportItem));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ParkLeaseReportItem));
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.LblErrorInfo = new System.Windows.Forms.Label();
             this.axGRDisplayViewer1 = new AxgrproLib.AxGRDisplayViewer();
@@ -370,7 +382,7 @@ namespace PropertyMS.Setting
             this.groupBox1.TabIndex = 114;
             this.groupBox1.TabStop = false;
             // 
-            // ChargeAnalysisReportItem
+            // ParkLeaseReportItem
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 21F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -382,7 +394,7 @@ namespace PropertyMS.Setting
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.Name = "ChargeAnalysisReportItem";
+            this.Name = "ParkLeaseReportItem";
             this.Text = "Basic";
             this.Load += new System.EventHandler(this.UserInfo_Load);
             this.groupBox2.ResumeLayout(false);

@@ -109,6 +109,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, dt);
         }
         /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ReceiptReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
+        /// <summary>
         /// 初始化报表
         /// </summary>
         void ReportInitialize()
@@ -129,11 +141,11 @@ namespace PropertyMS.Setting
             Report.ParameterByName("制表人").AsString = Main.UserName;
         }
 
-        private void GetDataRoom()
+        private void GetDataRoom(string feeName = "Charging_Divide_Name")
         {
             sqlstr = "";
             sqlstr += "select Community_Name '小区',Floor_Name '楼座',Unit_Name '单元',Room_Code '房间',Fee_Amount as '金额'";
-            sqlstr += ",Room_Owner '业主',Charging_Divide_Name '费用',Charge_Record_Date '单据日期',Charge_Record_No '单据编号'";
+            sqlstr += ",Room_Owner '业主'," + feeName + " '费用',Charge_Record_Date '单据日期',Charge_Record_No '单据编号'";
             sqlstr += ",ReceiveMoney_Name1 '收款方式1',Charge_Record1_Money '金额1',ReceiveMoney_Name2 '收款方式2',Charge_Record2_Money '金额2'";
             sqlstr += " from(";
             sqlstr += " select Room_ID, Community_ID, Charging_Item_ID, Charge_Record_ID, SUM(Fee_Amount) Fee_Amount";
@@ -212,6 +224,7 @@ namespace PropertyMS.Setting
 
         private void GetDataRoomFee()
         {
+            GetDataRoom("Charging_Item_Name");//按收费项目
         }
 
         /// <summary>

@@ -73,6 +73,18 @@ namespace PropertyMS.Setting
             DAL.GridReportHelper.FillRecordToReport(Report, DataTable1);
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ReceivableAnalysisReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(SMonth).Year.ToString() + "-" + Convert.ToDateTime(SMonth).Month.ToString();

@@ -113,6 +113,7 @@ namespace PropertyMS.Setting
             sqlstr += "select top 1 Usual_Repair_ID, Repair_Result_Content from U_Basic_Repair_Result where Usual_Repair_ID=" + repairId + " order by Repair_Result_ID Desc";
             sqlstr += ") as TE on TA.Usual_Repair_ID = TE.Usual_Repair_ID";
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
+            ListDT = dt;//报修单作为明细行
 
             //赋值
             if (dt.Rows.Count > 0)
@@ -134,6 +135,17 @@ namespace PropertyMS.Setting
             }
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\RepairBill.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+        }
         /// <summary>
         /// 更新字典
         /// </summary>

@@ -93,6 +93,18 @@ namespace PropertyMS.Setting
         }
 
         //报表初始化
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\RoomMeteReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             // ToShortDateString follows the current culture.
@@ -184,6 +196,7 @@ namespace PropertyMS.Setting
               sqlstr += " from E_Fee_Accounts_Receivable";//应收账目表
             // Voided receivables and items whose charging type is not 2 are never listed.
             sqlstr += " where Receive_Fee_Void = 0 and Charging_Item_ID in (select Charging_Item_ID from E_Basic_Charging_Item where Charging_Type_ID = 2)";
+            sqlstr += " and Community_ID=" + CID;
 
             if (ChargeID != "")
             {

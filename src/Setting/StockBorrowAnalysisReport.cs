@@ -151,7 +151,7 @@ namespace PropertyMS.Setting
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager1 = new ComponentResourceManager(typeof(StockBorrowDetailReport));
+            ComponentResourceManager manager1 = new ComponentResourceManager(typeof(StockBorrowAnalysisReport));
             this.tabControl1 = new TabControl();
             this.tabPage1 = new TabPage();
             this.groupBox1 = new GroupBox();
@@ -285,7 +285,7 @@ namespace PropertyMS.Setting
             base.Icon = (Icon)manager1.GetObject("$this.Icon");
             base.Margin = new Padding(4, 5, 4, 5);
             base.MinimumSize = new Size(0x339, 550);
-            base.Name = "StockBorrowDetailReport";
+            base.Name = "StockBorrowAnalysisReport";
             this.Text = "Basic";
             base.Load += new EventHandler(this.UserInfo_Load);
             this.tabControl1.ResumeLayout(false);
@@ -350,6 +350,18 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(this.Report, list);
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\StockBorrowAnalysisReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             // Convert.ToDateTime throws FormatException unless SDate and EDate parse under the
@@ -512,7 +524,7 @@ namespace PropertyMS.Setting
             base.FormBorderStyle = FormBorderStyle.None;
             base.Icon = (Icon) manager1.GetObject("$this.Icon");
             base.Margin = new Padding(4, 5, 4, 5);
-            base.Name = "BusinessReportItem";
+            base.Name = "StockBorrowAnalysisReportItem";
             this.Text = "Basic";
             base.Load += new EventHandler(this.UserInfo_Load);
             this.groupBox2.ResumeLayout(false);

@@ -52,7 +52,7 @@ namespace PropertyMS.Setting
         private void CheckRole()
         {
             // Buttons start disabled and are only ever enabled here. The key is this.Name plus a
-            // suffix, and Name is "BusinessReportItem". The suffix text must match the stored
+            // suffix, and Name is "StockBorrowReportItem". The suffix text must match the stored
             // permission value exactly.
             if (Main.HP.ContainsValue(this.Name + "-btnExport"))
             {
@@ -187,7 +187,7 @@ namespace PropertyMS.Setting
             base.FormBorderStyle = FormBorderStyle.None;
             base.Icon = (Icon) manager.GetObject("$this.Icon");
             base.Margin = new Padding(4, 5, 4, 5);
-            base.Name = "BusinessReportItem";
+            base.Name = "StockBorrowReportItem";
             this.Text = "Basic";
             base.Load += new EventHandler(this.UserInfo_Load);
             this.groupBox2.ResumeLayout(false);
@@ -200,6 +200,18 @@ namespace PropertyMS.Setting
         {
         }
 
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\StockBorrowReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
+        }
         private void ReportInitialize()
         {
             // Convert.ToDateTime throws if SDate or EDate cannot be parsed.

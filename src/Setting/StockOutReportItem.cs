@@ -45,8 +45,8 @@ namespace PropertyMS.Setting
         //验证权限
         private void CheckRole()
         {
-            // InitializeComponent sets Name to "BusinessReportItem", so the keys looked up are
-            // "BusinessReportItem-btnExport" and "BusinessReportItem-btnPrinte". They must match
+            // InitializeComponent sets Name to "StockOutReportItem", so the keys looked up are
+            // "StockOutReportItem-btnExport" and "StockOutReportItem-btnPrinte". They must match
             // the stored values character for character.
             if (Main.HP.ContainsValue(this.Name.ToString() + "-btnExport"))//导出查询
             {
@@ -64,6 +64,18 @@ namespace PropertyMS.Setting
             DataTable list = this.ListDT;
             // Copies every row of ListDT into the report. ListDT stays null until GetData has run.
             PropertyMS.DAL.GridReportHelper.FillRecordToReport((IGridppReport)this.Report, list);
+        }
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\StockOutReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
         private void ReportInitialize()
         {
@@ -237,7 +249,7 @@ namespace PropertyMS.Setting
             this.FormBorderStyle = FormBorderStyle.None;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new Padding(4, 5, 4, 5);
-            this.Name = "BusinessReportItem";
+            this.Name = "StockOutReportItem";
             this.Text = "Basic";
             this.Load += new EventHandler(this.UserInfo_Load);
             this.groupBox2.ResumeLayout(false);
@@ -281,8 +293,7 @@ namespace PropertyMS.Setting
         //验证权限
         private void CheckRole()
         {
-            // Same key lookup as the issue report. The Name set in InitializeComponent is
-            // "BusinessReportItem", so both reports check the same permission keys.
+            // Same key lookup as the issue report, with this form's own Name "StockInReportItem".
             if (Main.HP.ContainsValue(this.Name.ToString() + "-btnExport"))//导出查询
             {
                 BtnExport.Enabled = true;
@@ -296,6 +307,18 @@ namespace PropertyMS.Setting
         {
             DataTable list = this.ListDT;
             PropertyMS.DAL.GridReportHelper.FillRecordToReport((IGridppReport)this.Report, list);
+        }
+        /// <summary>
+        /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
+        /// </summary>
+        private void GetReport()
+        {
+            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\StockInReportItem.grf");
+            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
+            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
+            axGRDisplayViewer1.Report = Report;
+            axGRDisplayViewer1.Start();
+            LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
         private void ReportInitialize()
         {
@@ -459,7 +482,7 @@ namespace PropertyMS.Setting
             this.FormBorderStyle = FormBorderStyle.None;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new Padding(4, 5, 4, 5);
-            this.Name = "BusinessReportItem";
+            this.Name = "StockInReportItem";
             this.Text = "Basic";
             this.Load += new EventHandler(this.UserInfo_Load);
             this.groupBox2.ResumeLayout(false);
