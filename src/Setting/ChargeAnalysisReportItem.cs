@@ -79,7 +79,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\ChargeAnalysisReportItem.grf");
+            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\ChargeAnalysisReportItem.grf"));
             Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
             Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
             axGRDisplayViewer1.Report = Report;

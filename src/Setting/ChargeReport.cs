@@ -65,7 +65,7 @@ namespace PropertyMS.Setting
             TxtSMonth.Value = Convert.ToDateTime("2000-01-01");
             TxtEMonth.Value = Convert.ToDateTime("2099-12-01");
             bindCmbCommunity();
-            CmbCommunity.SelectedValue =Main.CommunityID;
+            CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);
             btnsele_Click(null,null);
         }
         public  void Refresh_Method()

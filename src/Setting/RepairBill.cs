@@ -140,7 +140,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\RepairBill.grf");
+            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\RepairBill.grf"));
             Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
             Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
             axGRDisplayViewer1.Report = Report;

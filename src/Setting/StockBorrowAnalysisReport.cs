@@ -55,7 +55,7 @@ namespace PropertyMS.Setting
             this.CmbCommunity.DataSource = model1;
             this.CmbCommunity.DisplayMember = "Community_Name";
             this.CmbCommunity.ValueMember = "Community_ID";
-            this.CmbCommunity.SelectedValue = Main.CommunityID;
+            this.CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);
             // This is called explicitly so the stock list matches the preselected community,
             // whatever events the binding raised.
             this.CmbCommunity_SelectedIndexChanged(null, null);
@@ -355,7 +355,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.AppDomain.CurrentDomain.BaseDirectory + "Report\\StockBorrowAnalysisReportItem.grf");
+            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\StockBorrowAnalysisReportItem.grf"));
             Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
             Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
             axGRDisplayViewer1.Report = Report;

@@ -66,7 +66,7 @@ namespace PropertyMS.Setting
             this.CmbCommunity.DataSource = datatable;
             this.CmbCommunity.DisplayMember = "Community_Name";
             this.CmbCommunity.ValueMember = "Community_ID";
-            this.CmbCommunity.SelectedValue = Main.CommunityID;
+            this.CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);
             // Called directly so the warehouse list matches the preselected community even if
             // setting SelectedValue raised no event.
             this.CmbCommunity_SelectedIndexChanged(null, null);
