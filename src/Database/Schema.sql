@@ -1186,3 +1186,27 @@ CREATE TABLE Sys_Channel (
     Channel_Name nvarchar(50)
 )
 GO
+
+-- complaints and proposals owners send through the portal, answered in ComplaintProposalManage (issue 10)
+CREATE TABLE Wechat_ComplaintProposal (
+    ComplaintProposal_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Room_ID int,
+    ComplaintProposal_Type nvarchar(20),  -- 投诉 / 建议
+    ComplaintProposal_Content nvarchar(1000),
+    ComplaintProposal_Date datetime,
+    ComplaintProposal_Reply nvarchar(1000),
+    ComplaintProposal_ReplyUser nvarchar(50),
+    ComplaintProposal_ReplyDate datetime  -- null while unanswered
+)
+GO
+
+-- property butler of each building (物业管家匹配), ButlerProduceManage (issue 10)
+CREATE TABLE U_Basic_Butler (
+    Butler_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Floor_ID int,
+    Butler_Name nvarchar(50),
+    Butler_Tel nvarchar(50)
+)
+GO

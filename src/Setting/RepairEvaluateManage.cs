@@ -344,7 +344,7 @@ namespace PropertyMS.Setting
                 currentdisplaylocation = e.RowIndex + 1;
                 string line_str = currentdisplaylocation.ToString();
                 //在当前行 前两个id位置的 x x 位置显示 第几条记录
-                e.Graphics.DrawString(line_str, e.InheritedRowStyle.Font, rowNumberBrush,
+                e.Graphics.DrawString(line_str, e.InheritedRowStyle.Font ?? ((Control)sender).Font, rowNumberBrush,
                     e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
 
             }

@@ -319,7 +319,7 @@ namespace PropertyMS.Setting
                 // loaded into the grid.
                 c = e.RowIndex + 1;
                 string no = c.ToString();
-                e.Graphics.DrawString(no, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(no, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

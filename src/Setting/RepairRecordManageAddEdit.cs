@@ -63,6 +63,12 @@ namespace PropertyMS.Setting
             cmb.ValueMember = dt.Columns[0].ColumnName;
         }
 
+        //按值选中（值取自数据表，类型与下拉列表的值列一致）
+        private static void SetCmb(ComboBox cmb, object value)
+        {
+            if (value != DBNull.Value) cmb.SelectedValue = value;
+        }
+
         private static string CmbValue(ComboBox cmb)
         {
             return cmb.SelectedValue == null ? "0" : cmb.SelectedValue.ToString();
@@ -87,18 +93,18 @@ namespace PropertyMS.Setting
         //加载报修单
         private void getdata()
         {
-            DataTable dt = SQLHelper.GetDatatable("select R.*,U.Floor_ID,Rm.Unit_ID from U_Basic_Repair_Record R left join E_Basic_Info_Room Rm on R.Room_ID=Rm.Room_ID left join E_Basic_Info_Unit U on Rm.Unit_ID=U.Unit_ID where R.Usual_Repair_ID=@ID", new SqlParameter("@ID", EditID));
+            DataTable dt = SQLHelper.GetDatatable("select R.Room_ID,R.Repair_Type_ID,R.RepairAttribute_ID,R.InType_ID,R.Link_Tel,R.Usual_Repair_Reason,R.Usual_Repair_Update,R.Appointment_Date,U.Floor_ID,Rm.Unit_ID from U_Basic_Repair_Record R left join E_Basic_Info_Room Rm on R.Room_ID=Rm.Room_ID left join E_Basic_Info_Unit U on Rm.Unit_ID=U.Unit_ID where R.Usual_Repair_ID=@ID", new SqlParameter("@ID", EditID));
             if (dt.Rows.Count == 0)
             {
                 return;
             }
             DataRow r = dt.Rows[0];
-            CmbFloor.SelectedValue = r["Floor_ID"].ToString();
-            CmbUnit.SelectedValue = r["Unit_ID"].ToString();
-            CmbRoom.SelectedValue = r["Room_ID"].ToString();
-            CmbRepairType.SelectedValue = r["Repair_Type_ID"].ToString();
-            CmbRepairAttribute.SelectedValue = r["RepairAttribute_ID"].ToString();
-            CmbInType.SelectedValue = r["InType_ID"].ToString();
+            SetCmb(CmbFloor, r["Floor_ID"]);
+            SetCmb(CmbUnit, r["Unit_ID"]);
+            SetCmb(CmbRoom, r["Room_ID"]);
+            SetCmb(CmbRepairType, r["Repair_Type_ID"]);
+            SetCmb(CmbRepairAttribute, r["RepairAttribute_ID"]);
+            SetCmb(CmbInType, r["InType_ID"]);
             TxtTel.Text = r["Link_Tel"].ToString();
             TxtReason.Text = r["Usual_Repair_Reason"].ToString();
             DateTime d;

@@ -315,7 +315,7 @@ namespace PropertyMS.Setting
                 // page.
                 index = e.RowIndex + 1;
                 string rowIndex = index.ToString();
-                e.Graphics.DrawString(rowIndex, e.InheritedRowStyle.Font, sb, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rowIndex, e.InheritedRowStyle.Font ?? ((Control)sender).Font, sb, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
