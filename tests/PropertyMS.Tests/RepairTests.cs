@@ -271,7 +271,7 @@ namespace PropertyMS.Tests
             {
                 Ui.Find<DateTimePicker>(shell, "TxtSDate").Value = new DateTime(2020, 3, 1);
                 Ui.Find<DateTimePicker>(shell, "TxtEDate").Value = new DateTime(2020, 3, 31);
-                Ui.Call(shell, "btnsele_Click", null, EventArgs.Empty);
+                Ui.Find<Button>(shell, "btnsele").PerformClick();
                 var tabs = Ui.Find<TabControl>(shell, "tabControl1");
                 var item = (RepairReportItem)tabs.SelectedTab.Controls[0];
                 var report = (grproLib.GridppReport)Ui.Field(item, "Report");
