@@ -316,6 +316,22 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void PrintRepairTicketFromTheList()
+        {
+            string id = NewOrder("T-PRINT", 1);
+            var page = Ui.OpenPage(app.Main, "RepairRecordManage", "报修单管理");
+            Ui.Run(() => Ui.Call(page, "Refresh_Method"));
+            Select(page, id);
+            string code = null;
+            Drive<RepairBill>(() => Ui.Call(page, "打印报修单toolStripMenuItem1_Click", null, EventArgs.Empty), d =>
+            {
+                code = ((grproLib.GridppReport)Ui.Field(d, "Report")).Parameters["报修单号"];
+                d.Close();
+            });
+            Assert.Equal("T-PRINT", code);
+        }
+
+        [Fact]
         public void RepairTypeAddedAndOffered()
         {
             var page = Ui.OpenPage(app.Main, "RepairTypeManage", "报修类型");
