@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 NUGET="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 
 build() {

@@ -845,6 +845,9 @@ namespace PropertyMS
         /// </summary>
         private void 关闭全部ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // The first page is selected before the others go: removing the selected page makes
+            // Mono's TabControl read a stale index and throw.
+            tabControl1.SelectedIndex = 0;
             // Stops at i > 0, not i >= 0, so the first page is never removed by this item or by
             // community switching, which calls it.
             for (int i = (tabControl1.TabPages.Count - 1); i > 0; i--)
