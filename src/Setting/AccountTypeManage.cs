@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+
+namespace PropertyMS.Setting
+{
+    /// <summary>结算方式（Stock_In_AccountType）：列表，新增/修改用 StockDictAddEdit。</summary>
+    public class AccountTypeManage : StockListPage
+    {
+        public AccountTypeManage()
+        {
+            Text = PageTitle = "结算方式";
+            IDField = "AccountType_ID";
+            TableSql = "select AccountType_ID,AccountType_Name '名称',AccountType_Ord '排序号' from Stock_In_AccountType";
+            SortField = "排序号 Asc";
+            SearchFields = new string[] { "名称" };
+            CheckRights = false;
+        }
+
+        protected override void OpenDialog(string formType, string id)
+        {
+            StockDictAddEdit f = new StockDictAddEdit();
+            f.Owner = this;
+            f.Text = formType;
+            f.FormType = formType;
+            f.EditID = id;
+            f.PageTitle = "结算方式";
+            f.Table = "Stock_In_AccountType";
+            f.IDField = "AccountType_ID";
+            f.Fields = new string[][] { new[] { "AccountType_Name", "名称" }, new[] { "AccountType_Ord", "排序号" } };
+            f.Fixed = new string[0][];
+            f.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+
+namespace PropertyMS.Setting
+{
+    /// <summary>入库类型（Stock_In_Type）：列表，新增/修改用 StockDictAddEdit。</summary>
+    public class StockInTypeManage : StockListPage
+    {
+        public StockInTypeManage()
+        {
+            Text = PageTitle = "入库类型";
+            IDField = "In_Type_ID";
+            TableSql = "select In_Type_ID,In_Type_Name '名称',In_Type_Ord '排序号' from Stock_In_Type";
+            SortField = "排序号 Asc";
+            SearchFields = new string[] { "名称" };
+            CheckRights = false;
+        }
+
+        protected override void OpenDialog(string formType, string id)
+        {
+            StockDictAddEdit f = new StockDictAddEdit();
+            f.Owner = this;
+            f.Text = formType;
+            f.FormType = formType;
+            f.EditID = id;
+            f.PageTitle = "入库类型";
+            f.Table = "Stock_In_Type";
+            f.IDField = "In_Type_ID";
+            f.Fields = new string[][] { new[] { "In_Type_Name", "名称" }, new[] { "In_Type_Ord", "排序号" } };
+            f.Fixed = new string[0][];
+            f.ShowDialog();
+        }
+    }
+}
