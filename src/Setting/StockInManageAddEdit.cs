@@ -434,7 +434,8 @@ namespace PropertyMS.Setting
             }
             else
             {//库存表中存在该产品
-                sqlstr = "update Stock_Account set Account_Price=((Account_Num*Account_Price)+"+(Convert.ToDecimal(In_BillItem_Count)*Convert.ToDecimal(In_BillItem_Price)).ToString(CultureInfo.InvariantCulture)+")/(Account_Num+"+SqlNumber(In_BillItem_Count)+"),Account_Num=Account_Num+"+SqlNumber(In_BillItem_Count)+" where Stock_ID="+StockID+" and Product_ID="+Product_ID;
+                //入库后数量为0时（如负库存补回）保留原均价，避免除以0
+                sqlstr = "update Stock_Account set Account_Price=case when Account_Num+"+SqlNumber(In_BillItem_Count)+"=0 then Account_Price else ((Account_Num*Account_Price)+"+(Convert.ToDecimal(In_BillItem_Count)*Convert.ToDecimal(In_BillItem_Price)).ToString(CultureInfo.InvariantCulture)+")/(Account_Num+"+SqlNumber(In_BillItem_Count)+") end,Account_Num=Account_Num+"+SqlNumber(In_BillItem_Count)+" where Stock_ID="+StockID+" and Product_ID="+Product_ID;
             }
             SQLHelper.Getcmd(sqlstr);
         }

@@ -1114,7 +1114,7 @@ namespace PropertyMS.Setting
                         dataGridViewButton1.CurrentRow.Cells[12].Value = InitForm.SetDecimalPointRound(dt.Rows[0]["Account_Num"].ToString(), 2);
                         dataGridViewButton1.CurrentRow.Cells[13].Value = "0.00";
                         dataGridViewButton1.CurrentRow.Cells[14].Value = "0.00";
-                        dataGridViewButton1.CurrentRow.Cells[14].Value = "";
+                        dataGridViewButton1.CurrentRow.Cells[15].Value = "";
                     }
                     else
                     {

@@ -102,8 +102,8 @@ namespace PropertyMS.Setting
         protected void getdata()
         {
             sqlstr = "select Out_Bill_ID,Out_Bill_Code,Out_Bill_Date,Community_ID,Community_Name,Out_Bill_Name,Out_Bill_Tel,Out_Bill_Address,Stock_ID,Stock_OutType_ID,TA.Usual_Repair_ID,TB.Usual_Repair_Code,Out_Bill_Mark,Approval_Status_ID,Out_Bill_User ";
-            sqlstr = sqlstr + "from (select Out_Bill_ID,Out_Bill_Code,Out_Bill_Date,OB.Community_ID,CM.Community_Name,Out_Bill_Name,Out_Bill_Tel,OB.Out_Bill_Address,Stock_ID,Stock_OutType_ID,OB.Usual_Repair_ID,Out_Bill_Mark,Approval_Status_ID,Out_Bill_User from Stock_Out_Bill OB,E_Basic_Info_Community CM";
-            sqlstr = sqlstr + " where OB.Community_ID=CM.Community_ID and Out_Bill_ID=" + EditID + ") as TA left join (select Usual_Repair_ID,Usual_Repair_Code from U_Basic_Repair_Record) as TB on TA.Usual_Repair_ID=TB.Usual_Repair_ID";
+            sqlstr = sqlstr + "from (select Out_Bill_ID,Out_Bill_Code,Out_Bill_Date,OB.Out_Bill_Community as Community_ID,CM.Community_Name,Out_Bill_Name,Out_Bill_Tel,OB.Out_Bill_Address,Stock_ID,Stock_OutType_ID,OB.Usual_Repair_ID,Out_Bill_Mark,Approval_Status_ID,Out_Bill_User from Stock_Out_Bill OB,E_Basic_Info_Community CM";
+            sqlstr = sqlstr + " where OB.Out_Bill_Community=CM.Community_ID and Out_Bill_ID=" + EditID + ") as TA left join (select Usual_Repair_ID,Usual_Repair_Code from U_Basic_Repair_Record) as TB on TA.Usual_Repair_ID=TB.Usual_Repair_ID";
 
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)

@@ -914,8 +914,8 @@ namespace PropertyMS.Setting
             DialogResult result = MessageBox.Show("确定要删除单据吗？", "提示", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
             {
-                InitForm.DeleteBillItem("Stock_Return_Bill", "Return_Bill_ID", EditID);
-                InitForm.DeleteBill("Stock_Return_BillItem", "Return_Bill_ID", EditID);               
+                InitForm.DeleteBillItem("Stock_Return_BillItem", "Return_Bill_ID", EditID);
+                InitForm.DeleteBill("Stock_Return_Bill", "Return_Bill_ID", EditID);               
                 MessageBox.Show("单据删除成功！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 refreshwindow();
                 Close();
