@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PropertyMS.Setting;
+using Xunit;
+
+namespace PropertyMS.Tests
+{
+    /// <summary>
+    /// Stock as a new user does it: warehouse, types, units, brands, a supplier and two products through the
+    /// setting pages; bills through the bill lists and their dialogs; the stock view and reports.
+    /// </summary>
+    [Collection("App")]
+    public class StockTests
+    {
+        private readonly AppFixture fx;
+        private static bool setUp;
+
+        public StockTests(AppFixture fx)
+        {
+            this.fx = fx;
+            lock (typeof(StockTests)) { if (!setUp) { SetUp(); setUp = true; } }
+        }
+
+        // ---- helpers -------------------------------------------------------------------------
+
+        private static void Later(Form f, Action a) { f.BeginInvoke((MethodInvoker)(() => a())); }
+
+        private static T C<T>(Form f, string name) where T : Control { return Ui.Find<T>(f, name); }
+
+        /// <summary>In a picker (StockListPage with Picker): search, then double-click the first row.</summary>
+        private static void PickFirst(Form f, string keyword)
+        {
+            C<TextBox>(f, "txtsele").Text = keyword;
+            C<Button>(f, "btnsele").PerformClick();
+            typeof(StockListPage).GetMethod("dtgv_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
+        }
+
+        /// <summary>Clicks a page's 新增 and fills the dialog it opens with fill (then 保存 and close).</summary>
+        private static List<string> AddThrough(Form page, Func<Form, bool> handler)
+        {
+            return Dialogs.Run(() => C<Button>(page, "btnadd").PerformClick(), handler);
+        }
+
+        private static Func<Form, bool> Dict(params string[] colValues)
+        {
+            return f =>
+            {
+                if (!(f is StockDictAddEdit)) return false;
+                for (int i = 0; i < colValues.Length; i += 2)
+                {
+                    var c = f.Controls[colValues[i]];
+                    if (c is ComboBox) ((ComboBox)c).SelectedValue = Convert.ToInt32(colValues[i + 1]); else c.Text = colValues[i + 1];
+                }
+                Later(f, () => C<Button>(f, "btnsave").PerformClick());
+                return true;
+            };
+        }
+
+        private static Form Dialog(Form owner, Form f) { f.Owner = owner; f.Show(); return f; }
+
+        /// <summary>Picks products into the next rows of a bill grid and sets price/quantity (null keeps the default).</summary>
+        private static void AddLines(Form bill, params object[] codePriceQty)
+        {
+            var g = C<DataGridViewButton>(bill, "dataGridViewButton1");
+            for (int k = 0, row = 0; k < codePriceQty.Length; k += 3, row++)
+            {
+                string code = (string)codePriceQty[k];
+                Ui.Run(() => g.CurrentCell = g.Rows[row].Cells[2]);
+                Dialogs.Run(() => Ui.Call(bill, "dataGridViewButton1_ButtonSelectClick"), f => { if (!(f is StockProductSelect)) return false; PickFirst(f, code); return true; });
+                int r = row; object price = codePriceQty[k + 1], qty = codePriceQty[k + 2];
+                Ui.Run(() =>
+                {
+                    if (price != null) { g.CurrentCell = g.Rows[r].Cells[9]; g.CurrentCell.Value = price; }
+                    g.CurrentCell = g.Rows[r].Cells[10]; g.CurrentCell.Value = qty;
+                });
+            }
+        }
+
+        private static string Stock(string code, string stock = "总仓")
+        {
+            var t = AppFixture.Query("select Account_Num,Account_Price from Stock_Account SA,Stock_Product P,Stock_Stock S where SA.Product_ID=P.Product_ID and SA.Stock_ID=S.Stock_ID and P.Product_Code='" + code + "' and S.Stock_Name='" + stock + "'");
+            return t.Rows.Count == 0 ? "none" : decimal.Round(Convert.ToDecimal(t.Rows[0][0]), 2) + "@" + decimal.Round(Convert.ToDecimal(t.Rows[0][1]), 2);
+        }
+
+        private static object Id(string sql) { return AppFixture.Scalar(sql); }
+
+        /// <summary>Saves a new stock-in of the given lines from supplier 建材公司 into 总仓 (save auto-approves).</summary>
+        private List<string> StockIn(params object[] lines)
+        {
+            var page = Ui.OpenPage(fx.Main, "StockInManage", "入库单");
+            var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "新增" }));
+            Dialogs.Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockUnitSelect)) return false; PickFirst(f, "建材公司"); return true; });
+            AddLines(bill, lines);
+            var shown = Dialogs.Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            return shown;
+        }
+
+        // ---- set-up through the setting pages ----------------------------------------------------
+
+        private void SetUp()
+        {
+            var setting = Ui.OpenPage(fx.Main, "StockSetting", "仓库资料设置");
+            Form stocks = Ui.Get(() => { var f = new StockInfoManage { Owner = setting }; f.Show(); return (Form)f; });
+            AddThrough(stocks, Dict("Stock_Name", "总仓", "Stock_Ord", "1", "Status_ID", "1"));
+            AddThrough(stocks, Dict("Stock_Name", "分仓", "Stock_Ord", "2", "Status_ID", "1"));
+            Form types = Ui.Get(() => { var f = new ProductTypeManage(); f.Show(); return (Form)f; });
+            Ui.Run(() => { C<TextBox>(types, "TxtName").Text = "五金"; C<Button>(types, "btnaddtop").PerformClick(); });
+            Form units = Ui.Get(() => { var f = new ProductUnitManage(); f.Show(); return (Form)f; });
+            AddThrough(units, f => { if (!(f is ProductUnitManageAddEdit)) return false; return Dict("Product_Unit_Name", "个", "Product_Unit_Ord", "1")(f); });
+            Form logos = Ui.Get(() => { var f = new ProductLogoManage(); f.Show(); return (Form)f; });
+            AddThrough(logos, f => { if (!(f is ProductLogoManageAddEdit)) return false; return Dict("Product_Logo_Name", "公牛", "Product_Logo_Ord", "1")(f); });
+            Form customs = Ui.Get(() => { var f = new StockUnitManage(); f.Show(); return (Form)f; });
+            AddThrough(customs, Dict("Custom_Name", "建材公司", "Custom_Contacter", "王经理", "Custom_Tel", "13800000000", "Custom_Address", "建材路1号"));
+            var products = Ui.OpenPage(fx.Main, "StockProductManage", "产品资料");
+            foreach (var p in new[] { new[] { "插座", "5.00" }, new[] { "灯泡", "2.00" } })
+                AddThrough(products, f =>
+                {
+                    var d = f as StockProductManageAddEdit;
+                    if (d == null) return false;
+                    d.TypeID = Id("select Product_Type_ID from Stock_Product_Type where Product_Type_Name='五金'").ToString();
+                    d.TypeName = "五金";
+                    d.Refresh_Method();
+                    C<TextBox>(d, "TxtName").Text = p[0];
+                    C<TextBox>(d, "TxtInPrice").Text = p[1];
+                    C<TextBox>(d, "TxtOutPrice").Text = p[1];
+                    C<ComboBox>(d, "CmbLogo").SelectedIndex = 1;
+                    C<ComboBox>(d, "CmbUnit").SelectedIndex = 1;
+                    Later(d, () => C<Button>(d, "btnsave").PerformClick());
+                    return true;
+                });
+            Ui.Run(() => { foreach (var f in new[] { stocks, types, units, logos, customs }) f.Close(); });
+        }
+
+        // ---- jobs ------------------------------------------------------------------------------------
+
+        [Fact]
+        public void SetUp_PagesWroteTheBaseData()
+        {
+            Assert.Equal(2L, Convert.ToInt64(Id("select count(*) from Stock_Stock where Stock_Name in ('总仓','分仓')")));
+            Assert.Equal("王经理", Id("select Custom_Contacter from Stock_Custom where Custom_Name='建材公司'"));
+            var products = Ui.OpenPage(fx.Main, "StockProductManage", "产品资料");
+            var names = Ui.Get(() => ((DataTable)C<DataGridView>(products, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["产品名称"].ToString()).ToList());
+            Assert.Contains("插座", names);
+            Assert.Contains("灯泡", names);
+        }
+
+        [Fact]
+        public void StockIn_TwoBills_GiveMovingAveragePrice_AndUnapproveRestoresIt()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            var shown = StockIn(code, null, "10");               // default in-price 5.00
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal("10.00@5.00", Stock(code));
+            StockIn(code, "8", "20");
+            Assert.Equal("30.00@7.00", Stock(code));              // (10*5 + 20*8) / 30
+            // the list shows both bills; open the last one and unapprove it
+            var page = Ui.OpenPage(fx.Main, "StockInManage", "入库单");
+            Ui.Run(() => ((StockListPage)page).Refresh_Method());
+            string id = Id("select max(In_Bill_ID) from Stock_In_Bill").ToString();
+            var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "修改", EditID = id }));
+            var msgs = Dialogs.Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());
+            Assert.Contains("去审成功!", msgs);
+            Assert.Equal("10.00@5.00", Stock(code));
+            Dialogs.Run(() => C<Button>(bill, "BtnApproval").PerformClick());
+            Ui.Run(() => bill.Close());
+            Assert.Equal("30.00@7.00", Stock(code));
+        }
+
+        [Fact]
+        public void StockIn_BringingNegativeStockToZero_KeepsThePrice()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='灯泡'").ToString();
+            var page = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
+            var bill = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "新增" }));
+            Dialogs.Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockCommunitySelect)) return false; PickFirst(f, ""); return true; });
+            AddLines(bill, code, "2", "4");
+            var warned = Dialogs.Run(() => C<Button>(bill, "btnsave").PerformClick());   // OK to the shortage warning
+            Assert.Contains("库存不足，继续保存会产生负库存，是否继续操作？", warned);
+            Ui.Run(() => bill.Close());
+            Assert.Equal("-4.00@2.00", Stock(code));
+            var shown = StockIn(code, "3", "4");
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal("0.00@2.00", Stock(code));
+        }
+
+        [Fact]
+        public void StockOut_MoreThanInStock_Warns_Cancel_SavesNothing_ThenIssueToRepairOrder()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            if (Stock(code) == "none") StockIn(code, null, "10");
+            decimal before = Convert.ToDecimal(Stock(code).Split('@')[0]);
+            int bills = Convert.ToInt32(Id("select count(*) from Stock_Out_Bill"));
+            var page = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
+            var bill = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "新增" }));
+            Dialogs.Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockCommunitySelect)) return false; PickFirst(f, ""); return true; });
+            AddLines(bill, code, null, (before + 100).ToString());
+            var warned = Dialogs.Run(() => C<Button>(bill, "btnsave").PerformClick(), null, DialogResult.Cancel);
+            Assert.Contains("库存不足，继续保存会产生负库存，是否继续操作？", warned);
+            Assert.Equal(bills, Convert.ToInt32(Id("select count(*) from Stock_Out_Bill")));
+            // issue 2 of them: approve lowers the stock, the price stays
+            Ui.Run(() => { var g = C<DataGridViewButton>(bill, "dataGridViewButton1"); g.CurrentCell = g.Rows[0].Cells[10]; g.CurrentCell.Value = "2"; });
+            var saved = Dialogs.Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Assert.Contains("审核成功!", saved);
+            Ui.Run(() => bill.Close());
+            Assert.Equal((before - 2).ToString("0.00"), Stock(code).Split('@')[0]);
+            // read back: the receiving community chosen, not only the owning one
+            string id = Id("select max(Out_Bill_ID) from Stock_Out_Bill").ToString();
+            var view = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "查看", EditID = id }));
+            Assert.Equal(Id("select Community_Name from E_Basic_Info_Community C,Stock_Out_Bill B where B.Out_Bill_Community=C.Community_ID and B.Out_Bill_ID=" + id),
+                Ui.Get(() => C<TextBox>(view, "TxtCommunity").Text));
+            Ui.Run(() => view.Close());
+        }
+
+        [Fact]
+        public void StockReport_And_InDetailReport_ShowTheResultingQuantities()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            if (Stock(code) == "none") StockIn(code, null, "10");
+            var page = Ui.OpenPage(fx.Main, "StockReport", "库存报表");
+            Ui.Run(() => C<Button>(page, "btnsele").PerformClick());
+            var item = Ui.Get(() => C<TabControl>(page, "tabControl1").TabPages[1].Controls.OfType<Form>().Single(f => f.GetType().Name == "StockReportItem"));
+            var rows = Ui.Get(() => ((grproLib.GridppReport)Ui.Field(item, "Report")).Records.Select("产品编号='" + code + "' and 仓库='总仓'"));
+            Assert.Single(rows);
+            Assert.Equal(Stock(code), decimal.Round(Convert.ToDecimal(rows[0]["库存数量"]), 2) + "@" + decimal.Round(Convert.ToDecimal(rows[0]["平均单价"]), 2));
+            var detail = Ui.OpenPage(fx.Main, "StockInDetailReport", "入库明细表");
+            Ui.Run(() => C<Button>(detail, "btnsele").PerformClick());
+            var ditem = Ui.Get(() => C<TabControl>(detail, "tabControl1").TabPages[1].Controls.OfType<Form>().Single(f => f.GetType().Name == "StockInDetailReportItem"));
+            var report = Ui.Get(() => (grproLib.GridppReport)Ui.Field(ditem, "Report"));
+            Assert.Equal(Convert.ToDouble(Id("select sum(In_BillItem_Count) from Stock_In_BillItem I,Stock_Product P where I.Product_ID=P.Product_ID and P.Product_Code='" + code + "'")),
+                Ui.Get(() => report.Records.Select("产品编号='" + code + "'").Sum(r => Convert.ToDouble(r["数量"]))));
+            Assert.Equal(Main.UserName, Ui.Get(() => report.Parameters["制表人"]));
+        }
+    }
+}
