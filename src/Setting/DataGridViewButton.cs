@@ -15,6 +15,7 @@ namespace PropertyMS.Setting
         public event ButtonClick ButtonSelectClick;
         private string[] ButtonColumns = new string[0];
         private const int ButtonWidth = 20;
+        private bool InValueChanged = false;
 
         public void SetParam(string[] columnNames)
         {
@@ -32,6 +33,15 @@ namespace PropertyMS.Setting
             // 窗体显示前绑定时没有当前单元格，而各单据的 CellValueChanged 处理读取 CurrentCell，这里先定位到第一格
             if (CurrentCell == null && Rows.Count > 0 && Columns.Count > 0)
                 CurrentCell = Rows[0].Cells[0];
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            // 单据的处理程序会在事件里重写本行的单价/数量/金额；Mono 对同值赋值也引发事件，嵌套引发会无限递归，故事件处理中不再嵌套引发
+            if (InValueChanged) return;
+            InValueChanged = true;
+            try { base.OnCellValueChanged(e); }
+            finally { InValueChanged = false; }
         }
 
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
