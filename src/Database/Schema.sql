@@ -1186,3 +1186,25 @@ CREATE TABLE Sys_Channel (
     Channel_Name nvarchar(50)
 )
 GO
+
+-- issue 11: partner details (StockUnitManage, StockUnitSelect), partner types (CustomTypeManage), models (ProductModelManage)
+ALTER TABLE Stock_Custom ADD Custom_Type_ID int
+ALTER TABLE Stock_Custom ADD Custom_Contacter nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Tel nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Address nvarchar(200)
+ALTER TABLE Stock_Custom ADD Custom_Mark nvarchar(500)
+GO
+
+CREATE TABLE Stock_Custom_Type (
+    Custom_Type_ID int IDENTITY(1,1) PRIMARY KEY,
+    Custom_Type_Name nvarchar(50),
+    Custom_Type_Ord int DEFAULT 0
+)
+GO
+
+CREATE TABLE Stock_Product_Model (
+    Product_Model_ID int IDENTITY(1,1) PRIMARY KEY,
+    Product_Model_Name nvarchar(50),
+    Product_Model_Ord int DEFAULT 0
+)
+GO
