@@ -37,6 +37,11 @@ namespace PropertyMS.Tests
                 add.SetAttributeValue("connectionString", "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false");
             xml.Save(cfgFile);
             ConfigurationManager.RefreshSection("connectionStrings");
+            // Mono's RefreshSection keeps the value read when the domain started (the runner reads the file first): set it too
+            var cs = ConfigurationManager.ConnectionStrings["ConStr"];
+            (typeof(ConfigurationElement).GetField("readOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                ?? typeof(ConfigurationElement).GetField("_bReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)).SetValue(cs, false);
+            cs.ConnectionString = "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false";
             Ui.Start();
             var messages = new System.Collections.Generic.List<string>();
             Main = SignIn(AdminName, AdminPassword, messages);
