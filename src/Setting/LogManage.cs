@@ -12,6 +12,8 @@ namespace PropertyMS.Setting
     /// </summary>
     public class LogManage : Form
     {
+        private const string WhereSql = " from E_Basic_Log where Community_ID=@Community and Log_Date>=@Start and Log_Date<@End " +
+            "and (Log_UserName like @Key or Log_Page like @Key or Log_Button like @Key)";
         private const string DEFAULT_TEXT = "操作人/页面/操作";
         private int PageRowNum = 25;    //每页显示的行数
         private int RowCount = 0;   //总的行数
@@ -25,6 +27,7 @@ namespace PropertyMS.Setting
         private TextBox txtsele;
         private Button btnsele;
         private Button btnclose;
+        private Button btnexport;
         private Label lblpagetitle;
         private Button btnfirstpage;
         private Button btnprepage;
@@ -42,6 +45,7 @@ namespace PropertyMS.Setting
             InitForm.AddLog("操作日志", "查看");
             dtpStart.Value = DateTime.Today.AddMonths(-1);
             dtpEnd.Value = DateTime.Today;
+            btnexport.Enabled = Main.HP.ContainsValue(this.Name + "-btnexport");
             txtsele.Text = DEFAULT_TEXT;
             txtsele.ForeColor = Color.Gray;
             pagebtnclass("首页");
@@ -59,6 +63,20 @@ namespace PropertyMS.Setting
         private void btnsele_Click(object sender, EventArgs e)
         {
             pagebtnclass("首页");
+        }
+
+        private void btnexport_Click(object sender, EventArgs e)
+        {
+            InitForm.AddLog("操作日志", "导出");
+            DataTable dt = SQLHelper.GetDatatable("select Log_UserName as '操作人',Log_Date as '操作时间',Log_Page as '操作页面',Log_Button as '操作'" + WhereSql + " order by Log_ID Desc", Paras(0, 0));
+            if (dt.Rows.Count > 0)
+            {
+                ExcelHelper.ExportToExcel(dt, true);
+            }
+            else
+            {
+                MessageBox.Show("无法获取数据！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void btnclose_Click(object sender, EventArgs e)
@@ -85,9 +103,7 @@ namespace PropertyMS.Setting
         //常用按钮方法调用
         public void pagebtnclass(string btnname)
         {
-            string where = " from E_Basic_Log where Community_ID=@Community and Log_Date>=@Start and Log_Date<@End " +
-                "and (Log_UserName like @Key or Log_Page like @Key or Log_Button like @Key)";
-            RowCount = Convert.ToInt32(SQLHelper.GetDatatable("select Count(*)" + where, Paras(0, 0)).Rows[0][0]);
+            RowCount = Convert.ToInt32(SQLHelper.GetDatatable("select Count(*)" + WhereSql, Paras(0, 0)).Rows[0][0]);
             PageCount = (RowCount + PageRowNum - 1) / PageRowNum;
             if (btnname == "首页") PageCurrent = 1;
             else if (btnname == "前页") PageCurrent = PageCurrent - 1;
@@ -95,7 +111,7 @@ namespace PropertyMS.Setting
             else if (btnname == "尾页") PageCurrent = PageCount;
             PageCurrent = Math.Max(1, Math.Min(PageCurrent, PageCount));
             dtgv.DataSource = SQLHelper.GetDatatable("select Log_ID,Log_UserName as '操作人',Log_Date as '操作时间',Log_Page as '操作页面',Log_Button as '操作' from " +
-                "(select ROW_NUMBER() OVER(ORDER BY Log_ID Desc) as RowNum,*" + where + ") as T where RowNum between @First and @Last order by RowNum",
+                "(select ROW_NUMBER() OVER(ORDER BY Log_ID Desc) as RowNum,*" + WhereSql + ") as T where RowNum between @First and @Last order by RowNum",
                 Paras((PageCurrent - 1) * PageRowNum + 1, PageCurrent * PageRowNum));
             dtgv.Columns["Log_ID"].Visible = false;
             lblpagetitle.Text = "共 " + RowCount + " 条数据，每页 " + PageRowNum + " 条，共 " + PageCount + " 页";
@@ -130,6 +146,8 @@ namespace PropertyMS.Setting
             this.txtsele = new TextBox();
             this.lblpagetitle = new Label();
             this.btnclose = NewButton("btnclose", "关闭", global::PropertyMS.Properties.Resources.按钮关闭, 5, 22, 65, this.btnclose_Click);
+            this.btnexport = NewButton("btnexport", "导出", global::PropertyMS.Properties.Resources.按钮导出, 75, 22, 65, this.btnexport_Click);
+            this.btnexport.Enabled = false;
             this.btnsele = NewButton("btnsele", "查询", global::PropertyMS.Properties.Resources.按钮查询, 742, 22, 65, this.btnsele_Click);
             this.btnfirstpage = NewButton("btnfirstpage", "首页", null, 593, 519, 50, this.btnfirstpage_Click);
             this.btnprepage = NewButton("btnprepage", "前页", null, 649, 519, 50, this.btnprepage_Click);
@@ -163,7 +181,7 @@ namespace PropertyMS.Setting
             this.txtsele.Enter += new EventHandler(this.txtsele_Enter);
             // groupBox1
             this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox1.Controls.AddRange(new Control[] { this.btnclose, this.dtpStart, this.dtpEnd, this.txtsele, this.btnsele });
+            this.groupBox1.Controls.AddRange(new Control[] { this.btnclose, this.btnexport, this.dtpStart, this.dtpEnd, this.txtsele, this.btnsele });
             this.groupBox1.Location = new Point(5, 0);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(815, 60);

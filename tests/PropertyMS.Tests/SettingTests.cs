@@ -30,6 +30,28 @@ namespace PropertyMS.Tests
             };
         }
 
+        /// <summary>Answers Mono's file dialog with a path (as ExcelTests does).</summary>
+        private static Func<Form, bool> FileDialog(string path)
+        {
+            return f =>
+            {
+                if (f.Name == "ProgressForm") return true;
+                if (f.GetType().Name != "DialogForm") return false;
+                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            };
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (var x in All(k)) yield return x;
+            }
+        }
+
         private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
         {
             foreach (TreeNode n in nodes)
@@ -174,6 +196,17 @@ namespace PropertyMS.Tests
                 Assert.All(rows, r => Assert.Equal("操作日志", r.Cells["操作页面"].Value));
                 Assert.Contains(rows, r => r.Cells["操作"].Value.ToString() == "查看" && r.Cells["操作人"].Value.ToString() == "admin");
             });
+            string xls = Path.Combine(Path.GetTempPath(), "pms-log-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), FileDialog(xls));
+                Assert.Equal(new[] { "导出成功！" }, msgs);
+                Assert.True(new FileInfo(xls).Length > 0);
+            }
+            finally
+            {
+                File.Delete(xls);
+            }
             var rec = Ui.OpenPage(app.Main, "LoginRecordManage", "账号登录记录");
             Ui.Run(() =>
             {
@@ -193,7 +226,8 @@ namespace PropertyMS.Tests
             try
             {
                 var page = Ui.OpenPage(app.Main, "DataBackUp", "数据备份");
-                Ui.Run(() => Ui.Find<TextBox>(page, "txtPath").Text = file);
+                Dialogs.Run(() => Ui.Find<Button>(page, "btnBrowse").PerformClick(), FileDialog(file));
+                Assert.Equal(file, Ui.Get(() => Ui.Find<TextBox>(page, "txtPath").Text));
                 var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnBackUp").PerformClick());
                 Assert.Equal(new[] { "数据备份成功！\n" + file }, msgs);
                 Assert.True(new FileInfo(file).Length > 0);
