@@ -244,26 +244,28 @@ namespace PropertyMS.Tests
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report");
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, "ZzIssue14Test.grf");
-            File.WriteAllLines(file, new[] { "Title=测试模板", "[Parameters]", "小区名称", "[Fields]", "金额=Float" });
+            File.Copy(Path.Combine(dir, "ChargeReportItem.grf"), file, true);  // a template of issue 4 (结算汇总表)
             try
             {
                 var page = Ui.OpenPage(app.Main, "PrintDesign", "设置打印模板");
                 Ui.Run(() =>
                 {
                     var list = Ui.Find<ListBox>(page, "lstReport");
+                    Assert.Contains("ChargeReportItem.grf", list.Items.Cast<string>());
                     list.SelectedItem = "ZzIssue14Test.grf";
                     var grid = Ui.Find<AxgrdesLib.AxGRDesigner>(page, "axGRDesigner1").Controls.OfType<DataGridView>().Single();
                     var title = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Title");
-                    Assert.Equal("测试模板", title.Cells[2].Value);
-                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[1].Value == "金额" && (string)r.Cells[2].Value == "Float");
+                    Assert.Equal("结算汇总表", title.Cells[2].Value);
+                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[1].Value == "结算金额" && (string)r.Cells[2].Value == "Float");
                     title.Cells[2].Value = "改过的模板";
                 });
                 var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnsave").PerformClick());
                 Assert.Equal(new[] { "保存成功！" }, msgs);
-                var lines = File.ReadAllLines(file);
-                Assert.Contains("Title=改过的模板", lines);
-                Assert.Contains("金额=Float", lines);
-                Assert.Contains("小区名称", lines);
+                var saved = new grproLib.GridppReport();
+                saved.LoadFromFile(file);
+                Assert.Equal("改过的模板", saved.Title);
+                Assert.Contains("小区名称", saved.Parameters.Keys);
+                Assert.Contains("结算金额", saved.Records.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             }
             finally
             {
