@@ -38,6 +38,7 @@ namespace PropertyMS.Setting
         {
             InitializeComponent();
             GvStyle.SetGridViewType(dtgv);
+            dtgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
 
         private void LoginRecordManage_Load(object sender, EventArgs e)
@@ -180,10 +181,10 @@ namespace PropertyMS.Setting
             this.txtsele.Enter += new EventHandler(this.txtsele_Enter);
             // groupBox1
             this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox1.Controls.AddRange(new Control[] { this.btnclose, this.btnexport, this.dtpStart, this.dtpEnd, this.txtsele, this.btnsele });
             this.groupBox1.Location = new Point(5, 0);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(815, 60);
+            this.groupBox1.Controls.AddRange(new Control[] { this.btnclose, this.btnexport, this.dtpStart, this.dtpEnd, this.txtsele, this.btnsele });
             this.groupBox1.TabStop = false;
             // dtgv
             this.dtgv.AllowUserToAddRows = false;
@@ -197,10 +198,10 @@ namespace PropertyMS.Setting
             this.dtgv.Size = new Size(805, 445);
             // groupBox2
             this.groupBox2.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox2.Controls.Add(this.dtgv);
             this.groupBox2.Location = new Point(5, 50);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new Size(815, 465);
+            this.groupBox2.Controls.Add(this.dtgv);
             this.groupBox2.TabStop = false;
             // lblpagetitle
             this.lblpagetitle.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;

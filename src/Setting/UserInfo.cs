@@ -28,6 +28,7 @@ namespace PropertyMS.Setting
         {
             InitializeComponent();
             GvStyle.SetGridViewType(dtgv);
+            dtgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
 
         private void UserInfo_Load(object sender, EventArgs e)
@@ -198,10 +199,10 @@ namespace PropertyMS.Setting
             this.txtsele.Enter += new EventHandler(this.txtsele_Enter);
             // groupBox1
             this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox1.Controls.AddRange(new Control[] { this.btnadd, this.btnedit, this.btndelete, this.btnclose, this.txtsele, this.btnsele });
             this.groupBox1.Location = new Point(5, 0);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(815, 60);
+            this.groupBox1.Controls.AddRange(new Control[] { this.btnadd, this.btnedit, this.btndelete, this.btnclose, this.txtsele, this.btnsele });
             this.groupBox1.TabStop = false;
             // dtgv
             this.dtgv.AllowUserToAddRows = false;
@@ -217,10 +218,10 @@ namespace PropertyMS.Setting
             this.dtgv.DoubleClick += new EventHandler(this.dtgv_DoubleClick);
             // groupBox2
             this.groupBox2.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox2.Controls.Add(this.dtgv);
             this.groupBox2.Location = new Point(5, 55);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new Size(815, 490);
+            this.groupBox2.Controls.Add(this.dtgv);
             this.groupBox2.TabStop = false;
             // UserInfo
             this.AcceptButton = this.btnsele;

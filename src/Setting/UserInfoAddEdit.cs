@@ -182,6 +182,7 @@ namespace PropertyMS.Setting
             this.chkEnable.Text = "启用";
             this.clbCommunity.CheckOnClick = true;
             this.clbCommunity.Font = font;
+            this.clbCommunity.ForeColor = Color.Black;
             this.clbCommunity.Location = new Point(90, 170);
             this.clbCommunity.Name = "clbCommunity";
             this.clbCommunity.Size = new Size(240, 110);
