@@ -272,7 +272,7 @@ namespace PropertyMS.Setting
             MaximizeBox = MinimizeBox = false;
             AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink;
             int pairs = fields.Length > 8 ? 2 : 1;
-            grid = new TableLayoutPanel { ColumnCount = pairs * 2, AutoSize = true, Location = new Point(15, 15), Padding = new Padding(0, 0, 10, 0) };
+            grid = new TableLayoutPanel { ColumnCount = pairs * 2, AutoSize = true };
             int i = 0;
             foreach (Fld f in fields)
             {
@@ -281,15 +281,17 @@ namespace PropertyMS.Setting
                 grid.Controls.Add(f.Ctl, (i % pairs) * 2 + 1, i / pairs);
                 i++;
             }
-            var buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Bottom, Padding = new Padding(0, 8, 15, 8) };
+            var buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Anchor = AnchorStyles.Right, Padding = new Padding(0, 8, 0, 0) };
             btnclose = new Button { Name = "btnclose", Text = "关闭", Size = new Size(70, 29), Image = Properties.Resources.按钮关闭, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight };
             btnsave = new Button { Name = "btnsave", Text = "保存", Size = new Size(70, 29), Image = Properties.Resources.按钮保存, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight };
             btnclose.Click += (s, e) => { InitForm.AddLog(Title, "关闭"); Close(); };
             btnsave.Click += btnsave_Click;
             buttons.Controls.Add(btnclose);
             buttons.Controls.Add(btnsave);
-            Controls.Add(grid);
-            Controls.Add(buttons);
+            var all = new TableLayoutPanel { ColumnCount = 1, AutoSize = true, Location = new Point(15, 15), Padding = new Padding(0, 0, 10, 10) };
+            all.Controls.Add(grid);
+            all.Controls.Add(buttons);
+            Controls.Add(all);
             AcceptButton = btnsave;
             Load += (s, e) => initwindow();
         }
