@@ -115,5 +115,197 @@ namespace PropertyMS.Tests
             Assert.Contains(Delete(floors), t => t.Contains("已被引用无法删除： 1 条"));
             Assert.NotNull(AppFixture.Scalar("select Floor_ID from E_Basic_Info_Floor where Floor_ID=" + floorId));
         }
+            /// <summary>A floor, unit and room made through the pages; returns the Room_ID.</summary>
+        private string NewRoom(string owner, string code = "101")
+        {
+            string floor = U("楼"), unit = U("单元");
+            var floors = Ui.OpenPage(app.Main, "FloorManage", "楼座管理");
+            Edit(floors, "btnadd", "Floor_Name", floor, "Floor_Ord", "9");
+            string floorId = AppFixture.Scalar("select Floor_ID from E_Basic_Info_Floor where Floor_Name='" + floor + "'").ToString();
+            var units = Ui.OpenPage(app.Main, "UnitManage", "单元管理");
+            Edit(units, "btnadd", "Floor_ID", floorId, "Unit_Name", unit, "Unit_Ord", "1");
+            string unitId = AppFixture.Scalar("select Unit_ID from E_Basic_Info_Unit where Unit_Name='" + unit + "'").ToString();
+            Dialogs.Run(() => new RoomManageAddEdit { FormType = "新增" }.ShowDialog(), dlg =>
+            {
+                Fill(dlg, new object[] { "Floor_ID", floorId, "Unit_ID", unitId, "Room_Code", code, "Room_Floor", "1", "Building_Area", "100", "Room_Owner", owner });
+                dlg.BeginInvoke((MethodInvoker)(() => Ui.Find<Button>(dlg, "btnsave").PerformClick()));
+                return true;
+            });
+            return AppFixture.Scalar("select Room_ID from E_Basic_Info_Room where Unit_ID=" + unitId).ToString();
+        }
+
+        /// <summary>Opens a room's dialog (FamilyManage, MoveRecordManage, TenantManage) as RoomManage does and runs the action on it.</summary>
+        private static void RoomDialog<T>(string roomId, Action<Form> act) where T : RoomRecordList, new()
+        {
+            // Shown modeless here so the test thread can answer the dialogs it opens.
+            var f = Ui.Get(() => { var d = new T { RoomID = roomId }; d.lblRoom.Text = "房间"; d.Show(); return (Form)d; });
+            try { act(f); }
+            finally { Ui.Run(() => f.Close()); }
+        }
+
+        /// <summary>A division, a charge item of every charging type; one is given to a room and shows on Main's workbench; an item in use is not deleted.</summary>
+        [Fact]
+        public void ChargeItems_DistributedToRoom_ShowOnWorkbench()
+        {
+            string divide = U("归属"), item = U("物业费");
+            var divides = Ui.OpenPage(app.Main, "ChargingDivide", "费用归属");
+            Assert.Contains("保存成功！", Edit(divides, "btnadd", "Charging_Divide_Name", divide));
+            string divideId = AppFixture.Scalar("select Charging_Divide_ID from E_Basic_Charging_Divide where Charging_Divide_Name='" + divide + "'").ToString();
+
+            var types = Ui.OpenPage(app.Main, "ChargingTypeManage", "收费项目类型");
+            Assert.NotEmpty(Grid(types).Rows);
+            var items = Ui.OpenPage(app.Main, "ChargingItemManage", "收费项目");
+            Assert.Contains("请输入单价！", Edit(items, "btnadd", "Charging_Item_Name", item, "Charging_Type_ID", "1", "Charging_Divide_ID", divideId));
+            foreach (DataRow t in Grid(types).Rows)
+                Assert.Contains("保存成功！", Edit(items, "btnadd", "Charging_Item_Name", item + t[0], "Charging_Type_ID", t[0].ToString(), "Charging_Divide_ID", divideId,
+                    "Charging_Item_Formula", "建筑面积*单价/月", "Charging_Item_Price", "2.5"));
+            Assert.Contains(Grid(items).Rows.Cast<DataRow>(), r => r["收费项目"].ToString() == item + "1" && r["费用归属"].ToString() == divide);
+
+            string roomId = NewRoom(U("业主"));
+            string itemId = AppFixture.Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='" + item + "1'").ToString();
+            var dist = Ui.OpenPage(app.Main, "DistributChargingManage", "分配收费项目");
+            string floorId = AppFixture.Scalar("select Floor_ID from E_Basic_Info_Room where Room_ID=" + roomId).ToString();
+            Assert.Contains("保存成功！", Edit(dist, "btnadd", "Charging_Item_ID", itemId, "Floor_ID", floorId));
+            Assert.Equal(1, Convert.ToInt32(AppFixture.Scalar("select count(*) from E_Basic_Distribut_Charging where Room_ID=" + roomId + " and Charging_Item_ID=" + itemId + " and Charging_Type_ID=1")));
+            string shown = Ui.Get(() => { Ui.Call(app.Main, "GetChargeItem", roomId); return Ui.Find<Label>(app.Main, "LblChargeItem").Text; });
+            Assert.Contains(item + "1;", shown);
+
+            Ui.Run(() => Ui.Call(items, "Refresh_Method"));
+            Select(items, "收费项目", item + "1");
+            Assert.Contains(Delete(items), t => t.Contains("已被引用无法删除： 1 条"));
+        }
+
+        /// <summary>A parking area and two spaces (free); the area with spaces is not deleted; a space edits.</summary>
+        [Fact]
+        public void ParkingAreaAndSpaces()
+        {
+            string area = U("A区"), code = U("A-");
+            var areas = Ui.OpenPage(app.Main, "ParkingAreaManage", "车位区域");
+            Assert.Contains("保存成功！", Edit(areas, "btnadd", "Parking_Area_Name", area, "Parking_Area_Ord", "1"));
+            string areaId = AppFixture.Scalar("select Parking_Area_ID from E_Basic_Parking_Area where Parking_Area_Name='" + area + "'").ToString();
+            var spaces = Ui.OpenPage(app.Main, "ParkingItemManage", "车位管理");
+            Assert.Contains("请输入车位编号！", Edit(spaces, "btnadd", "Parking_Area_ID", areaId, "Parking_Item_Fee", "300", "Parking_Item_ManageFee", "50"));
+            foreach (string n in new[] { "1", "2" })
+                Assert.Contains("保存成功！", Edit(spaces, "btnadd", "Parking_Area_ID", areaId, "Parking_Item_Code", code + n, "Parking_Item_Fee", "300", "Parking_Item_ManageFee", "50"));
+            Select(spaces, "车位编号", code + "2");
+            Assert.Contains("保存成功！", Edit(spaces, "btnedit", "Parking_Item_Fee", "350"));
+            var rows = Grid(spaces).Rows.Cast<DataRow>().Where(r => r["车位区域"].ToString() == area).ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(350m, Convert.ToDecimal(rows[1]["租赁单价"]));
+            Assert.Equal(2, Convert.ToInt32(AppFixture.Scalar("select count(*) from E_Basic_Parking_Item where Parking_Status_ID=1 and Parking_Area_ID=" + areaId)));
+            Ui.Run(() => Ui.Call(areas, "Refresh_Method"));
+            Select(areas, "区域名称", area);
+            Assert.Contains(Delete(areas), t => t.Contains("已被引用无法删除： 1 条"));
+        }
+
+        /// <summary>A payment method for this community (the cashier's list reads it) and the receive settings (Main.ReceiveSet follows).</summary>
+        [Fact]
+        public void ReceiveMoneyAndSettings()
+        {
+            string name = U("支付宝");
+            var page = Ui.OpenPage(app.Main, "ReceiveMoney", "收款方式");
+            Assert.Contains("保存成功！", Edit(page, "btnadd", "ReceiveMoney_Name", name, "ReceiveMoney_Ord", "5"));
+            var cashierList = AppFixture.Query("select ReceiveMoney_ID,ReceiveMoney_Name from E_Basic_ReceiveMoney where ReceiveMoney_WechatTag<>1 and ReceiveMoney_ID in (select ReceiveMoney_ID from Rel_Basic_ReceiveMoney_Community where Community_ID=" + Main.CommunityID + ") order by ReceiveMoney_Ord Asc");
+            Assert.Contains(cashierList.Rows.Cast<DataRow>(), r => r[1].ToString() == name);
+
+            var set = Ui.OpenPage(app.Main, "ReceiveSet", "参数设置");
+            var texts = Dialogs.Run(() =>
+            {
+                Fill(set, new object[] { "Receive_Set_Receive", "2", "Receive_Set_ParkingLeaseDay", "15" });
+                Ui.Find<Button>(set, "btnsave").PerformClick();
+            });
+            Assert.Contains("保存成功！", texts);
+            Assert.Equal(2, Main.ReceiveSet);
+            Assert.Equal(15, Convert.ToInt32(AppFixture.Scalar("select Receive_Set_ParkingLeaseDay from E_Basic_Receive_Set where Receive_Set_CommunityID=" + Main.CommunityID)));
+            Dialogs.Run(() => { Fill(set, new object[] { "Receive_Set_Receive", "1" }); Ui.Find<Button>(set, "btnsave").PerformClick(); });
+        }
+
+        /// <summary>A new community is offered by the change-community dialog.</summary>
+        [Fact]
+        public void Community_OfferedByChangeCommunity()
+        {
+            string name = U("小区");
+            var page = Ui.OpenPage(app.Main, "CommunityManage", "小区管理");
+            Assert.Contains("请输入小区编码！", Edit(page, "btnadd", "Community_Name", name, "Community_Ord", "9"));
+            Assert.Contains("保存成功！", Edit(page, "btnadd", "Community_Name", name, "Community_Code", "X9", "Community_Ord", "9"));
+            var names = Ui.Get(() =>
+            {
+                var f = new ChangeCommunity();
+                Ui.Call(f, "InfoEdit_Load", null, EventArgs.Empty);
+                var list = Ui.Find<Panel>(f, "PanelCommunity").Controls.Cast<Control>().Select(c => c.Text).ToList();
+                f.Dispose();
+                return list;
+            });
+            Assert.Contains(name, names);
+        }
+
+        /// <summary>Family members, a new owner moving in and a tenant of one room; the reports and the tenant list read them.</summary>
+        [Fact]
+        public void FamilyMoveTenant_ShowInReports()
+        {
+            string owner = U("老业主"), member = U("成员"), newOwner = U("新业主"), tenant = U("租客");
+            string roomId = NewRoom(owner);
+            List<string> texts = null;
+            RoomDialog<FamilyManage>(roomId, f => texts = Edit(f, "btnadd", "Family_Name", member, "Family_Rel", "配偶"));
+            Assert.Contains("保存成功！", texts);
+            var report = Ui.OpenPage(app.Main, "FamilyReport", "家庭成员统计");
+            Assert.Contains(Grid(report).Rows.Cast<DataRow>(), r => r["业主"].ToString() == owner && r["成员姓名"].ToString() == member && Convert.ToInt32(r["家庭成员数"]) == 1);
+
+            RoomDialog<MoveRecordManage>(roomId, f => texts = Edit(f, "btnadd", "Move_Type", "迁入", "Move_Name", newOwner, "Move_Tel", "139"));
+            Assert.Contains("保存成功！", texts);
+            Assert.Equal(newOwner, AppFixture.Scalar("select Room_Owner from E_Basic_Info_Room where Room_ID=" + roomId));
+            Assert.Equal(owner, AppFixture.Scalar("select Move_Name from E_Basic_Move_Record where Move_Type='迁出' and Room_ID=" + roomId));
+
+            RoomDialog<TenantManage>(roomId, f =>
+            {
+                Assert.Contains("请输入电话！", Edit(f, "btnadd", "Rent_Name", tenant));
+                texts = Edit(f, "btnadd", "Rent_Name", tenant, "Rent_Tel", "137");
+            });
+            Assert.Contains("保存成功！", texts);
+            var treport = Ui.OpenPage(app.Main, "TenantReport", "租客统计");
+            Assert.Contains(Grid(treport).Rows.Cast<DataRow>(), r => r["租客姓名"].ToString() == tenant && r["业主"].ToString() == newOwner && Convert.ToInt32(r["在租人数"]) == 1);
+            var rents = Ui.OpenPage(app.Main, "RentRecordManage", "租客管理");
+            Ui.Run(() => Ui.Call(rents, "Refresh_Method"));
+            Select(rents, "姓名", tenant);
+            Assert.Contains("保存成功！", Edit(rents, "btnedit", "Rent_Status", "0"));
+            Assert.Equal(0, Convert.ToInt32(AppFixture.Scalar("select Rent_Status from U_Basic_Rent_Record where Rent_Name='" + tenant + "'")));
+            Select(rents, "姓名", tenant);
+            Assert.Contains(Delete(rents), t => t.Contains("删除成功： 1 条"));
+        }
+
+        /// <summary>A room link of two rooms made through RoomLinkManagent → RoomLinkManagentAddEdit → RoomLinkManagentAddRoom.</summary>
+        [Fact]
+        public void RoomLink_TwoRooms()
+        {
+            string owner = U("关联业主"), title = U("关联");
+            string r1 = NewRoom(owner + "a"), r2 = NewRoom(owner + "b");
+            var page = Ui.OpenPage(app.Main, "RoomLinkManagent", "关联房间");
+            var texts = Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), dlg =>
+            {
+                if (dlg is RoomLinkManagentAddRoom)
+                {
+                    dlg.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        Ui.Find<TextBox>(dlg, "txtsele").Text = owner;
+                        Ui.Find<Button>(dlg, "btnsele").PerformClick();
+                        Ui.Find<DataGridView>(dlg, "dtgv").SelectAll();
+                        Ui.Find<Button>(dlg, "btnsave").PerformClick();
+                    }));
+                    return true;
+                }
+                Ui.Find<TextBox>(dlg, "TxtTitle").Text = title;
+                dlg.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Ui.Find<Button>(dlg, "BtnAddRoom").PerformClick();
+                    Ui.Find<Button>(dlg, "btnsave").PerformClick();
+                }));
+                return true;
+            });
+            Assert.Contains("成功!", texts);
+            Assert.Contains(Grid(page).Rows.Cast<DataRow>(), r => r["关联名称"].ToString() == title && Convert.ToInt32(r["房间数"]) == 2);
+            Select(page, "关联名称", title);
+            Assert.Contains(Delete(page), t => t.Contains("删除成功： 1 条"));
+            Assert.Equal(0, Convert.ToInt32(AppFixture.Scalar("select count(*) from E_Basic_Room_LinkItem where Room_ID in (" + r1 + "," + r2 + ")")));
+        }
     }
 }
