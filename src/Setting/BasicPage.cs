@@ -207,11 +207,10 @@ namespace PropertyMS.Setting
             ClientSize = new Size(900, 450);
         }
 
-        /// <summary>新增时写入本房间和本小区。</summary>
+        /// <summary>新增时写入本房间。</summary>
         protected BasicEdit ForRoom(BasicEdit f)
         {
             f.Extra["Room_ID"] = RoomID;
-            f.Extra["Community_ID"] = Main.CommunityID;
             return f;
         }
     }
@@ -254,11 +253,18 @@ namespace PropertyMS.Setting
 
         public BasicEdit(string title, string table, string key, params Fld[] fields) { Setup(title, table, key, fields); }
 
-        /// <summary>新增时写入本小区、操作员和日期（列名前缀，如 "Room_" 写 Room_User/Room_Date；null 不写）。</summary>
-        public BasicEdit Owned(string userPrefix = null)
+        /// <summary>新增时写入本小区（Community_ID）。</summary>
+        public BasicEdit Owned()
         {
             Extra["Community_ID"] = Main.CommunityID;
-            if (userPrefix != null) { Extra[userPrefix + "User"] = Main.UserName; Extra[userPrefix + "Date"] = DateTime.Now; }
+            return this;
+        }
+
+        /// <summary>新增时写入操作员和日期（列名前缀，如 "Room_" 写 Room_User/Room_Date）。</summary>
+        public BasicEdit By(string prefix)
+        {
+            Extra[prefix + "User"] = Main.UserName;
+            Extra[prefix + "Date"] = DateTime.Now;
             return this;
         }
 

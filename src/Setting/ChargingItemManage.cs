@@ -39,7 +39,7 @@ namespace PropertyMS.Setting
                 new Fld("Charging_Item_Status", "状态", 'C', true, "1:启用,2:停用"),
                 new Fld("Charging_Item_Ord", "排序", 'I'),
                 new Fld("Charging_Item_Mark", "备注", 'M'))
-            { Unique = new[] { "Charging_Item_Name" } }.Owned("Charging_Item_");
+            { Unique = new[] { "Charging_Item_Name" } }.Owned().By("Charging_Item_");
             f.Extra["Charging_Item_ID_Contact"] = 0;
             f.Extra["Charging_Item_HouseLeaseTag"] = 0;
             return f;

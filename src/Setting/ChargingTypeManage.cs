@@ -1,4 +1,5 @@
 using System.Data;
+using PropertyMS.DAL;
 
 namespace PropertyMS.Setting
 {
@@ -18,7 +19,10 @@ namespace PropertyMS.Setting
 
         protected override BasicEdit NewEdit()
         {
-            return new BasicEdit(PageTitle, Table, Key, new Fld("Charging_Type_Name", "类型名称", 'T', true)) { Unique = new[] { "Charging_Type_Name" } };
+            // 类型编号不是自增列（代码按编号 0-5 识别类型）：新类型取最大编号加一。
+            var f = new BasicEdit(PageTitle, Table, Key, new Fld("Charging_Type_Name", "类型名称", 'T', true)) { Unique = new[] { "Charging_Type_Name" } };
+            f.Extra["Charging_Type_ID"] = SQLHelper.ExcuteScalar<int>("select isnull(max(Charging_Type_ID),0)+1 from E_Basic_Charging_Type");
+            return f;
         }
     }
 }

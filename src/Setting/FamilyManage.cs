@@ -21,7 +21,7 @@ namespace PropertyMS.Setting
         protected override BasicEdit NewEdit()
         {
             return ForRoom(new BasicEdit(PageTitle, Table, Key, new Fld("Family_Name", "姓名", 'T', true), new Fld("Family_Sex", "性别", 'C', true, "1:男,0:女"),
-                new Fld("Family_Tel", "电话"), new Fld("Family_Card", "身份证号"), new Fld("Family_Rel", "与户主关系", 'T', true), new Fld("Family_Mark", "备注", 'M')));
+                new Fld("Family_Tel", "电话"), new Fld("Family_Card", "身份证号"), new Fld("Family_Rel", "与户主关系", 'T', true), new Fld("Family_Mark", "备注", 'M'))).Owned();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace PropertyMS.Setting
                 "from E_Basic_Move_Record where Room_ID=@r and (Move_Name like @k or Move_Tel like @k) order by Move_InOut_ID Desc", new SqlParameter("@r", RoomID));
         }
 
-        protected override BasicEdit NewEdit() { return ForRoom(new MoveEdit()).Owned("Move_"); }
+        protected override BasicEdit NewEdit() { return ForRoom(new MoveEdit()).By("Move_"); }
 
         private class MoveEdit : BasicEdit
         {
@@ -41,8 +41,8 @@ namespace PropertyMS.Setting
                     var id = new SqlParameter("@r", Extra["Room_ID"]);
                     DataTable old = SQLHelper.GetDatatable("select Room_Owner,Sex,Tel,ID_Card from E_Basic_Info_Room where Room_ID=@r", id);
                     if (old.Rows.Count > 0 && old.Rows[0]["Room_Owner"].ToString() != "")
-                        SQLHelper.ExcuteScalar("insert into E_Basic_Move_Record(Room_ID,Community_ID,Move_Type,Move_Name,Move_Sex,Move_Tel,Move_ID_Card,Move_InOut_Date,Move_Mark,Move_User,Move_Date) " +
-                            "values(@r,@c,'迁出',@n,@s,@t,@i,@d,'',@u,@now)", new SqlParameter("@r", Extra["Room_ID"]), new SqlParameter("@c", Main.CommunityID),
+                        SQLHelper.ExcuteScalar("insert into E_Basic_Move_Record(Room_ID,Move_Type,Move_Name,Move_Sex,Move_Tel,Move_ID_Card,Move_InOut_Date,Move_Mark,Move_User,Move_Date) " +
+                            "values(@r,'迁出',@n,@s,@t,@i,@d,'',@u,@now)", new SqlParameter("@r", Extra["Room_ID"]),
                             new SqlParameter("@n", old.Rows[0]["Room_Owner"]), new SqlParameter("@s", old.Rows[0]["Sex"]), new SqlParameter("@t", old.Rows[0]["Tel"]),
                             new SqlParameter("@i", old.Rows[0]["ID_Card"]), new SqlParameter("@d", Value("Move_InOut_Date")), new SqlParameter("@u", Main.UserName), new SqlParameter("@now", DateTime.Now));
                     base.SaveData();

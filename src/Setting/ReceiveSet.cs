@@ -24,7 +24,7 @@ namespace PropertyMS.Setting
                 new SqlParameter("@c", Main.CommunityID)).Rows.Count > 0 ? "修改" : "新增";
             Extra["Receive_Set_CommunityID"] = Main.CommunityID;
             CloseAfterSave = false;
-            btnsave.Enabled = Main.HP.ContainsValue(Name + "-btnsave");
+            btnsave.Enabled = Main.HP.ContainsValue(Name + "-btnedit");
         }
 
         protected override bool SaveData()

@@ -29,7 +29,7 @@ namespace PropertyMS.Setting
             var f = new BasicEdit(PageTitle, Table, Key, fields.ToArray())
             {
                 LoadSql = "select T.*,R.Unit_ID,U.Floor_ID from U_Basic_Rent_Record T,E_Basic_Info_Room R,E_Basic_Info_Unit U where T.Room_ID=R.Room_ID and R.Unit_ID=U.Unit_ID and T.Usual_Rent_ID=@id"
-            }.Owned("Rent_");
+            }.By("Rent_");
             return f;
         }
     }

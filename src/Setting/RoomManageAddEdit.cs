@@ -30,7 +30,7 @@ namespace PropertyMS.Setting
                 new Fld("Charging_Date", "开始计费日期", 'D'),
                 new Fld("Room_Mark", "备注", 'M'));
             Unique = new[] { "Room_Code", "Unit_ID" };
-            Owned("Room_");
+            Owned().By("Room_");
             Extra["HouseLeaseStatus_ID"] = 1;
         }
     }

@@ -30,10 +30,7 @@ namespace PropertyMS.Setting
 
         protected override BasicEdit NewEdit()
         {
-            var f = ForRoom(new BasicEdit(PageTitle, Table, Key, RentFields()));
-            f.Extra["Rent_User"] = Main.UserName;
-            f.Extra["Rent_Date"] = System.DateTime.Now;
-            return f;
+            return ForRoom(new BasicEdit(PageTitle, Table, Key, RentFields())).By("Rent_");
         }
     }
 }
