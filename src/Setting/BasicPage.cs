@@ -56,7 +56,6 @@ namespace PropertyMS.Setting
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = true
             };
             GvStyle.SetGridViewType(dtgv);
-            dtgv.RowPostPaint += (s, e) => GvStyle.DgvRowPostPaint(dtgv, e);
             dtgv.CellClick += (s, e) => PickRow();
             dtgv.DoubleClick += (s, e) => { if (PickRow()) openwindow("查看"); };
             Controls.Add(dtgv);
@@ -154,6 +153,8 @@ namespace PropertyMS.Setting
             f.Text = opentype;
             f.FormType = opentype;
             f.ShowDialog();
+            // Mono gives a tab-hosted (non-top-level) page no Owner, so the dialog cannot refresh it.
+            Refresh_Method();
         }
 
         private void btndelete_Click(object sender, EventArgs e)

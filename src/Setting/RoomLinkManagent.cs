@@ -28,6 +28,7 @@ namespace PropertyMS.Setting
                 return;
             }
             new RoomLinkManagentAddEdit { Owner = this, StartPosition = FormStartPosition.CenterScreen, Text = opentype, FormType = opentype, EditID = opentype == "新增" ? "" : EditID }.ShowDialog();
+            Refresh_Method();
         }
 
         protected override void DeleteRow(string id)
