@@ -39,6 +39,7 @@ namespace PropertyMS.Tests
         /// <summary>Clicks a button of a page that opens an edit dialog, fills it and saves; returns the message texts shown.</summary>
         private static List<string> Edit(Form page, string button, params object[] colvals)
         {
+            Front(page);
             return Dialogs.Run(() => Ui.Find<Button>(page, button).PerformClick(), dlg =>
             {
                 Fill(dlg, colvals);
@@ -67,7 +68,13 @@ namespace PropertyMS.Tests
             });
         }
 
-        private static List<string> Delete(Form page) { return Dialogs.Run(() => Ui.Find<Button>(page, "btndelete").PerformClick()); }
+        /// <summary>Brings a tab-hosted page to the front (a button on a hidden tab does not click).</summary>
+        private static void Front(Form page)
+        {
+            Ui.Run(() => { if (page.Parent is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; });
+        }
+
+        private static List<string> Delete(Form page) { Front(page); return Dialogs.Run(() => Ui.Find<Button>(page, "btndelete").PerformClick()); }
 
         /// <summary>A floor, a unit and two rooms with owners; the room list and Main's workbench lookup find them; a floor with units is not deleted.</summary>
         [Fact]
