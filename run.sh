@@ -16,8 +16,11 @@ build() {
 case "${1:-}" in
   test)
     build
-    xvfb-run -a mono "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-      tests/PropertyMS.Tests/bin/Debug/net48/PropertyMS.Tests.dll -parallel none "${@:2}"
+    # the runner runs from the tests' folder in this process (no AppDomain to unload), so the program's
+    # Application.StartupPath is that folder, with the report templates beside it
+    bin=tests/PropertyMS.Tests/bin/Debug/net48
+    cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
+    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none "${@:2}"
     ;;
   start)
     build

@@ -64,10 +64,17 @@ namespace PropertyMS.Tests
         /// </summary>
         public static void SetConnectionString(string name, string value)
         {
-            var setting = ConfigurationManager.ConnectionStrings[name];
+            var settings = ConfigurationManager.ConnectionStrings;
+            MakeWritable(settings);
+            if (settings[name] == null) settings.Add(new ConnectionStringSettings(name, value));
+            MakeWritable(settings[name]);
+            settings[name].ConnectionString = value;
+        }
+
+        private static void MakeWritable(ConfigurationElement element)
+        {
             foreach (var field in new[] { "readOnly", "_bReadOnly" })
-                typeof(ConfigurationElement).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(setting, false);
-            setting.ConnectionString = value;
+                typeof(ConfigurationElement).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(element, false);
         }
 
         public static int FreePort()
@@ -114,7 +121,7 @@ namespace PropertyMS.Tests
 
         private static string FindRoot()
         {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            var d = new DirectoryInfo(Path.GetDirectoryName(typeof(AppFixture).Assembly.Location));
             while (d != null && !Directory.Exists(Path.Combine(d.FullName, "stubs"))) d = d.Parent;
             return d?.FullName ?? throw new Exception("repository root not found");
         }
