@@ -52,30 +52,27 @@ namespace PropertyMS.Setting
             // Values are appended without URL encoding, so an '&' or '=' inside a name, address or
             // remark ends that field early.
             url = url  + "小区="+Community_Name;
-            // Every key after the first is written with a space on each side of "=". The page
-            // therefore receives names like "楼座 " and values with a leading space.
-            url = url + "&楼座 = " + Floor_Name;
-            url = url + "&单元 = " + Unit_Name;
-            url = url + "&房间 = " + Room_Code;
-            url = url + "&姓名 = " + LeaseHouse_Name;
-            url = url + "&性别 = " + LeaseHouse_Sex;
-            url = url + "&电话 = " + LeaseHouse_Tel;
-            url = url + "&身份证 = " + LeaseHouse_IDCard;
-            url = url + "&地址 = " + LeaseHouse_Address;
-            url = url + "&合同号 = " + LeaseHouse_ContractCode;
+            url = url + "&楼座=" + Floor_Name;
+            url = url + "&单元=" + Unit_Name;
+            url = url + "&房间=" + Room_Code;
+            url = url + "&姓名=" + LeaseHouse_Name;
+            url = url + "&性别=" + LeaseHouse_Sex;
+            url = url + "&电话=" + LeaseHouse_Tel;
+            url = url + "&身份证=" + LeaseHouse_IDCard;
+            url = url + "&地址=" + LeaseHouse_Address;
+            url = url + "&合同号=" + LeaseHouse_ContractCode;
             // Both parsing the stored text and ToShortDateString depend on the current culture.
-            url = url + "&始租日 = " + (Convert.ToDateTime(LeaseHouse_SDate).ToShortDateString());
-            url = url + "&周期 = " + LeaseHouse_MonthNum;
-            url = url + "&止租日 = " + (Convert.ToDateTime(LeaseHouse_Edate).ToShortDateString());
-            url = url + "&单价 = " + InitForm.SetDecimalPointNew(LeaseHouse_Price.ToString(), 2,1);
-            url = url + "&押金 = " + InitForm.SetDecimalPointNew(LeaseHouse_DepositMoney.ToString(), 2, 1);
-            url = url + "&押几 = " + LeaseHouse_YaNum;
-            url = url + "&付几 = " + LeaseHouse_FuNum;
-            url = url + "&租金 = " + InitForm.SetDecimalPointNew(LeaseHouse_LeaseMoney.ToString(), 2,1);
-            url = url + "&备注 = " + LeaseHouse_Mark;
-            // The page is looked up in the process working directory, which is not necessarily the
-            // executable's folder.
-            this.webBrowser1.Navigate("file:///"+Environment.CurrentDirectory+"/ContractModel.html?"+url+"");
+            url = url + "&始租日=" + (Convert.ToDateTime(LeaseHouse_SDate).ToShortDateString());
+            url = url + "&周期=" + LeaseHouse_MonthNum;
+            url = url + "&止租日=" + (Convert.ToDateTime(LeaseHouse_Edate).ToShortDateString());
+            url = url + "&单价=" + InitForm.SetDecimalPointNew(LeaseHouse_Price.ToString(), 2,1);
+            url = url + "&押金=" + InitForm.SetDecimalPointNew(LeaseHouse_DepositMoney.ToString(), 2, 1);
+            url = url + "&押几=" + LeaseHouse_YaNum;
+            url = url + "&付几=" + LeaseHouse_FuNum;
+            url = url + "&租金=" + InitForm.SetDecimalPointNew(LeaseHouse_LeaseMoney.ToString(), 2,1);
+            url = url + "&备注=" + LeaseHouse_Mark;
+            // The page ships in the program folder.
+            this.webBrowser1.Navigate("file:///"+AppDomain.CurrentDomain.BaseDirectory+"ContractModel.html?"+url+"");
   
 
         }

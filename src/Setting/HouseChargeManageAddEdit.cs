@@ -204,6 +204,7 @@ namespace PropertyMS.Setting
             if (datatable.Rows.Count > 0)
             {
                 this.txtName.Text = datatable.Rows[0]["Charging_Item_Name"].ToString();
+                this.txtMark.Text = datatable.Rows[0]["Charging_Item_Mark"].ToString();
                 this.cmbDivide.SelectedValue = Convert.ToInt32(datatable.Rows[0]["Charging_Divide_ID"].ToString());
                 if (datatable.Rows[0]["Charging_Item_Ord"].ToString() == "")
                 {

@@ -876,6 +876,11 @@ namespace PropertyMS.Setting
         //进入下一步
         private void BtnNext_Click(object sender, EventArgs e)
         {
+            if (this.TxtFuNum.Value == 0)
+            {
+                MessageBox.Show("错误：付款月数（付）不能为0!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             this.GB1.Visible = false;
             this.GB2.Visible = false;
             this.GB3.Visible = false;

@@ -110,6 +110,14 @@ namespace PropertyMS.Setting
         /// </summary>
         private void InitDate()
         {
+            // 日期框先空着（不按日期过滤），选过日期后才显示并参与查询。
+            EventHandler show = (s, e) => ((DateTimePicker)s).CustomFormat = "yyyy-MM-dd";
+            foreach (DateTimePicker d in new[] { TxtSDate, TxtEDate })
+            {
+                d.CustomFormat = " ";
+                d.ValueChanged += show;
+                d.CloseUp += show;
+            }
         }
         #region  ====查找租售的收费编号
         //查找租售的收费编号

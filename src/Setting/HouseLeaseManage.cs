@@ -277,6 +277,7 @@ namespace PropertyMS.Setting
             DataTable Btntable = SQLHelper.GetDatatable(this.sqlstr);
             for (int i = 0; i < Btntable.Rows.Count; i++)
             {
+                bool waring = false;
                 if ((((decimal)i) % this.cellnum == 0M) && (i != 0))
                 {
                     k++;
@@ -306,6 +307,7 @@ namespace PropertyMS.Setting
                     {
                         TempBtn.BackColor = Color.Orange;
                         WaringNum++;
+                        waring = true;
                     }
                     //收租金提示：租金缴费项目最新一条的到账结束日期低于今天+Waring天，变红
                     DateTime AccEndDate = GetRoomLeaseDate(Btntable.Rows[i][0].ToString());
@@ -315,7 +317,7 @@ namespace PropertyMS.Setting
                         ChargeNum++;
                     }
                 }
-                gb.Controls.Add(TempBtn);
+                if (this.ParkStatus != "3" || waring) gb.Controls.Add(TempBtn);   //提醒：只显示快到期的
                 TempBtn.MouseDown += new MouseEventHandler(this.btn_MouseDown);
 
             }
@@ -575,7 +577,7 @@ namespace PropertyMS.Setting
                     NewForm.StartPosition = FormStartPosition.CenterScreen;
                     NewForm.EditID = EditID;
                     NewForm.FormType = "退租";
-                    NewForm.Text = "车位退租";
+                    NewForm.Text = "房屋退租";
                     NewForm.ShowDialog();
                 }
                 else

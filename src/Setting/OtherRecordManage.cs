@@ -167,7 +167,7 @@ namespace PropertyMS.Setting
                     {
                         if (dtgv.SelectedRows[i].Selected == true)
                         {
-                            PropertyMS.DAL.SQLHelper.Getcmd("delete from U_Basic_Other_Record where Usual_Other_ID=" + dtgv.SelectedRows[i].Cells[0].Value);
+                            PropertyMS.DAL.SQLHelper.Getcmd("delete from U_Basic_Other_Record where Usual_Other_Print=0 and Usual_Other_ID=" + dtgv.SelectedRows[i].Cells[0].Value);
                         }
                     }
                     MessageBox.Show("删除完成！已打印过的单据没有删除！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -357,7 +357,7 @@ namespace PropertyMS.Setting
         /// column names the search filter uses. Column 0 is Usual_Other_ID. Main.CommunityID is
         /// read once, when the form is constructed.
         /// </summary>
-        string tablename = "(select top 999999 Usual_Other_ID,T.Other_Bill_Type_Name as '收支类型', CONVERT(varchar(100), Usual_Other_BillDate, 111) as '业务日期',Usual_Other_Name as '名称',CONVERT(varchar(100), Usual_Other_SDate, 111)+'-'+CONVERT(varchar(100), Usual_Other_EDate, 111) as '费用周期',M.ReceiveMoney_Name as '收支方式',Usual_Other_Amount as '金额',Usual_Other_Print as '打印次数',Usual_Other_Mark as '备注',Usual_Other_User as '操作员',Usual_Other_Date as '操作日期' from U_Basic_Other_Record R,E_Basic_ReceiveMoney M,Sys_Other_Bill_Status O,Sys_Other_Bill_Type T where R.ReceiveMoney_ID=M.ReceiveMoney_ID and R.Other_Bill_Status_ID=O.Other_Bill_Status_ID and R.Other_Bill_Type_ID=T.Other_Bill_Type_ID and R.Community_ID=" + Main.CommunityID + " order by Usual_Other_ID Desc) as TableA";
+        string tablename = "(select top 999999 Usual_Other_ID,T.Other_Bill_Type_Name as '收支类型', CONVERT(varchar(100), Usual_Other_BillDate, 111) as '业务日期',Usual_Other_Name as '名称',CONVERT(varchar(100), Usual_Other_SDate, 111)+'-'+CONVERT(varchar(100), Usual_Other_EDate, 111) as '费用周期',M.ReceiveMoney_Name as '收支方式',Usual_Other_Amount as '金额',O.Other_Bill_Status_Name as '单据状态',Usual_Other_Print as '打印次数',Usual_Other_Mark as '备注',Usual_Other_User as '操作员',Usual_Other_Date as '操作日期' from U_Basic_Other_Record R,E_Basic_ReceiveMoney M,Sys_Other_Bill_Status O,Sys_Other_Bill_Type T where R.ReceiveMoney_ID=M.ReceiveMoney_ID and R.Other_Bill_Status_ID=O.Other_Bill_Status_ID and R.Other_Bill_Type_ID=T.Other_Bill_Type_ID and R.Community_ID=" + Main.CommunityID + " order by Usual_Other_ID Desc) as TableA";
         string sortfield = "Usual_Other_ID Desc";
         string sortingpage = "Usual_Other_ID Asc";
         string wh = "";

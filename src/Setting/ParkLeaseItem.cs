@@ -81,6 +81,14 @@ namespace PropertyMS.Setting
         //初始化时间
         private void InitDate()
         {
+            // 日期框先空着（不按日期过滤），选过日期后才显示并参与查询。
+            EventHandler show = (s, e) => ((DateTimePicker)s).CustomFormat = "yyyy-MM-dd";
+            foreach (DateTimePicker d in new[] { TxtSDate, TxtEDate })
+            {
+                d.CustomFormat = " ";
+                d.ValueChanged += show;
+                d.CloseUp += show;
+            }
         }
 
         //绑定收费类型

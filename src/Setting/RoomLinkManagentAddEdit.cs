@@ -190,6 +190,8 @@ namespace PropertyMS.Setting
                 }
                 else
                 {
+                    //保存关联名称、备注
+                    SQLHelper.GetDatatable("update E_Basic_Room_Link set Room_Link_Title=@t,Room_Link_Mark=@m where Room_Link_ID=@id", new System.Data.SqlClient.SqlParameter("@t", TxtTitle.Text.ToString()), new System.Data.SqlClient.SqlParameter("@m", TxtMark.Text.ToString()), new System.Data.SqlClient.SqlParameter("@id", EditID));
                     //先清空房间组合关联表中关于本条组合记录的关联记录
                     DeleteLinkItem(EditID);
 
