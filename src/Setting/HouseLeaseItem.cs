@@ -544,7 +544,7 @@ namespace PropertyMS.Setting
 
                 string v_Line_No = v_Width.ToString();
 
-                e.Graphics.DrawString(v_Line_No, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_Line_No, e.InheritedRowStyle.Font ?? dtgv.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

@@ -71,7 +71,6 @@ namespace PropertyMS.Setting
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false
             };
             GvStyle.SetGridViewType(dtgv);
-            dtgv.RowPostPaint += (s, e) => GvStyle.DgvRowPostPaint(dtgv, e);
             dtgv.CellClick += (s, e) => PickRow();
             dtgv.DataBindingComplete += (s, e) => { EditID = ""; dtgv.ClearSelection(); };
             Controls.Add(dtgv);
@@ -122,9 +121,9 @@ namespace PropertyMS.Setting
     /// <summary>租赁、收支的简单对话框：两列的字段表，下方"保存""关闭"。</summary>
     public class LeaseDialog : Form
     {
-        protected GroupBox groupBox1;
         protected TableLayoutPanel fields;
         protected Button btnsave, btnclose;
+        private DataGridView grid;
         public string EditID = "";
         public string FormType = "";
         protected string PageTitle;
@@ -139,20 +138,36 @@ namespace PropertyMS.Setting
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            fields = new TableLayoutPanel { ColumnCount = 4, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
-            groupBox1 = new GroupBox { Name = "groupBox1", AutoSize = true, Dock = DockStyle.Top };
-            groupBox1.Controls.Add(fields);
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40 };
-            btnclose = new Button { Name = "btnclose", Text = "关闭", Image = Properties.Resources.按钮关闭, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Size = new Size(70, 29) };
+            fields = new TableLayoutPanel { Name = "fields", ColumnCount = 4, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Location = new Point(10, 10) };
             btnsave = new Button { Name = "btnsave", Text = "保存", Image = Properties.Resources.按钮保存, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Size = new Size(70, 29) };
+            btnclose = new Button { Name = "btnclose", Text = "关闭", Image = Properties.Resources.按钮关闭, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Size = new Size(70, 29) };
             btnclose.Click += (s, e) => { InitForm.AddLog(PageTitle, "关闭"); Close(); };
-            btnsave.Click += (s, e) => { InitForm.AddLog(PageTitle, "保存"); Save(); };
-            buttons.Controls.Add(btnclose);
-            buttons.Controls.Add(btnsave);
-            Controls.Add(groupBox1);
-            Controls.Add(buttons);
+            btnsave.Click += btnsave_Click;
+            Controls.Add(fields);
+            Controls.Add(btnsave);
+            Controls.Add(btnclose);
+        }
+
+        /// <summary>字段加好后（Load 之后）按字段表和明细表的大小排好窗口。</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Size s = fields.GetPreferredSize(Size.Empty);
+            int width = Math.Max(s.Width, grid == null ? 300 : 720), bottom = 10 + s.Height;
+            if (grid != null)
+            {
+                grid.SetBounds(10, bottom + 8, width, 160);
+                bottom = grid.Bottom;
+            }
+            btnclose.Location = new Point(width + 10 - btnclose.Width, bottom + 10);
+            btnsave.Location = new Point(btnclose.Left - btnsave.Width - 10, bottom + 10);
+            ClientSize = new Size(width + 20, btnclose.Bottom + 10);
+        }
+
+        protected void btnsave_Click(object sender, EventArgs e)
+        {
+            InitForm.AddLog(PageTitle, "保存");
+            Save();
         }
 
         protected virtual void Save() { }
@@ -197,11 +212,10 @@ namespace PropertyMS.Setting
         /// <summary>下方的明细表（只读）。</summary>
         protected DataGridView Grid(string name)
         {
-            var g = new DataGridView { Name = name, ReadOnly = true, AllowUserToAddRows = false, Height = 160, Width = 720, Dock = DockStyle.Top };
-            GvStyle.SetGridViewType(g);
-            Controls.Add(g);
-            g.BringToFront();
-            return g;
+            grid = new DataGridView { Name = name, ReadOnly = true, AllowUserToAddRows = false };
+            GvStyle.SetGridViewType(grid);
+            Controls.Add(grid);
+            return grid;
         }
 
         /// <summary>所有输入框只读、保存不可用（查看）。</summary>

@@ -431,7 +431,7 @@ namespace PropertyMS.Setting
                 // for that page.
                 strRowNumber = e.RowIndex + 1;
                 string strRow = strRowNumber.ToString();
-                e.Graphics.DrawString(strRow, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(strRow, e.InheritedRowStyle.Font ?? dtgv.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception Ex)
             {

@@ -440,7 +440,7 @@ namespace PropertyMS.Setting
                 int rowNum = 0;
                 rowNum = (e.RowIndex + 1);
                 string RowIndex = rowNum.ToString();
-                e.Graphics.DrawString(RowIndex, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(RowIndex, e.InheritedRowStyle.Font ?? dtgv.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
