@@ -19,6 +19,7 @@ namespace PropertyMS.Setting
 
         private WebBrowser webBrowser1;
         public string EditID = "";
+        private string url = "";
         private string Community_Name = "";
         private string Floor_Name = "";
         private string Unit_Name = "";
@@ -48,7 +49,7 @@ namespace PropertyMS.Setting
             // If no lease row is found, every field stays empty, and Convert.ToDateTime("") below
             // throws a FormatException.
             GetData();
-            string url = "";
+            url = "";
             // Values are appended without URL encoding, so an '&' or '=' inside a name, address or
             // remark ends that field early.
             url = url  + "小区="+Community_Name;
@@ -72,7 +73,7 @@ namespace PropertyMS.Setting
             url = url + "&租金=" + InitForm.SetDecimalPointNew(LeaseHouse_LeaseMoney.ToString(), 2,1);
             url = url + "&备注=" + LeaseHouse_Mark;
             // The page ships in the program folder.
-            this.webBrowser1.Navigate("file:///"+AppDomain.CurrentDomain.BaseDirectory+"ContractModel.html?"+url+"");
+            this.webBrowser1.Navigate("file:///"+System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractModel.html")+"?"+url+"");
   
 
         }

@@ -12,7 +12,7 @@ namespace PropertyMS.Setting
 
         public HouseLeaseView(string title) : base(title) { }
 
-        private const string LeaseSql = "select L.*,F.Floor_Name+' '+U.Unit_Name+' '+R.Room_Code as RoomName,case L.LeaseHouse_Sex when 1 then '男' else '女' end as SexName,T.HouseLeaseType_Name " +
+        private const string LeaseSql = "select L.Room_ID,L.LeaseHouse_ID,L.LeaseHouse_ContactID,L.LeaseHouse_Name,L.LeaseHouse_Sex,L.LeaseHouse_Tel,L.LeaseHouse_IDCard,L.LeaseHouse_Address,L.LeaseHouse_ContractCode,L.LeaseHouse_SDate,L.LeaseHouse_EDate,L.LeaseHouse_OutDate,L.LeaseHouse_MonthNum,L.LeaseHouse_Month,L.LeaseHouse_Price,L.LeaseHouse_LeaseMoney,L.LeaseHouse_DepositMoney,L.LeaseHouse_MoneyT,L.LeaseHouse_YaNum,L.LeaseHouse_FuNum,L.LeaseHouse_Mark,F.Floor_Name+' '+U.Unit_Name+' '+R.Room_Code as RoomName,case L.LeaseHouse_Sex when 1 then '男' else '女' end as SexName,T.HouseLeaseType_Name " +
             "from E_Fee_LeaseHouse L left join E_Basic_Info_Room R on L.Room_ID=R.Room_ID left join E_Basic_Info_Unit U on R.Unit_ID=U.Unit_ID left join E_Basic_Info_Floor F on U.Floor_ID=F.Floor_ID " +
             "left join Sys_HouseLeaseType T on L.HouseLeaseType_ID=T.HouseLeaseType_ID ";
 

@@ -39,7 +39,7 @@ namespace PropertyMS.Setting
 
         private void GetData()
         {
-            DataTable dt = LeaseDb.Table("select R.*,T.Other_Bill_Type_Name,S.Other_Bill_Status_Name,M.ReceiveMoney_Name,C.Community_Name from U_Basic_Other_Record R left join Sys_Other_Bill_Type T on R.Other_Bill_Type_ID=T.Other_Bill_Type_ID " +
+            DataTable dt = LeaseDb.Table("select R.Usual_Other_ID,R.Usual_Other_BillDate,R.Usual_Other_Name,R.Usual_Other_SDate,R.Usual_Other_EDate,R.Usual_Other_Amount,R.Usual_Other_Mark,R.Usual_Other_User,T.Other_Bill_Type_Name,S.Other_Bill_Status_Name,M.ReceiveMoney_Name,C.Community_Name from U_Basic_Other_Record R left join Sys_Other_Bill_Type T on R.Other_Bill_Type_ID=T.Other_Bill_Type_ID " +
                 "left join Sys_Other_Bill_Status S on R.Other_Bill_Status_ID=S.Other_Bill_Status_ID left join E_Basic_ReceiveMoney M on R.ReceiveMoney_ID=M.ReceiveMoney_ID left join E_Basic_Info_Community C on R.Community_ID=C.Community_ID where R.Usual_Other_ID=@p0", EditID);
             Bill = dt.Rows.Count > 0 ? dt.Rows[0] : null;
             BtnPrint.Enabled = Bill != null;
@@ -47,7 +47,7 @@ namespace PropertyMS.Setting
 
         private void GetReport()
         {
-            Report.LoadFromFile(AppDomain.CurrentDomain.BaseDirectory + "Report\\OtherBill.grf");
+            Report.LoadFromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "OtherBill.grf"));
             Report.Initialize += new _IGridppReportEvents_InitializeEventHandler(ReportInitialize);
             axGRDisplayViewer1.Report = Report;
             axGRDisplayViewer1.Start();

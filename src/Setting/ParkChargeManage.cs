@@ -73,7 +73,7 @@ namespace PropertyMS.Setting
             Load += (s, e) =>
             {
                 if (FormType == "新增") return;
-                DataTable dt = LeaseDb.Table("select I.*,T.Charging_Item_Name as NameT from E_Basic_Charging_Item I left join E_Basic_Charging_Item T on T.Charging_Item_ID_Contact=I.Charging_Item_ID and T.Charging_ParkFeeType=1 where I.Charging_Item_ID=@p0", EditID);
+                DataTable dt = LeaseDb.Table("select I.Charging_ParkFeeType,I.Charging_Divide_ID,I.Charging_Item_Name,I.Charging_Item_PointNumber,I.Charging_Item_PointType,I.Charging_Item_Ord,I.Charging_Item_Mark,T.Charging_Item_Name as NameT from E_Basic_Charging_Item I left join E_Basic_Charging_Item T on T.Charging_Item_ID_Contact=I.Charging_Item_ID and T.Charging_ParkFeeType=1 where I.Charging_Item_ID=@p0", EditID);
                 if (dt.Rows.Count == 0) return;
                 DataRow r = dt.Rows[0];
                 CmbType.SelectedIndex = r["Charging_ParkFeeType"].ToString() == "2" ? 1 : 0;

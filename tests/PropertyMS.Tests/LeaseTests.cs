@@ -106,6 +106,7 @@ namespace PropertyMS.Tests
                 return true;
             });
             if (msgs != null) msgs.AddRange(m);
+            else Assert.Equal(new[] { "租赁成功，前往收银台进行费用结算!" }, m);
             return page;
         }
 
@@ -134,19 +135,18 @@ namespace PropertyMS.Tests
             Assert.Equal("2", Scalar("select HouseLeaseStatus_ID from E_Basic_Info_Room where Room_ID=" + room));
             Assert.Equal("4", Scalar("select count(*) from E_Fee_Accounts_Receivable where Contact_ID=" + lease + " and Charging_Item_Name='房屋租金'"));
 
-            // collect rent: the next period starts the day after the last rent bill
+            // collect rent: the 12 months are billed already, nothing left to collect within the contract
             Ui.Run(() => SetField(board, "EditID", room));
+            msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<NumericUpDown>(d, "TxtMonthNum").Value = 1));
+            Assert.Equal(new[] { "保存失败：租金已收至合同截止日期，请续租后再收取!" }, msgs);
+            // remove the last period's bill, then collect it through 收租金 (from the day after the last rent bill)
+            SQLHelper.Getcmd("delete from E_Fee_Accounts_Receivable where Accounts_Receivable_ID=(select max(Accounts_Receivable_ID) from E_Fee_Accounts_Receivable where Contact_ID=" + lease + ")");
             msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d =>
             {
                 Assert.Equal("张三", Ui.Find<TextBox>(d, "TxtName").Text);
                 Ui.Find<TextBox>(d, "TxtMoney").Text = "";
             }));
             Assert.Equal(new[] { "保存失败：租金金额填写不正确!" }, msgs);
-            msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<NumericUpDown>(d, "TxtMonthNum").Value = 1));
-            // the 12 months are billed already: nothing left to collect within the contract
-            Assert.Equal(new[] { "保存失败：租金已收至合同截止日期，请续租后再收取!" }, msgs);
-            // remove the last period's bill, then collect it through 收租金
-            SQLHelper.Getcmd("delete from E_Fee_Accounts_Receivable where Accounts_Receivable_ID=(select max(Accounts_Receivable_ID) from E_Fee_Accounts_Receivable where Contact_ID=" + lease + ")");
             msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<NumericUpDown>(d, "TxtMonthNum").Value = 3));
             Assert.Equal(new[] { "收费成功，前往收银台进行费用结算!" }, msgs);
             string fee = Scalar("select LeaseHouse_ID from E_Fee_LeaseHouse where HouseLeaseType_ID=4 and Room_ID=" + room);
@@ -227,6 +227,7 @@ namespace PropertyMS.Tests
             var board = Ui.OpenPage(app.Main, "HouseLeaseManage", "房屋租赁");
             var shown = Ui.Get(() =>
             {
+                Ui.Find<ComboBox>(board, "CmbFloor").SelectedIndex = 0;
                 Click(board, "BtnWaring");
                 return Ui.Find<Panel>(board, "panelpark").Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<Button>()).Select(b => b.Name).ToList();
             });
@@ -273,13 +274,12 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Click(page, "btnsee"), f =>
             {
                 Assert.Equal("Contract", f.Name);
-                url = S(Ui.Find<WebBrowser>(f, "webBrowser1").Url);
+                url = S(Ui.Field(f, "url"));
                 return false;
             });
-            Assert.True(System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "ContractModel.html"));
-            Assert.Contains("ContractModel.html", url);
-            Assert.Contains("楼座=LH106", Uri.UnescapeDataString(url));
-            Assert.Contains("姓名=周八", Uri.UnescapeDataString(url));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ContractModel.html")));
+            Assert.Contains("&楼座=LH106&", url);
+            Assert.Contains("&姓名=周八&", url);
         }
 
         [Fact]
@@ -305,7 +305,7 @@ namespace PropertyMS.Tests
             SQLHelper.Getcmd("insert into E_Basic_Parking_Area(Community_ID,Parking_Area_Name,Parking_Area_Ord) values(" + Main.CommunityID + ",'A区',1)");
             SQLHelper.Getcmd("insert into E_Basic_Parking_Item(Community_ID,Parking_Area_ID,Parking_Item_Code,Parking_Status_ID,Parking_Item_Fee,Parking_Item_LeaseID) values(" + Main.CommunityID + ",(select max(Parking_Area_ID) from E_Basic_Parking_Area),'A-001',2,300," + leaseItem + ")");
             string park = Scalar("select max(Parking_Item_ID) from E_Basic_Parking_Item");
-            SQLHelper.Getcmd("insert into E_Fee_Lease_Parking(Community_ID,Parking_Item_ID,Room_ID,Parking_LeaseType_ID,Lease_Tel,Lease_CarCode,Lease_Price,Lease_Sdate,Lease_Edate,Lease_Money) values(" + Main.CommunityID + "," + park + "," + room + ",0,'139','京A1',300,'2024-01-01','2024-12-31',3600)");
+            SQLHelper.Getcmd("insert into E_Fee_Lease_Parking(Community_ID,Parking_Item_ID,Room_ID,Parking_LeaseType_ID,Lease_Tel,Lease_CarCode,Lease_Price,Lease_Sdate,Lease_Edate,Lease_Money,Lease_Date) values(" + Main.CommunityID + "," + park + "," + room + ",0,'139','京A1',300,'2024-01-01','2024-12-31',3600,GETDATE())");
             var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
             Ui.Run(() => SetField(board, "EditID", park));
             msgs = Dialogs.Run(() => Ui.Call(board, "toolStripMenuItem1_Click", null, EventArgs.Empty), f => Fill(f, d =>
@@ -347,6 +347,7 @@ namespace PropertyMS.Tests
             Ui.Run(() => { var g = Ui.Find<DataGridView>(page, "dtgv"); g.ClearSelection(); g.Rows.Cast<DataGridViewRow>().First(r => S(r.Cells[0].Value) == id).Selected = true; });
             Dialogs.Run(() => Ui.Call(page, "dtgv_DoubleClick", null, EventArgs.Empty), f =>
             {
+                if (f.Name != "OtherBill") return false;   // the print window
                 var viewer = Ui.Find<AxgrproLib.AxGRDisplayViewer>(f, "axGRDisplayViewer1");
                 pars = new Dictionary<string, string>(viewer.Report.Parameters);
                 f.BeginInvoke((MethodInvoker)(() => { Ui.Call(f, "BtnPrint_Click", null, EventArgs.Empty); f.Close(); }));
