@@ -20,7 +20,15 @@ case "${1:-}" in
     # Application.StartupPath is that folder, with the report templates beside it
     bin=tests/PropertyMS.Tests/bin/Debug/net48
     cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
-    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none "${@:2}"
+    rm -f "$bin/results.xml"
+    # Mono may crash in a GDI+ finalizer after the runner has written its results, so the results decide
+    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "${@:2}" || true
+    [ -f "$bin/results.xml" ] || { echo "no test results"; exit 1; }
+    passed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')
+    failed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
+    errors=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' errors="[0-9]*"' | grep -o '[0-9]*')
+    echo "$passed passed, $((failed + errors)) failed"
+    [ "$passed" -gt 0 ] && [ "$((failed + errors))" -eq 0 ]
     ;;
   start)
     build
