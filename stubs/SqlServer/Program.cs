@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server (TDS) running on SQLite: command line and listener.
-//   dotnet SqlServer.dll --port 14330 --data <folder> [--create <DbName> <script.sql> [<script2.sql> ...]]
+//   dotnet SqlServer.dll --port 14330 --data <folder> [--create <DbName> <script.sql> [<script2.sql> ...]] ...  (one --create per database)
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -11,7 +11,7 @@ static class Program
     {
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         SQLitePCL.Batteries_V2.Init();
-        int port = 14330; string data = null, createDb = null; var scripts = new List<string>();
+        int port = 14330; string data = null; var creates = new List<(string Db, List<string> Scripts)>();
         for (int i = 0; i < args.Length; i++)
         {
             switch (args[i])
@@ -19,7 +19,8 @@ static class Program
                 case "--port": port = int.Parse(args[++i]); break;
                 case "--data": data = args[++i]; break;
                 case "--create":
-                    createDb = args[++i];
+                    var scripts = new List<string>();
+                    creates.Add((args[++i], scripts));
                     while (i + 1 < args.Length && !args[i + 1].StartsWith("--")) scripts.Add(args[++i]);
                     break;
                 default: Console.Error.WriteLine("usage: SqlServer --port N --data DIR [--create DB script.sql ...]"); return 2;
@@ -27,7 +28,8 @@ static class Program
         }
         if (data == null) { Console.Error.WriteLine("--data is required"); return 2; }
         Directory.CreateDirectory(data);
-        if (createDb != null && !File.Exists(Session.DbPath(data, createDb)) && !Create(data, createDb, scripts)) return 1;
+        foreach (var (db, scripts) in creates)
+            if (!File.Exists(Session.DbPath(data, db)) && !Create(data, db, scripts)) return 1;
 
         var listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
