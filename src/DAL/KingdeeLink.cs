@@ -15,7 +15,7 @@ namespace PropertyMS.DAL
         /// 获取金蝶服务器配置
         /// </summary>
         /// <returns></returns>
-        private static DataTable GetKingdeeServer()
+        public static DataTable GetKingdeeServer()
         {
             // Only the first row returned here is ever read, so with more than one row per
             // community, the extra rows are ignored.

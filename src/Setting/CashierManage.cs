@@ -1051,6 +1051,18 @@ namespace PropertyMS.Setting
                 //添加余额
                 AddBalance(BillID);
 
+                //按收费项目合并所选记录的结算金额
+                MergeDT = new DataTable();
+                MergeDT.Columns.Add("收费项目");
+                MergeDT.Columns.Add("结算金额", typeof(decimal));
+                for (int i = 0; i < dtgv.SelectedRows.Count; i++)
+                {
+                    string item = dtgv.SelectedRows[i].Cells["收费项目"].Value.ToString();
+                    DataRow[] found = MergeDT.Select("收费项目='" + item.Replace("'", "''") + "'");
+                    DataRow mr = found.Length > 0 ? found[0] : MergeDT.Rows.Add(item, 0m);
+                    mr["结算金额"] = (decimal)mr["结算金额"] + Convert.ToDecimal(dtgv.SelectedRows[i].Cells["结算金额"].Value.ToString());
+                }
+
 
                 //修改选中记录的状态
                 for (int i = 0; i < dtgv.SelectedRows.Count; i++)
@@ -2360,7 +2372,7 @@ namespace PropertyMS.Setting
             }
             else//如果不是第一次计算费用，需要判定本次计费开始日期是在上次截至日期和系统计费开始日期之内容
             {
-                if (Convert.ToDateTime(OldSDate) > Convert.ToDateTime(SysSdate))//上次计费时间>系统计费时间
+                if (Convert.ToDateTime(OldSDate) >= Convert.ToDateTime(SysSdate))//上次计费时间>=系统计费时间
                 {
                     SDate = Convert.ToDateTime(OldSDate).AddDays(1);
                 }
@@ -2620,6 +2632,8 @@ namespace PropertyMS.Setting
                                                         if (i2 == 1)
                                                         {
                                                             DeleteReceivable(EditID);
+                                                            //同一抄表记录生成的损耗费用一并删除
+                                                            SQLHelper.Getcmd("delete from E_Fee_Accounts_Receivable where Receive_Fee_Status=0 and Contact_ID=" + MeterID + " and Charging_Item_ID=" + ChargeID);
                                                             SuccessNum++;
                                                         }
                                                         else

@@ -71,10 +71,6 @@ namespace PropertyMS.Setting
                 {
                     BeforMoney = "0.00";
                 }
-                else
-                {
-                    SeleStatus = "1";
-                }
 
                 if (SeleStatus == "1")
                 {
@@ -154,6 +150,8 @@ namespace PropertyMS.Setting
         private void GetRoundMoney()
         {
             LblItem.Text = "";
+            //每次统计重新判断：上期有未交金额或本期有收据才允许交账
+            SeleStatus = (BeforMoney != "" && Convert.ToDecimal(BeforMoney) != 0) ? "1" : "0";
 
             if (Main.DepositTag == 1)//押金计入一次性款项管理
             {
@@ -273,7 +271,7 @@ namespace PropertyMS.Setting
             {
                 TxtMoney_Leave(null, null);
                 sqlstr = "insert into E_Fee_Charging_Up(Charging_Start_Date,Charging_End_Date,Charging_Up_Money,Charging_Up_Amount,Last_Charging_Up_Money,Total_Charging_Up_Amount,Real_Charging_Up_Amount,This_UnPaid_Amount,Charging_Up_Mark,Charging_Up_User,Charging_Up_Date,Community_ID)values('"
-                    + LblSDate.Text.ToString() + "','" + LblEDate.Text.ToString() + "','" + LblItem.Text.Trim().ToString().Replace("'", "''") + "'," + NowMoney + "," + BeforMoney + "," + (Convert.ToDecimal(NowMoney) + Convert.ToDecimal(BeforMoney)) + "," + Convert.ToDecimal(TxtMoney.Text.ToString()) + "," + (Convert.ToDecimal(NowMoney) + Convert.ToDecimal(BeforMoney) - Convert.ToDecimal(TxtMoney.Text.ToString())) + ",'" + TxtMark.Text.ToString().Replace("'", "''") + "','" + (Main.UserName ?? "").Replace("'", "''") + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + ")";
+                    + LblSDate.Text.ToString() + "','" + LblEDate.Text.ToString() + "','" + LblItem.Text.Trim().ToString().Replace("'", "''") + "'," + NowMoney + "," + BeforMoney + "," + (Convert.ToDecimal(NowMoney) + Convert.ToDecimal(BeforMoney)) + "," + Convert.ToDecimal(TxtMoney.Text.ToString()) + "," + (Convert.ToDecimal(NowMoney) + Convert.ToDecimal(BeforMoney) - Convert.ToDecimal(TxtMoney.Text.ToString())) + ",'" + TxtMark.Text.ToString().Replace("'", "''") + "','" + CmbUser.Text.Replace("'", "''") + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + ")";
                 int row = SQLHelper.Getcmd(sqlstr);
                 if (row == 1)
                 {

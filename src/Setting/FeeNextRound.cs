@@ -706,7 +706,7 @@ namespace PropertyMS.Setting
 
         /// <summary>
         /// With no picked date the start is the day after the last non-void receivable end when
-        /// that end is strictly later than the room's Charging_Date, otherwise Charging_Date. With
+        /// that end is on or after the room's Charging_Date, otherwise Charging_Date. With
         /// a picked date, the picked date is used only when later than both Charging_Date and the
         /// last end. Otherwise the day after the last end is used, unless Charging_Date is strictly
         /// later than that end, in which case Charging_Date is used.
@@ -733,7 +733,7 @@ namespace PropertyMS.Setting
                 }
                 else
                 {
-                    if (Convert.ToDateTime(OldSDate) > Convert.ToDateTime(SysSdate))
+                    if (Convert.ToDateTime(OldSDate) >= Convert.ToDateTime(SysSdate))
                     {
                         SDate = Convert.ToDateTime(OldSDate).AddDays(1);
                     }

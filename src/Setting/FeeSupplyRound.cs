@@ -227,7 +227,7 @@ namespace PropertyMS.Setting
 
                                                 if (EmptyRoom == "0")
                                                 {
-                                                    FeeReceivables = FeeReceivables + (ChargePrice * (Convert.ToDecimal(lstDate.Rows[j][3].ToString()) / (Convert.ToDecimal(lstDate.Rows[j][4].ToString())))) * ChargePrice * EmptyRate / 100;
+                                                    FeeReceivables = FeeReceivables + (ChargePrice * (Convert.ToDecimal(lstDate.Rows[j][3].ToString()) / (Convert.ToDecimal(lstDate.Rows[j][4].ToString())))) * EmptyRate / 100;
                                                 }
 
                                                 else
@@ -241,7 +241,7 @@ namespace PropertyMS.Setting
                                             {
                                                 if (EmptyRoom == "0")
                                                 {
-                                                    FeeReceivables = FeeReceivables + (ChargePrice * BuildingArea * (Convert.ToDecimal(lstDate.Rows[j][3].ToString()) / (Convert.ToDecimal(lstDate.Rows[j][4].ToString())))) * ChargePrice * EmptyRate / 100;
+                                                    FeeReceivables = FeeReceivables + (ChargePrice * BuildingArea * (Convert.ToDecimal(lstDate.Rows[j][3].ToString()) / (Convert.ToDecimal(lstDate.Rows[j][4].ToString())))) * EmptyRate / 100;
                                                 }
                                                 else
                                                 {
@@ -343,6 +343,10 @@ namespace PropertyMS.Setting
                                         }
                                     }
 
+                                    if (EmptyRoom == "0")//空置房按空置费率计费
+                                    {
+                                        FeeReceivables = FeeReceivables * EmptyRate / 100;
+                                    }
                                     //根据配置  处理数据
                                     DataTable AccountIndicationStr = SQLHelper.GetPointInfoByChargeID(CmbCharge.SelectedValue.ToString());
                                     int PointNumber = Convert.ToInt32(AccountIndicationStr.Rows[0]["Charging_Item_PointNumber"].ToString());
@@ -439,19 +443,20 @@ namespace PropertyMS.Setting
 
         /// <summary>
         /// This cross-joins two single-row subqueries. If either the room or the fee is missing, no
-        /// row comes back and the three fields keep their earlier values. With ChargeFormula still
-        /// "", no formula branch matches and the amount stays 0.
+        /// row comes back and the fields keep their earlier values. With ChargeFormula still
+        /// "", no formula branch matches and the amount stays 0. Empty_Room/Empty_Rate give the
+        /// vacancy rate, as in FeeNextRound.
         /// </summary>
         private void GetRoomChargeInfo(string RoomID, string ChargeID)
         {
             sqlstr = "";
             sqlstr += "select *";
             sqlstr += "from(";
-            sqlstr += "select Building_Area, Sale_Type";
+            sqlstr += "select Building_Area, Sale_Type, Empty_Room";
             sqlstr += " from E_Basic_Info_Room where Room_ID = " + RoomID;
             sqlstr += ") as A";
             sqlstr += ",(";
-            sqlstr += "select Charging_Item_Formula";
+            sqlstr += "select Charging_Item_Formula, Empty_Rate";
             sqlstr += " from E_Basic_Charging_Item where Charging_Item_ID = " + ChargeID;
             sqlstr += ") as B";
             DataTable dt = SQLHelper.GetDatatable(sqlstr); ;
@@ -462,6 +467,8 @@ namespace PropertyMS.Setting
                 BuildingArea = Convert.ToDecimal(dt.Rows[0]["Building_Area"].ToString());
                 SaleType = dt.Rows[0]["Sale_Type"].ToString();
                 ChargeFormula = dt.Rows[0]["Charging_Item_Formula"].ToString();
+                EmptyRoom = dt.Rows[0]["Empty_Room"].ToString();
+                EmptyRate = Convert.ToDecimal(dt.Rows[0]["Empty_Rate"].ToString());
             }
             else
             {

@@ -9,7 +9,7 @@ using System.Data.OleDb;
 
 namespace PropertyMS.Setting
 {
-    public class BillProofSumManagent : Form
+    public class BillProofManagent : Form
     {
         #region 变量
         string EditID = "";
@@ -32,7 +32,7 @@ namespace PropertyMS.Setting
         public string ReceiveTypeID = "";
         public string AccountTypeID = "-1";
         #endregion
-        public BillProofSumManagent()
+        public BillProofManagent()
         {
             InitializeComponent();
             GvStyle.SetGridViewType(dtgv);
@@ -864,7 +864,10 @@ namespace PropertyMS.Setting
                             myDataBase.RollBackTrans();
                             MessageBox.Show("出错了：" + s, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
-                        MessageBox.Show("生成完成！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (b == true)
+                        {
+                            MessageBox.Show("生成完成！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        }
                         Refresh_Method();
                     }
 
@@ -1019,7 +1022,7 @@ namespace PropertyMS.Setting
         {
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle rowHeaderStyle = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BillProofSumManagent));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BillProofManagent));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.BtnUnSet = new System.Windows.Forms.Button();
             this.CmbCommunity = new System.Windows.Forms.ComboBox();
@@ -1345,7 +1348,7 @@ namespace PropertyMS.Setting
             this.lblpagetitle.TabIndex = 2;
             this.lblpagetitle.Text = "共 0 条数据，每页 0 条，共 0 页";
             // 
-            // BillProofSumManagent
+            // BillProofManagent
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 21F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -1360,7 +1363,7 @@ namespace PropertyMS.Setting
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.MinimumSize = new System.Drawing.Size(825, 550);
-            this.Name = "BillProofSumManagent";
+            this.Name = "BillProofManagent";
             this.Text = "Basic";
             this.Load += new System.EventHandler(this.UserInfo_Load);
             this.groupBox1.ResumeLayout(false);
