@@ -70,8 +70,8 @@ namespace PropertyMS.Setting
         internal static DataTable GetDeposits(string where, params SqlParameter[] ps)
         {
             return SQLHelper.GetDatatable("select R.Accounts_Receivable_ID,R.Charging_Item_Name '押金项目',R.Fee_Amount '押金金额',C.Charge_Record_No '收据号',CONVERT(varchar(100), C.Charge_Record_Date, 111) '收取日期',"
-                + "case when R.Receive_Fee_Refund=1 then '已退' when exists(select 1 from E_Fee_Accounts_Receivable X where X.Contact_ID=R.Accounts_Receivable_ID and X.Receive_Fee_DepositType=0 and X.Receive_Fee_Void=0) then '退押中' else '未退' end '状态'"
-                + " from E_Fee_Accounts_Receivable R left join E_Fee_Charge_Record C on R.Charge_Record_ID=C.Charge_Record_ID, E_Basic_Charging_Item I"
+                + "O.Room_Code '房间',O.Room_Owner '业主',case when R.Receive_Fee_Refund=1 then '已退' when exists(select 1 from E_Fee_Accounts_Receivable X where X.Contact_ID=R.Accounts_Receivable_ID and X.Receive_Fee_DepositType=0 and X.Receive_Fee_Void=0) then '退押中' else '未退' end '状态'"
+                + " from E_Fee_Accounts_Receivable R left join E_Fee_Charge_Record C on R.Charge_Record_ID=C.Charge_Record_ID left join E_Basic_Info_Room O on R.Room_ID=O.Room_ID, E_Basic_Charging_Item I"
                 + " where R.Charging_Item_ID=I.Charging_Item_ID and I.Charging_Type_ID=5 and R.Receive_Fee_DepositType=1 and R.Receive_Fee_Status=1 and R.Receive_Fee_Void=0 and " + where
                 + " order by R.Accounts_Receivable_ID Desc", ps);
         }
