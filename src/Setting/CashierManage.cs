@@ -56,6 +56,8 @@ namespace PropertyMS.Setting
 
         private int LingPoint = 2;//零出头小数点位数
         private int LingType = 1;//0四舍五入1向上进位
+
+        private static Func<DateTime> Now = () => DateTime.Now;//计算滞纳金的当前时间（测试可替换）
         #endregion
 
         public CashierManage()
@@ -523,9 +525,9 @@ namespace PropertyMS.Setting
                     }
 
                     //生成滞纳金
-                    if (EDate.AddDays(LateFeeDay) < DateTime.Now)
+                    if (EDate.AddDays(LateFeeDay) < Now())
                     {
-                        decimal LateFeeMoney = Convert.ToDecimal(dtgv.Rows[m].Cells["应收金额"].Value.ToString()) * LateFeeRate * (DateTime.Now - EDate.AddDays(LateFeeDay)).Days;
+                        decimal LateFeeMoney = Convert.ToDecimal(dtgv.Rows[m].Cells["应收金额"].Value.ToString()) * LateFeeRate * (Now() - EDate.AddDays(LateFeeDay)).Days;
 
                         //根据收费标准进行四舍五入
                         DataTable PointInfo = SQLHelper.GetPointInfoByChargeID(GetChargeIDByReceiveID(dtgv.Rows[m].Cells["Accounts_Receivable_ID"].Value.ToString()));
