@@ -79,7 +79,10 @@ namespace PropertyMS.Setting
             CmbCharge.ValueMember = "Charging_Item_ID";
             if (FormType != "新增")
             {
-                CmbCharge.SelectedValue = Convert.ToInt32(EditID);
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    if (dt.Rows[i]["Charging_Item_ID"].ToString() == EditID) CmbCharge.SelectedIndex = i;
+                }
                 CmbCharge.Enabled = false;
                 DataTable set = SQLHelper.GetDatatable("select JieZhuan_Setting_IsNo,JieZhuan_Setting_StartMoney from E_Basic_JieZhuan_Setting where Charging_Item_ID=@id", new SqlParameter("@id", Convert.ToInt32(EditID)));
                 if (set.Rows.Count > 0)

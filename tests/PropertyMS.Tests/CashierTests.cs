@@ -113,8 +113,8 @@ namespace PropertyMS.Tests
         {
             Ui.Run(() =>
             {
-                if (method1 != null) Ui.Find<ComboBox>(cm, "cmbType1").SelectedValue = Convert.ToInt32(method1);
-                if (method2 != null) Ui.Find<ComboBox>(cm, "cmbType2").SelectedValue = Convert.ToInt32(method2);
+                if (method1 != null) Choose(Ui.Find<ComboBox>(cm, "cmbType1"), method1);
+                if (method2 != null) Choose(Ui.Find<ComboBox>(cm, "cmbType2"), method2);
                 Ui.Find<TextBox>(cm, "txtBalance").Text = balance;
                 Ui.Find<TextBox>(cm, "TxtMoney1").Text = money1;
                 if (money2 != null) Ui.Find<TextBox>(cm, "TxtMoney2").Text = money2;
@@ -124,6 +124,15 @@ namespace PropertyMS.Tests
                 if (f is MessageInfoForm) { f.BeginInvoke((Action)(() => f.DialogResult = confirm ? DialogResult.OK : DialogResult.Cancel)); return true; }
                 return false; // the receipt (Bill) is closed
             });
+        }
+
+        /// <summary>Picks the combo item whose value is id, as a user picks it.</summary>
+        private static void Choose(ComboBox box, string id)
+        {
+            var t = (DataTable)box.DataSource;
+            for (int i = 0; i < t.Rows.Count; i++)
+                if (t.Rows[i][box.ValueMember].ToString() == id) { box.SelectedIndex = i; return; }
+            throw new ArgumentException(box.Name + " has no value " + id);
         }
 
         private static string LastBill(string room) { return Val("select max(Charge_Record_ID) from E_Fee_Charge_Record where Room_ID=" + room); }
@@ -148,7 +157,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnTem").PerformClick(), f =>
             {
                 if (!(f is FeeTem)) return false;
-                Ui.Find<ComboBox>(f, "CmbCharge").SelectedValue = Convert.ToInt32(temp);
+                Choose(Ui.Find<ComboBox>(f, "CmbCharge"), temp);
                 Ui.Find<TextBox>(f, "TxtNum").Text = "3";
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
                 return true;
@@ -245,7 +254,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnInDeposit").PerformClick(), f =>
             {
                 if (!(f is FeeDeposit)) return false;
-                Ui.Find<ComboBox>(f, "CmbCharge").SelectedValue = Convert.ToInt32(deposit);
+                Choose(Ui.Find<ComboBox>(f, "CmbCharge"), deposit);
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
                 return true;
             });
@@ -345,7 +354,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnSupplyFee").PerformClick(), f =>
             {
                 if (!(f is FeeSupplyRound)) return false;
-                Ui.Find<ComboBox>(f, "CmbCharge").SelectedValue = Convert.ToInt32(periodic);
+                Choose(Ui.Find<ComboBox>(f, "CmbCharge"), periodic);
                 Ui.Find<DateTimePicker>(f, "txtSDate").Value = new DateTime(2026, 1, 1);
                 Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2026, 1, 31);
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
