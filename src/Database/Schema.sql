@@ -1186,3 +1186,17 @@ CREATE TABLE Sys_Channel (
     Channel_Name nvarchar(50)
 )
 GO
+-- issue 8: the carry-over document's month, amount and operator (JieZhuanInComeManagent), and the invoices registered against receipts (InvoiceManage)
+ALTER TABLE E_Basic_JieZhuan_Zong ADD JieZhuan_Zong_Month nvarchar(20), JieZhuan_Zong_Money decimal(18,2) DEFAULT 0, JieZhuan_Zong_User nvarchar(50), JieZhuan_Zong_Date datetime
+GO
+CREATE TABLE E_Fee_Invoice (
+    Invoice_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Charge_Record_ID int,
+    Invoice_No nvarchar(50),
+    Invoice_Title nvarchar(200),
+    Invoice_Money decimal(18,2) DEFAULT 0,
+    Invoice_User nvarchar(50),
+    Invoice_Date datetime
+)
+GO

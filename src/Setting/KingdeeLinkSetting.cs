@@ -100,7 +100,7 @@ namespace PropertyMS.Setting
             Load += (s, e) =>
             {
                 InitForm.AddLog("金蝶凭证对接", "查看");
-                if (Main.HP.ContainsValue(Name + "-btnsave"))
+                if (Main.HP.ContainsValue(Name + "-btnedit"))
                 {
                     btnsave.Enabled = true;
                 }

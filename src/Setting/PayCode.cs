@@ -59,7 +59,7 @@ namespace PropertyMS.Setting
             Load += (s, e) =>
             {
                 InitForm.AddLog("扫码收款设置", "查看");
-                if (Main.HP.ContainsValue(Name + "-btnsave"))
+                if (Main.HP.ContainsValue(Name + "-btnedit"))
                 {
                     btnsave.Enabled = true;
                 }

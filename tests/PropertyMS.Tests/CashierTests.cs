@@ -58,7 +58,7 @@ namespace PropertyMS.Tests
         {
             Exec("insert into E_Basic_Info_Floor(Floor_Name,Floor_Ord,Community_ID) values('测试楼',1," + C + ")");
             floor = Val("select max(Floor_ID) from E_Basic_Info_Floor");
-            Exec("insert into E_Basic_Info_Unit(Unit_Name,Unit_Ord,Floor_ID,Community_ID) values('1单元',1," + floor + "," + C + ")");
+            Exec("insert into E_Basic_Info_Unit(Unit_Name,Unit_Ord,Floor_ID) values('1单元',1," + floor + ")");
             unit = Val("select max(Unit_ID) from E_Basic_Info_Unit");
             periodic = Item("物业费", 1, 100);
             temp = Item("垃圾清运费", 3, 25);
@@ -78,8 +78,13 @@ namespace PropertyMS.Tests
                 + floor + "," + unit + ",'" + code + "',1,100,1,1," + emptyRoom + ",'业主" + roomNo + "','13800000000','" + chargingDate + "'," + C + ")");
             string room = Val("select max(Room_ID) from E_Basic_Info_Room");
             foreach (string item in new[] { periodic, temp, card, deposit, water })
-                Exec("insert into E_Basic_Distribut_Charging(Room_ID,Charging_Item_ID,Community_ID) values(" + room + "," + item + "," + C + ")");
+                Distribute(room, item);
             return room;
+        }
+
+        private static void Distribute(string room, string item)
+        {
+            Exec("insert into E_Basic_Distribut_Charging(Room_ID,Charging_Item_ID,Charging_Type_ID,Community_ID) select " + room + ",Charging_Item_ID,Charging_Type_ID," + C + " from E_Basic_Charging_Item where Charging_Item_ID=" + item);
         }
 
         /// <summary>An unpaid receivable as the generating pages write it.</summary>
@@ -427,7 +432,7 @@ namespace PropertyMS.Tests
         {
             string room = NewRoom();
             string item = Item("结转测试费", 1, 60);
-            Exec("insert into E_Basic_Distribut_Charging(Room_ID,Charging_Item_ID,Community_ID) values(" + room + "," + item + "," + C + ")");
+            Distribute(room, item);
             Receivable(room, item, "结转测试费", "2026-01", "2026-01-01", "2026-01-31", 60);
             Receivable(room, item, "结转测试费", "2026-02", "2026-02-01", "2026-02-28", 60);
             var cm = OpenCashier(room);
