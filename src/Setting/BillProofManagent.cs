@@ -43,7 +43,7 @@ namespace PropertyMS.Setting
             InitForm.AddLog("收据生成凭证", "查看");
             CheckRole();
             bindCmbCommunity();
-            CmbCommunity.SelectedValue = Main.CommunityID;
+            CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);//值列为int，Mono不转换字符串
             bindCmbProofStatus();
             CmbProofStatus.SelectedValue = 1;
             initwindow();
@@ -275,7 +275,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_LineNoStr = v_LineNo.ToString();
-                e.Graphics.DrawString(v_LineNoStr, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 5, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_LineNoStr, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 5, e.RowBounds.Location.Y + 5);
             }
             catch (Exception err)
             {

@@ -554,7 +554,7 @@ namespace PropertyMS.Setting
                 Int32 i = 0;
                 i = e.RowIndex + 1;
                 String Line = i.ToString();
-                e.Graphics.DrawString(Line, e.InheritedRowStyle.Font, Brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, Brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

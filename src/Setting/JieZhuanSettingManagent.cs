@@ -389,7 +389,7 @@ namespace PropertyMS.Setting
                 // in the whole result.
                 i = e.RowIndex + 1;
                 string rowIdx = (i).ToString();
-                e.Graphics.DrawString(rowIdx, e.InheritedRowStyle.Font, sb, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rowIdx, e.InheritedRowStyle.Font ?? ((Control)sender).Font, sb, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception err)
             {

@@ -95,10 +95,13 @@ namespace PropertyMS.Tests
             return Val("select max(Accounts_Receivable_ID) from E_Fee_Accounts_Receivable");
         }
 
+        /// <summary>A dialog the program shows with an Owner is disposed once closed (Mono's finalizer of an owned form lays out the owner).</summary>
+        private static void Own(Form f) { f.FormClosed += (s, e) => Ui.Begin(() => f.Dispose(), _ => { }); }
+
         private CashierManage OpenCashier(string room)
         {
             var cm = (CashierManage)Ui.OpenPage(app.Main, "CashierManage", "收银台");
-            Ui.Run(() => Ui.Call(cm, "ReloadRoomFeeInfo", room));
+            Ui.Run(() => { Ui.Find<CheckBox>(cm, "CkLateFee").Checked = false; Ui.Call(cm, "ReloadRoomFeeInfo", room); });
             return cm;
         }
 
@@ -126,7 +129,7 @@ namespace PropertyMS.Tests
             });
             return Dialogs.Run(() => Ui.Find<Button>(cm, "BtnSave").PerformClick(), f =>
             {
-                if (f is MessageInfoForm) { f.BeginInvoke((Action)(() => f.DialogResult = confirm ? DialogResult.OK : DialogResult.Cancel)); return true; }
+                if (f is MessageInfoForm) { Own(f); f.BeginInvoke((Action)(() => f.DialogResult = confirm ? DialogResult.OK : DialogResult.Cancel)); return true; }
                 return false; // the receipt (Bill) is closed
             });
         }
@@ -162,6 +165,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnTem").PerformClick(), f =>
             {
                 if (!(f is FeeTem)) return false;
+                Own(f);
                 Choose(Ui.Find<ComboBox>(f, "CmbCharge"), temp);
                 Ui.Find<TextBox>(f, "TxtNum").Text = "3";
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
@@ -236,6 +240,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnBill").PerformClick(), f =>
             {
                 if (!(f is FeeBillList)) return false;
+                Own(f);
                 Assert.Equal(2, Ui.Find<DataGridView>(f, "dtgv").Rows.Count);
                 f.BeginInvoke((Action)f.Close);
                 return true;
@@ -243,6 +248,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnBalanceBill").PerformClick(), f =>
             {
                 if (!(f is FeeBalanceList)) return false;
+                Own(f);
                 Assert.Equal(2, Ui.Find<DataGridView>(f, "dtgv").Rows.Count);
                 Assert.Equal("当前余额：￥2.00", Ui.Find<Label>(f, "LblBalance").Text);
                 f.BeginInvoke((Action)f.Close);
@@ -259,6 +265,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnInDeposit").PerformClick(), f =>
             {
                 if (!(f is FeeDeposit)) return false;
+                Own(f);
                 Choose(Ui.Find<ComboBox>(f, "CmbCharge"), deposit);
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
                 return true;
@@ -269,6 +276,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnOutDeposit").PerformClick(), f =>
             {
                 if (!(f is FeeReDeposit)) return false;
+                Own(f);
                 var g = Ui.Find<DataGridView>(f, "dtgv");
                 Assert.Equal(1, g.Rows.Count);
                 g.Rows[0].Selected = true;
@@ -297,6 +305,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnCodePay").PerformClick(), f =>
             {
                 if (!(f is MessageInfoForm_CodePay)) return false;
+                Own(f);
                 Ui.Find<TextBox>(f, "TxtPayCode").Text = "134567890123456789";
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnok").PerformClick()));
                 return true;
@@ -321,6 +330,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Call(cm, "调整止码toolStripMenuItem_Click", null, EventArgs.Empty), f =>
             {
                 if (!(f is FeeEditNowReading)) return false;
+                Own(f);
                 Ui.Find<TextBox>(f, "TxtNowReading").Text = "120";
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
                 return true;
@@ -359,6 +369,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(cm, "BtnSupplyFee").PerformClick(), f =>
             {
                 if (!(f is FeeSupplyRound)) return false;
+                Own(f);
                 Choose(Ui.Find<ComboBox>(f, "CmbCharge"), periodic);
                 Ui.Find<DateTimePicker>(f, "txtSDate").Value = new DateTime(2026, 1, 1);
                 Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2026, 1, 31);
@@ -376,37 +387,47 @@ namespace PropertyMS.Tests
             var cm = OpenCashier(room);
             Select(cm, "垃圾清运费");
             Settle(cm, cash, "0.00", "40.00");
+            // the person handing over is another cashier of the community, not the signed-in user
+            if (Val("select count(*) from Sys_Basic_User where User_Name='张会计'") == "0")
+            {
+                Exec("insert into Sys_Basic_User(User_Name,User_Password,Role_ID,User_Enable) values('张会计','x',1,1)");
+                Exec("insert into Rel_Basic_User_Community(User_ID,Community_ID) select max(User_ID)," + C + " from Sys_Basic_User");
+            }
             var page = Ui.OpenPage(app.Main, "FeeChargingUp", "交账单");
             decimal due = 0;
             Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), f =>
             {
                 if (!(f is FeeChargingUpAdd)) return false;
+                Own(f);
                 var s = Ui.Find<DateTimePicker>(f, "TxtSDate").Value;
                 Ui.Find<DateTimePicker>(f, "TxtEDate").Value = DateTime.Now.AddMinutes(1);
                 f.BeginInvoke((Action)(() =>
                 {
                     Ui.Find<Button>(f, "BtnReSelect").PerformClick();
                     due = Convert.ToDecimal(Ui.Find<TextBox>(f, "TxtMoney").Text);
-                    Ui.Find<ComboBox>(f, "CmbUser").SelectedIndex = 1;
+                    Ui.Find<ComboBox>(f, "CmbUser").Text = "张会计";
                     Ui.Find<TextBox>(f, "TxtMoney").Text = (due - 10).ToString();
                     Ui.Find<Button>(f, "btnsave").PerformClick();
                 }));
                 return true;
             });
             var up = AppFixture.Query("select top 1 Charging_Up_User,Total_Charging_Up_Amount,Real_Charging_Up_Amount,This_UnPaid_Amount,Charging_Up_ID from E_Fee_Charging_Up order by Charging_Up_ID desc").Rows[0];
-            Assert.Equal(Val("select top 1 U.User_Name from Sys_Basic_User U,Rel_Basic_User_Community C where U.User_ID=C.User_ID and C.Community_ID=" + C + " order by U.User_ID"), up[0].ToString());
+            Assert.Equal("张会计", up[0].ToString());
             Assert.True(due >= 40);
             Assert.Equal(due, Convert.ToDecimal(up[1]));
             Assert.Equal(10m, Convert.ToDecimal(up[3]));
-            // a second count over a period with no receipts: 10 unpaid from before, so it may be handed over; with none it is refused
+            // a count over a period with no receipts and nothing unpaid before is refused
             Exec("update E_Fee_Charging_Up set This_UnPaid_Amount=0 where Charging_Up_ID=" + up[4]);
             bool saveEnabled = true;
             var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), f =>
             {
                 if (!(f is FeeChargingUpAdd)) return false;
+                Own(f);
                 Ui.Find<DateTimePicker>(f, "TxtEDate").Value = DateTime.Now.AddMinutes(2);
                 f.BeginInvoke((Action)(() =>
                 {
+                    // counted twice, as a cashier does after changing the end date
+                    Ui.Find<Button>(f, "BtnReSelect").PerformClick();
                     Ui.Find<Button>(f, "BtnReSelect").PerformClick();
                     saveEnabled = Ui.Find<Button>(f, "btnsave").Enabled;
                     f.Close();
@@ -420,6 +441,7 @@ namespace PropertyMS.Tests
             Dialogs.Run(() => Ui.Find<Button>(page, "BtnPrint").PerformClick(), f =>
             {
                 if (!(f is AccountBill)) return false;
+                Own(f);
                 printed = true;
                 f.BeginInvoke((Action)f.Close);
                 return true;
@@ -449,11 +471,13 @@ namespace PropertyMS.Tests
                     f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
                 };
                 f.ShowDialog();
+                f.Dispose();
             });
             // carry over January: only the January fee, 60.00
             var page = Ui.OpenPage(app.Main, "JieZhuanInComeManagent", "结转收入");
             Ui.Run(() => Ui.Find<DateTimePicker>(page, "TxtMonth").Value = new DateTime(2026, 1, 1));
-            Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), null, DialogResult.OK);
+            var carried = Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), null, DialogResult.OK);
+            Assert.Contains("结转完成！", carried);
             var zong = AppFixture.Query("select top 1 JieZhuan_Zong_ID,JieZhuan_Zong_Money from E_Basic_JieZhuan_Zong order by JieZhuan_Zong_ID desc").Rows[0];
             Assert.Equal("1", Val("select count(*) from E_Basic_JieZhuan_Detail D,E_Fee_Accounts_Receivable R where D.Accounts_Receivable_ID=R.Accounts_Receivable_ID and R.Charging_Item_ID=" + item + " and D.JieZhuan_Zong_ID=" + zong[0]));
             // 转收入汇总表 for 2026-01: opening 500, received 120, carried 60 → 560 left
@@ -479,10 +503,10 @@ namespace PropertyMS.Tests
             var psi = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + System.IO.Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net10.0", "SqlServer.dll") + "\" --port " + port
                 + " --data \"" + dir + "\" --create KingdeeAIS \"" + System.IO.Path.Combine(root, "src", "Database", "Kingdee.sql") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             var p = System.Diagnostics.Process.Start(psi);
+            new System.Threading.Thread(() => p.StandardError.ReadToEnd()) { IsBackground = true }.Start();
             string line;
             while ((line = p.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
+            new System.Threading.Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { p.Kill(); } catch { } };
             return "127.0.0.1," + port;
         }
@@ -518,7 +542,8 @@ namespace PropertyMS.Tests
                 Ui.Find<TextBox>(set, "TxtSA").Text = "sa";
                 Ui.Find<TextBox>(set, "TxtPwd").Text = "sa";
                 Ui.Find<TextBox>(set, "TxtVoucherGroup").Text = "2";
-                Ui.Find<ComboBox>(set, "CmbBillDateType").SelectedIndex = 2;
+                // voucher date = today ("3", the period end, compares a 'MM/dd/yyyy' text with t_PeriodDate's dates, which the stand-in does not convert)
+                Ui.Find<ComboBox>(set, "CmbBillDateType").SelectedIndex = 0;
                 void Map(string grid, string key, params string[] colVals)
                 {
                     var t = (DataTable)Ui.Find<DataGridView>(set, grid).DataSource;
