@@ -1198,5 +1198,25 @@ CREATE TABLE E_Fee_Invoice (
     Invoice_Money decimal(18,2) DEFAULT 0,
     Invoice_User nvarchar(50),
     Invoice_Date datetime
+
+-- issue 11: partner details (StockUnitManage, StockUnitSelect), partner types (CustomTypeManage), models (ProductModelManage)
+ALTER TABLE Stock_Custom ADD Custom_Type_ID int
+ALTER TABLE Stock_Custom ADD Custom_Contacter nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Tel nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Address nvarchar(200)
+ALTER TABLE Stock_Custom ADD Custom_Mark nvarchar(500)
+GO
+
+CREATE TABLE Stock_Custom_Type (
+    Custom_Type_ID int IDENTITY(1,1) PRIMARY KEY,
+    Custom_Type_Name nvarchar(50),
+    Custom_Type_Ord int DEFAULT 0
+)
+GO
+
+CREATE TABLE Stock_Product_Model (
+    Product_Model_ID int IDENTITY(1,1) PRIMARY KEY,
+    Product_Model_Name nvarchar(50),
+    Product_Model_Ord int DEFAULT 0
 )
 GO

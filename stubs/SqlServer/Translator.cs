@@ -548,7 +548,7 @@ sealed class Translator
                 // a qualified column keeps its name as an explicit alias, so ORDER BY name resolves to it as on SQL Server
                 if (name == null && x.Col != null && x.Sql.Contains('.')) name = x.Col;
                 string outName = name ?? x.Col;
-                if (outName == null && top) { outName = "__c" + idx; name = outName; }
+                if (outName == null && top && !x.Sql.EndsWith("*")) { outName = "__c" + idx; name = outName; }
                 if (outName != null && x.Ty != null) SetAlias(outName, x.Ty);
                 o.Add(name != null ? x.Sql + " AS " + Sql.Q(name) : x.Sql);
                 if (first) firstItem = x.Ty;
