@@ -1198,6 +1198,8 @@ CREATE TABLE E_Fee_Invoice (
     Invoice_Money decimal(18,2) DEFAULT 0,
     Invoice_User nvarchar(50),
     Invoice_Date datetime
+)
+GO
 
 -- issue 11: partner details (StockUnitManage, StockUnitSelect), partner types (CustomTypeManage), models (ProductModelManage)
 ALTER TABLE Stock_Custom ADD Custom_Type_ID int

@@ -53,7 +53,6 @@ namespace PropertyMS.Setting
             {
                 b.Font = new Font("微软雅黑", 10F);
                 b.Size = new Size(75, 30);
-                b.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
                 Controls.Add(b);
             }
             btnok.Location = new Point(205, 318);

@@ -35,6 +35,7 @@ namespace PropertyMS.Setting
             Controls.Add(new Label { Name = "LblPayType", Text = "扫码方式：", Font = f, AutoSize = true });
             Controls.Add(new Label { Name = "LblPayCode", Text = "付款码：", Font = f, AutoSize = true });
             ClientSize = new Size(390, 430);
+            btnok.Top = btncancel.Top = 388;
             Text = "扫码收款";
             Name = "MessageInfoForm_CodePay";
             Load += MessageInfoForm_CodePay_Load;
