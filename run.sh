@@ -35,7 +35,8 @@ case "${1:-}" in
     data="${PROPERTYMS_DATA:-$HOME/.local/share/PropertyMS}"
     mkdir -p "$data/Soft"
     dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port 14330 --data "$data" \
-      --create PropertyMS src/Database/Schema.sql src/Database/Seed.sql > "$data/sqlserver.log" 2>&1 &
+      --create PropertyMS src/Database/Schema.sql src/Database/Seed.sql \
+      --create KingdeeAIS src/Database/Kingdee.sql > "$data/sqlserver.log" 2>&1 &
     sql=$!
     dotnet stubs/UpdateServer/bin/Release/net10.0/UpdateServer.dll --port 14331 --dir "$data/Soft" > "$data/update.log" 2>&1 &
     upd=$!
