@@ -1208,5 +1208,39 @@ CREATE TABLE U_Basic_Butler (
     Floor_ID int,
     Butler_Name nvarchar(50),
     Butler_Tel nvarchar(50)
+-- issue 8: the carry-over document's month, amount and operator (JieZhuanInComeManagent), and the invoices registered against receipts (InvoiceManage)
+ALTER TABLE E_Basic_JieZhuan_Zong ADD JieZhuan_Zong_Month nvarchar(20), JieZhuan_Zong_Money decimal(18,2) DEFAULT 0, JieZhuan_Zong_User nvarchar(50), JieZhuan_Zong_Date datetime
+GO
+CREATE TABLE E_Fee_Invoice (
+    Invoice_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Charge_Record_ID int,
+    Invoice_No nvarchar(50),
+    Invoice_Title nvarchar(200),
+    Invoice_Money decimal(18,2) DEFAULT 0,
+    Invoice_User nvarchar(50),
+    Invoice_Date datetime
+)
+GO
+
+-- issue 11: partner details (StockUnitManage, StockUnitSelect), partner types (CustomTypeManage), models (ProductModelManage)
+ALTER TABLE Stock_Custom ADD Custom_Type_ID int
+ALTER TABLE Stock_Custom ADD Custom_Contacter nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Tel nvarchar(50)
+ALTER TABLE Stock_Custom ADD Custom_Address nvarchar(200)
+ALTER TABLE Stock_Custom ADD Custom_Mark nvarchar(500)
+GO
+
+CREATE TABLE Stock_Custom_Type (
+    Custom_Type_ID int IDENTITY(1,1) PRIMARY KEY,
+    Custom_Type_Name nvarchar(50),
+    Custom_Type_Ord int DEFAULT 0
+)
+GO
+
+CREATE TABLE Stock_Product_Model (
+    Product_Model_ID int IDENTITY(1,1) PRIMARY KEY,
+    Product_Model_Name nvarchar(50),
+    Product_Model_Ord int DEFAULT 0
 )
 GO
