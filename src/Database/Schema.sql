@@ -1208,6 +1208,9 @@ CREATE TABLE U_Basic_Butler (
     Floor_ID int,
     Butler_Name nvarchar(50),
     Butler_Tel nvarchar(50)
+)
+GO
+
 -- issue 8: the carry-over document's month, amount and operator (JieZhuanInComeManagent), and the invoices registered against receipts (InvoiceManage)
 ALTER TABLE E_Basic_JieZhuan_Zong ADD JieZhuan_Zong_Month nvarchar(20), JieZhuan_Zong_Money decimal(18,2) DEFAULT 0, JieZhuan_Zong_User nvarchar(50), JieZhuan_Zong_Date datetime
 GO
