@@ -1,185 +1,37 @@
 using PropertyMS.DAL;
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace PropertyMS.Setting
 {
-    public partial class UnitImport : Form
+    public partial class UnitImport : ImportDialog
     {
-        #region 字段属性
-        ExcelHelper excelHelper = new ExcelHelper();//Excel帮助类实例化
-        List<string> columnListOut = new List<string>() { "楼座", "单元", "排序" };//Excel要导出的列名集合
-        string FileName = "单元模板";//下载模板默认文件名
-        string SheetName = "Sheet1";//下载模板、导入Excel默认Sheet名
-        #endregion
-
-        public UnitImport()
+        public UnitImport() : base("单元资料导入", "单元模板", new[] { "重复", "楼座错误" }, "楼座", "单元", "排序")
         {
             this.InitializeComponent();
-            backgroundWorker1.WorkerReportsProgress = true;
-            backgroundWorker1.WorkerSupportsCancellation = true;//默认允许进度条取消操作
+            Setup(dataGridView1, lblpagetitle, backgroundWorker1);
         }
 
-        #region 事件
-        private void UserInfo_Load(object sender, EventArgs e)
+        protected override bool RowOk(DataRow r)
         {
-            InitForm.AddLog("单元资料导入", "查看");
-        }
-
-        private void btnclose_Click(object sender, EventArgs e)
-        {
-            InitForm.AddLog("单元资料导入", "关闭");
-            this.Close();
+            return int.TryParse(r["排序"].ToString(), out int ord);
         }
 
         /// <summary>
-        /// 下载模板
+        /// 楼座须已存在，单元名称在该楼座内已存在的不导入
         /// </summary>
-        private void BtnFloorDownLoad_Click(object sender, EventArgs e)
+        protected override string CheckRow(DataGridViewCellCollection cells, out Action insert)
         {
-            InitForm.AddLog("单元资料导入", "下载模板");
-            string ExcelFileName = string.Empty;
-            excelHelper.SaveExcelTemplate(columnListOut.ToArray(), FileName, SheetName, ref ExcelFileName);
-        }
-
-        /// <summary>
-        /// 选择文件
-        /// </summary>
-        private void BtnFloorCheck_Click(object sender, EventArgs e)
-        {
-            InitForm.AddLog("单元资料导入", "选择文件");
-            Action<string, DataTable> UpdateExcelDataHandler = (str, dt) =>
-            {
-                if (dt == null || dt.Rows.Count == 0)
-                {
-                    MessageBox.Show("未检测到数据！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    return;
-                }
-                if (columnListOut.ToArray().All(t => dt.Columns.Contains(t)) == false)
-                {
-                    MessageBox.Show("列名错误，请用正确的模板导入！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    return;
-                }
-                //判断数据是否有误
-                string text = "";
-                string tt = "";
-                for (int i = 0; i < dt.Rows.Count; i++)
-                {
-                    if (dt.Rows[i]["楼座"].ToString() == "" || dt.Rows[i]["单元"].ToString() == "" || dt.Rows[i]["排序"].ToString() == "")
-                    {
-                        tt += (i + 1).ToString() + ",";
-                    }
-                    else if (!int.TryParse(dt.Rows[i]["排序"].ToString(), out int ord))
-                    {
-                        text += (i + 1).ToString() + ",";
-                    }
-                }
-                string t = "";
-                if (tt != "") t += "检测到有空行存在：\n第" + tt + "行！\n";
-                if (text != "") t += "填写的数据格式不正确：\n第" + text + "行！\n";
-                if (t != "")
-                {
-                    MessageBox.Show(t, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    return;
-                }
-                dt.AcceptChanges();
-                dataGridView1.DataSource = dt;
-                lblpagetitle.Text = "共读取到 " + dt.Rows.Count.ToString() + " 条数据";
-            };
-            excelHelper.ImportExcelToDataTable(this, UpdateExcelDataHandler, SheetName);
-        }
-
-        /// <summary>
-        /// 导入文件
-        /// </summary>
-        private void BtnFloorInport_Click(object sender, EventArgs e)
-        {
-            InitForm.AddLog("单元资料导入", "导入文件");
-            RunProce();
-        }
-
-        #region 进度条执行方法
-        private void RunProce()
-        {
-            this.backgroundWorker1.RunWorkerAsync();
-            ProgressForm f = new ProgressForm(this.backgroundWorker1);//实例化进度条窗体
-            f.StartPosition = FormStartPosition.CenterScreen;
-            f.ShowDialog(this);
-            f.Close();
-        }
-
-        /// <summary>
-        /// 执行操作：楼座须已存在，单元名称在该楼座内已存在的不导入
-        /// </summary>
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
-        {
-            BackgroundWorker worker = sender as BackgroundWorker;
-            int suc = 0, fail = 0, repeat = 0, nofloor = 0;
-            string failrow = "", repeatrow = "", nofloorrow = "";
-            for (int j = 0; j < dataGridView1.Rows.Count; j++)
-            {
-                string floorid = GetFloorID(dataGridView1.Rows[j].Cells["楼座"].Value.ToString());
-                string name = dataGridView1.Rows[j].Cells["单元"].Value.ToString();
-                if (floorid == "")
-                {
-                    nofloor++;
-                    nofloorrow += "," + (j + 1).ToString();
-                }
-                else if (Checkinfo.checkrepeatstringadd2("E_Basic_Info_Unit", "Unit_Name", name, "Floor_ID", Convert.ToInt32(floorid)) == 0)
-                {
-                    try
-                    {
-                        SQLHelper.ExcuteScalar("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(@FloorID,@Name,@Ord)",
-                            new SqlParameter("@FloorID", Convert.ToInt32(floorid)),
-                            new SqlParameter("@Name", name),
-                            new SqlParameter("@Ord", Convert.ToInt32(dataGridView1.Rows[j].Cells["排序"].Value.ToString())));
-                        suc++;
-                    }
-                    catch
-                    {
-                        fail++;
-                        failrow += "," + (j + 1).ToString();
-                    }
-                }
-                else
-                {
-                    repeat++;
-                    repeatrow += "," + (j + 1).ToString();
-                }
-                worker.ReportProgress(dataGridView1.Rows.Count > 1 ? (j * 100) / (dataGridView1.Rows.Count - 1) : 100);
-                if (worker.CancellationPending)
-                {
-                    e.Cancel = true;
-                    break;
-                }
-            }
-            MessageBox.Show("导入完成！\n共 " + dataGridView1.Rows.Count.ToString()
-                + " 条。\n成功 " + suc.ToString()
-                + " 条。\n重复未导入 " + repeat.ToString() + " 条，行号：" + repeatrow
-                + "\n楼座错误未导入 " + nofloor.ToString() + " 条，行号：" + nofloorrow
-                + " \n其他错误未导入 " + fail.ToString() + " 条，行号：" + failrow, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        private string GetFloorID(string FloorName)//获取楼座ID
-        {
-            DataTable dt = SQLHelper.GetDatatable("select Floor_ID from E_Basic_Info_Floor where Floor_Name=@Name and Community_ID=@CommunityID",
-                new SqlParameter("@Name", FloorName), new SqlParameter("@CommunityID", Convert.ToInt32(Main.CommunityID)));
-            return dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "";
-        }
-        #endregion
-        #endregion
-
-        //给DataGridView添加行号
-        private void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
-        {
-            SolidBrush b = new SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
-            e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
+            string floorid = GetID("select Floor_ID from E_Basic_Info_Floor where Floor_Name=@Name and Community_ID=@CommunityID", cells["楼座"].Value.ToString());
+            string name = cells["单元"].Value.ToString();
+            insert = () => SQLHelper.ExcuteScalar("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(@FloorID,@Name,@Ord)",
+                new SqlParameter("@FloorID", Convert.ToInt32(floorid)),
+                new SqlParameter("@Name", name),
+                new SqlParameter("@Ord", Convert.ToInt32(cells["排序"].Value.ToString())));
+            if (floorid == "") return "楼座错误";
+            return Checkinfo.checkrepeatstringadd2("E_Basic_Info_Unit", "Unit_Name", name, "Floor_ID", Convert.ToInt32(floorid)) == 0 ? null : "重复";
         }
     }
 }
