@@ -747,9 +747,9 @@ namespace PropertyMS.Setting
                     // rebinds the next combo. The room selection fills owner name, phone and ID
                     // card, and phone and card are then overwritten with the values stored on the
                     // record.
-                    this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                    this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                    this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                    this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                    this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                    this.CmbRoom.SelectedValue = dt.Rows[0][2];
                     this.TxtTel.Text = dt.Rows[0][3].ToString();
                     this.TxtCard.Text = dt.Rows[0][4].ToString();
                     this.TxtCarCode.Text = dt.Rows[0][5].ToString();
@@ -767,9 +767,9 @@ namespace PropertyMS.Setting
                 }
                 else if (this.FormType == "退租")
                 {
-                    this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                    this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                    this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                    this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                    this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                    this.CmbRoom.SelectedValue = dt.Rows[0][2];
                     this.TxtTel.Text = dt.Rows[0][3].ToString();
                     this.TxtCard.Text = dt.Rows[0][4].ToString();
                     this.TxtCarCode.Text = dt.Rows[0][5].ToString();
@@ -787,9 +787,9 @@ namespace PropertyMS.Setting
                 else if (this.FormType == "查看")
                 {
                     this.btnsave.Enabled = false;
-                    this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                    this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                    this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                    this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                    this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                    this.CmbRoom.SelectedValue = dt.Rows[0][2];
                     this.TxtTel.Text = dt.Rows[0][3].ToString();
                     this.TxtCard.Text = dt.Rows[0][4].ToString();
                     this.TxtCarCode.Text = dt.Rows[0][5].ToString();
@@ -858,9 +858,9 @@ namespace PropertyMS.Setting
                 else if (this.FormType == "查看记录")
                 {
                     this.btnsave.Enabled = false;
-                    this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                    this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                    this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                    this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                    this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                    this.CmbRoom.SelectedValue = dt.Rows[0][2];
                     this.TxtTel.Text = dt.Rows[0][3].ToString();
                     this.TxtCard.Text = dt.Rows[0][4].ToString();
                     this.TxtCarCode.Text = dt.Rows[0][5].ToString();
@@ -928,9 +928,9 @@ namespace PropertyMS.Setting
                 {
                     this.GB3.Text = "收费信息";
                     this.LblPrice.Text = "计费单价";
-                    this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                    this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                    this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                    this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                    this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                    this.CmbRoom.SelectedValue = dt.Rows[0][2];
                     this.TxtTel.Text = dt.Rows[0][3].ToString();
                     this.TxtCard.Text = dt.Rows[0][4].ToString();
                     this.TxtCarCode.Text = dt.Rows[0][5].ToString();
@@ -954,9 +954,9 @@ namespace PropertyMS.Setting
             if (dt.Rows.Count > 0)
             {
                 this.btnsave.Enabled = false;
-                this.CmbFloor.SelectedValue = dt.Rows[0][0].ToString();
-                this.CmbUnit.SelectedValue = dt.Rows[0][1].ToString();
-                this.CmbRoom.SelectedValue = dt.Rows[0][2].ToString();
+                this.CmbFloor.SelectedValue = dt.Rows[0][0];
+                this.CmbUnit.SelectedValue = dt.Rows[0][1];
+                this.CmbRoom.SelectedValue = dt.Rows[0][2];
                 this.TxtTel.Text = dt.Rows[0][3].ToString();
                 this.TxtCard.Text = dt.Rows[0][4].ToString();
                 this.TxtCarCode.Text = dt.Rows[0][5].ToString();

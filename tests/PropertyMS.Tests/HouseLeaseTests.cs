@@ -39,8 +39,8 @@ namespace PropertyMS.Tests
             msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<NumericUpDown>(d, "TxtMonthNum").Value = 3));
             Assert.Equal(new[] { "收费成功，前往收银台进行费用结算!" }, msgs);
             string fee = Scalar("select LeaseHouse_ID from E_Fee_LeaseHouse where HouseLeaseType_ID=4 and Room_ID=" + room);
-            Assert.Equal("3000.00", Convert.ToDecimal(AppFixture.Scalar("select Fee_Amount from E_Fee_Accounts_Receivable where Contact_ID=" + fee)).ToString("0.00"));
-            Assert.Equal(Scalar("select LeaseHouse_EDate from E_Fee_LeaseHouse where LeaseHouse_ID=" + lease), Scalar("select Account_EDate from E_Fee_Accounts_Receivable where Contact_ID=" + fee));
+            Assert.Equal("3000.00", Convert.ToDecimal(AppFixture.Scalar("select Fee_Amount from E_Fee_Accounts_Receivable where Contact_ID=" + fee + " and Room_ID=" + room)).ToString("0.00"));
+            Assert.Equal(Scalar("select LeaseHouse_EDate from E_Fee_LeaseHouse where LeaseHouse_ID=" + lease), Scalar("select Account_EDate from E_Fee_Accounts_Receivable where Contact_ID=" + fee + " and Room_ID=" + room));
 
             // the records list opens 租赁查看 and 收租金查看
             var list = Ui.OpenPage(app.Main, "HouseLeaseItem", "房屋租赁记录");
@@ -77,7 +77,7 @@ namespace PropertyMS.Tests
             Assert.Equal(new[] { "退租成功，请前往收银台进行结算!" }, msgs);
             Assert.Equal("1", Scalar("select HouseLeaseStatus_ID from E_Basic_Info_Room where Room_ID=" + room));
             string tui = Scalar("select LeaseHouse_ID from E_Fee_LeaseHouse where HouseLeaseType_ID=3 and Room_ID=" + room);
-            var refunds = AppFixture.Query("select Charging_Item_Name,Fee_Amount from E_Fee_Accounts_Receivable where Contact_ID=" + tui + " order by Accounts_Receivable_ID");
+            var refunds = AppFixture.Query("select Charging_Item_Name,Fee_Amount from E_Fee_Accounts_Receivable where Contact_ID=" + tui + " and Room_ID=" + room + " order by Accounts_Receivable_ID");
             Assert.Equal(new[] { "[退]房屋租金:-500.00", "[退]房屋押金:-1000.00" }, refunds.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.00")));
 
             // 退租查看 from the records list
