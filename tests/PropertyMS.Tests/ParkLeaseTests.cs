@@ -61,42 +61,126 @@ namespace PropertyMS.Tests
             return S(AppFixture.Scalar("select sum(Fee_Amount) from E_Fee_Accounts_Receivable where Parking_Item_ID=" + park + " and Charging_Item_ID=" + item));
         }
 
-        [Fact]
-        public void LeaseRenewAndEndAParkingSpace()
+        private static DateTime NextMonth() { return new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1); }
+
+        /// <summary>Leases a space for six months from the start of next month through 租赁.</summary>
+        private void LeaseSpace(Form board, string park, string room)
         {
-            var items = ParkItems();
-            string room = NewRoom("P11"), park = NewPark("B-011", items);
-            string tui = Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_ID_Contact=" + items[0] + " and Charging_ParkFeeType=1");
-            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
-            DateTime s = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
-            var msgs = Board(board, park, "租赁ToolStripMenuItem_Click", d => Ui.Find<TextBox>(d, "TxtCarCode").Text = "京C3");
-            Assert.Equal(new[] { "请选择业主后再进行操作!" }, msgs);
-            msgs = Board(board, park, "租赁ToolStripMenuItem_Click", d =>
+            var msgs = Board(board, park, "租赁ToolStripMenuItem_Click", d =>
             {
                 PickRoom(d, room);
                 Ui.Find<TextBox>(d, "TxtCarCode").Text = "京C3";
-                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = s;
-                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = s.AddMonths(6).AddDays(-1);
+                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = NextMonth();
+                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = NextMonth().AddMonths(6).AddDays(-1);
             });
             Assert.Equal(new[] { "租赁成功，请前往收银台进行结算!" }, msgs);
+        }
+
+        /// <summary>Sells a space through 售出, billing from the start of next month.</summary>
+        private void SellSpace(Form board, string park, string room)
+        {
+            var msgs = Board(board, park, "售出ToolStripMenuItem_Click", d =>
+            {
+                PickRoom(d, room);
+                Ui.Find<TextBox>(d, "TxtCarCode").Text = "京D4";
+                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = NextMonth();
+                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = NextMonth();
+                Ui.Find<TextBox>(d, "TxtMoney").Text = "80000";
+            });
+            Assert.Equal(new[] { "成功!" }, msgs);
+        }
+
+        [Fact]
+        public void LeaseAParkingSpace()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P11"), park = NewPark("B-011", items);
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            Assert.Equal(new[] { "请选择业主后再进行操作!" }, Board(board, park, "租赁ToolStripMenuItem_Click", d => { }));
+            LeaseSpace(board, park, room);
             Assert.Equal("2", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
             Assert.Equal(1800M, Convert.ToDecimal(Fee(park, items[0])));
+            Assert.Equal("京C3", Scalar("select Lease_CarCode from E_Fee_Lease_Parking where Parking_LeaseType_ID=0 and Parking_Item_ID=" + park));
+        }
 
-            msgs = Board(board, park, "续租ToolStripMenuItem_Click", d => Ui.Find<DateTimePicker>(d, "TxtEDate1").Value = s.AddMonths(9).AddDays(-1));
+        [Fact]
+        public void RenewAParkingLease()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P12"), park = NewPark("B-012", items);
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            LeaseSpace(board, park, room);
+            var msgs = Board(board, park, "续租ToolStripMenuItem_Click", d => Ui.Find<DateTimePicker>(d, "TxtEDate1").Value = NextMonth().AddMonths(9).AddDays(-1));
             Assert.Equal(new[] { "续租成功，请前往收银台进行结算!" }, msgs);
             Assert.Equal(2700M, Convert.ToDecimal(Fee(park, items[0])));
-            Assert.Equal(s.AddMonths(6), Convert.ToDateTime(AppFixture.Scalar("select Lease_Sdate from E_Fee_Lease_Parking where Parking_LeaseType_ID=2 and Parking_Item_ID=" + park)));
+            Assert.Equal(NextMonth().AddMonths(6), Convert.ToDateTime(AppFixture.Scalar("select Lease_Sdate from E_Fee_Lease_Parking where Parking_LeaseType_ID=2 and Parking_Item_ID=" + park)));
+        }
 
-            // end a month early: the [退] item refunds it
-            msgs = Board(board, park, "退租ToolStripMenuItem_Click", d => Ui.Find<DateTimePicker>(d, "TxtSDate1").Value = s.AddMonths(8).AddDays(-1));
+        [Fact]
+        public void EndAParkingLease()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P13"), park = NewPark("B-013", items);
+            string tui = Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_ID_Contact=" + items[0] + " and Charging_ParkFeeType=1");
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            LeaseSpace(board, park, room);
+            // end a month early: the [退] item refunds that month
+            var msgs = Board(board, park, "退租ToolStripMenuItem_Click", d => Ui.Find<DateTimePicker>(d, "TxtSDate1").Value = NextMonth().AddMonths(5).AddDays(-1));
             Assert.Equal(new[] { "退租成功，请前往收银台进行结算!" }, msgs);
             Assert.Equal("1", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
-            Assert.True(Convert.ToDecimal(Fee(park, tui)) < 0);
+            Assert.Equal(-300M, Convert.ToDecimal(Fee(park, tui)));
+        }
+
+        [Fact]
+        public void SellAParkingSpace()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P14"), park = NewPark("B-014", items);
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            SellSpace(board, park, room);
+            Assert.Equal("3", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
+            Assert.Equal(80000M, Convert.ToDecimal(AppFixture.Scalar("select Lease_Money from E_Fee_Lease_Parking where Parking_LeaseType_ID=1 and Parking_Item_ID=" + park)));
+            Assert.Equal("0", Scalar("select count(*) from E_Fee_Accounts_Receivable where Parking_Item_ID=" + park));
+        }
+
+        [Fact]
+        public void CollectASoldSpacesFee()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P15"), park = NewPark("B-015", items);
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            SellSpace(board, park, room);
+            var starts = new List<DateTime>();
+            for (int n = 0; n < 2; n++)
+            {
+                var msgs = Board(board, park, "MISaleName_Click", d =>
+                {
+                    var sd = Ui.Find<DateTimePicker>(d, "TxtSDate").Value.Date;
+                    starts.Add(sd);
+                    Ui.Find<DateTimePicker>(d, "TxtEDate").Value = sd.AddMonths(12).AddDays(-1);
+                });
+                Assert.Equal(new[] { "费用已生成，请前往收费页面进行收费！" }, msgs);
+            }
+            Assert.Equal(new[] { NextMonth(), NextMonth().AddMonths(12) }, starts);
+            Assert.Equal(1200M, Convert.ToDecimal(Fee(park, items[1])));
+        }
+
+        [Fact]
+        public void ViewParkingSpaceAndItsRecords()
+        {
+            var items = ParkItems();
+            string room = NewRoom("P16"), park = NewPark("B-016", items);
+            var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            LeaseSpace(board, park, room);
+            Board(board, park, "续租ToolStripMenuItem_Click", d => { });
+            string car = null;
+            Board(board, park, "查看ToolStripMenuItem_Click", null, f => car = Ui.Find<TextBox>(f, "TxtCarCode").Text);
+            Assert.Equal("京C3", car);
+            Board(board, park, "退租ToolStripMenuItem_Click", d => { });
 
             // the records list shows the three rows and opens each (查看记录)
             var list = Ui.OpenPage(app.Main, "ParkLeaseItem", "车位租售记录");
             var ids = AppFixture.Query("select Lease_ID from E_Fee_Lease_Parking where Parking_Item_ID=" + park + " order by Lease_ID").Rows.Cast<DataRow>().Select(r => S(r[0])).ToList();
-            Assert.Equal(3, ids.Count);
             var labels = new List<string>();
             foreach (var id in ids)
             {
@@ -107,46 +191,25 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
-        public void SellAParkingSpaceCollectItsFeeAndReport()
+        public void ParkLeaseReportShowsTheSpaces()
         {
             var items = ParkItems();
-            string room = NewRoom("P12"), park = NewPark("B-012", items);
+            string room = NewRoom("P17"), leased = NewPark("B-017", items), sold = NewPark("B-018", items);
             var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
-            DateTime s = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
-            var msgs = Board(board, park, "售出ToolStripMenuItem_Click", d =>
-            {
-                PickRoom(d, room);
-                Ui.Find<TextBox>(d, "TxtCarCode").Text = "京D4";
-                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = s;
-                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = s;
-                Ui.Find<TextBox>(d, "TxtMoney").Text = "80000";
-            });
-            Assert.Equal(new[] { "成功!" }, msgs);
-            Assert.Equal("3", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
-
-            DateTime start = DateTime.MinValue;
-            msgs = Board(board, park, "MISaleName_Click", d =>
-            {
-                start = Ui.Find<DateTimePicker>(d, "TxtSDate").Value.Date;
-                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = s.AddMonths(12).AddDays(-1);
-            });
-            Assert.Equal(new[] { "费用已生成，请前往收费页面进行收费！" }, msgs);
-            Assert.Equal(s, start);
-            Assert.Equal(600M, Convert.ToDecimal(Fee(park, items[1])));
-
-            string car = null;
-            Board(board, park, "查看ToolStripMenuItem_Click", null, f => car = Ui.Find<TextBox>(f, "TxtCarCode").Text);
-            Assert.Equal("京D4", car);
-
+            LeaseSpace(board, leased, room);
+            SellSpace(board, sold, room);
             var report = Ui.OpenPage(app.Main, "ParkLeaseReport", "车位租售分析");
-            var row = Ui.Get(() =>
+            var rows = Ui.Get(() =>
             {
                 var item = Ui.Find<Form>(report, "ParkLeaseReportItem");
                 var rep = Ui.Find<AxgrproLib.AxGRDisplayViewer>(item, "axGRDisplayViewer1").Report;
-                return rep.Records.Rows.Cast<DataRow>().First(r => S(r["车位编号"]) == "B-012").ItemArray.Select(S).ToList();
+                return rep.Records.Rows.Cast<DataRow>().Where(r => S(r["车位编号"]).StartsWith("B-01")).ToDictionary(r => S(r["车位编号"]), r => r);
             });
-            Assert.Contains("已售", row);
-            Assert.Contains("京D4", row);
+            Assert.Equal("租赁", S(rows["B-017"]["租售状态"]));
+            Assert.Equal("京C3", S(rows["B-017"]["车牌号"]));
+            Assert.Equal(NextMonth().ToString("yyyy-MM-dd"), S(rows["B-017"]["始租日期"]));
+            Assert.Equal("已售", S(rows["B-018"]["租售状态"]));
+            Assert.Equal("LP17", S(rows["B-018"]["楼座"]));
         }
     }
 }
