@@ -2089,7 +2089,7 @@ namespace PropertyMS.Setting
             // 
             this.AcceptButton = this.btnsave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(584, 625);
             this.Controls.Add(this.GB4);

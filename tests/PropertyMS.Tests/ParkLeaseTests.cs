@@ -96,6 +96,10 @@ namespace PropertyMS.Tests
             var items = ParkItems();
             string room = NewRoom("P11"), park = NewPark("B-011", items);
             var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
+            // the save button shows below the lease box (not hidden under it) and inside the dialog
+            bool shown = false;
+            Board(board, park, "租赁ToolStripMenuItem_Click", null, f => { var b = Ui.Find<Button>(f, "btnsave"); shown = b.Top >= Ui.Find<GroupBox>(f, "GB3").Bottom && b.Bottom <= f.ClientSize.Height; });
+            Assert.True(shown);
             Assert.Equal(new[] { "请选择业主后再进行操作!" }, Board(board, park, "租赁ToolStripMenuItem_Click", d => { }));
             LeaseSpace(board, park, room);
             Assert.Equal("2", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
