@@ -61,8 +61,8 @@ namespace PropertyMS.Setting
 
         private void UserInfo_Load(object sender, EventArgs e)
         {
-            //添加日志管理指派记录
-            InitForm.AddLog("指派记录", "查看");
+            //添加日志管理业主评价
+            InitForm.AddLog("业主评价", "查看");
             CheckRole();
             bindcmbStatus();
             SetDefaultText();
@@ -133,7 +133,7 @@ namespace PropertyMS.Setting
         private void btnclose_Click(object sender, EventArgs e)
         {
             //添加日志管理关闭
-            InitForm.AddLog("指派记录", "关闭");
+            InitForm.AddLog("业主评价", "关闭");
             this.Close();
         }
 
@@ -344,7 +344,7 @@ namespace PropertyMS.Setting
                 currentdisplaylocation = e.RowIndex + 1;
                 string line_str = currentdisplaylocation.ToString();
                 //在当前行 前两个id位置的 x x 位置显示 第几条记录
-                e.Graphics.DrawString(line_str, e.InheritedRowStyle.Font, rowNumberBrush,
+                e.Graphics.DrawString(line_str, e.InheritedRowStyle.Font ?? ((Control)sender).Font, rowNumberBrush,
                     e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
 
             }
