@@ -45,10 +45,12 @@ sealed class Session : IDisposable
         return c;
     }
 
-    /// <summary>Opens (creating when missing) the database file and makes it current.</summary>
+    /// <summary>Opens the database file (a missing one only while creating, or master) and makes it current.</summary>
     public void Use(string name)
     {
         var path = DbPath(dataDir, name);
+        if (!CreateMode && !File.Exists(path) && !name.Equals("master", StringComparison.OrdinalIgnoreCase))
+            throw new SqlError($"Database '{name}' does not exist. Make sure that the name is entered correctly.", 911);
         var c = OpenFile(path);
         Fn.Register(c, this);
         conn?.Dispose();
@@ -384,6 +386,7 @@ sealed class Session : IDisposable
         Match x;
         if ((x = Regex.Match(m, @"^no such table: (?:\w+\.)?(.+)$")).Success) return new($"Invalid object name '{x.Groups[1].Value}'.", 208);
         if ((x = Regex.Match(m, @"^no such column: (?:.*\.)?""?([^""]+)""?")).Success) return new($"Invalid column name '{x.Groups[1].Value}'.", 207);
+        if ((x = Regex.Match(m, @"^ambiguous column name: (?:.*\.)?(\S+)$")).Success) return new($"Ambiguous column name '{x.Groups[1].Value}'.", 209);
         if (m.StartsWith("Error converting data type")) return new(m, 8114);
         if (m.StartsWith("Conversion failed when converting date")) return new(m, 241);
         if (m.StartsWith("Conversion failed")) return new(m, 245);

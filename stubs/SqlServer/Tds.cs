@@ -120,7 +120,11 @@ sealed class TdsConnection
             sess.Use(db);
             loginDb = sess.Db;
         }
-        catch (SqlError e) { w.Error(e); w.Done(0x02, 0, 0, 0xFD); Send(w); return; }
+        catch (SqlError e)
+        {
+            if (e.Number == 911) e = new SqlError($"Cannot open database \"{db}\" requested by the login. The login failed.", 4060);
+            w.Error(e); w.Done(0x02, 0, 0, 0xFD); Send(w); return;
+        }
         w.EnvChange(1, sess.Db, "master");
         w.EnvChangeBytes(7, Collation);
         w.EnvChange(2, "us_english", "");

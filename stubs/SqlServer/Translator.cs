@@ -469,7 +469,7 @@ sealed class Translator
     string Block(List<Node> ns, int a, int b, out SqlType single, bool top = false)
     {
         var o = new List<string>(); int exprs = 0, others = 0; SqlType lastTy = null; int lastIdx = -1;
-        string limit = null; SqlType betweenTy = null; int betweenLeft = 0; bool selectSeen = false;
+        string limit = null; SqlType betweenTy = null; int betweenLeft = 0, betweenIdx = -1; bool selectSeen = false;
         for (int i = a; i < b;)
         {
             var n = ns[i];
@@ -498,7 +498,7 @@ sealed class Translator
             if (n.Is("WITH") && i + 1 < b && IsHints(ns[i + 1])) { i += 2; continue; }
             if (n.K == T.Group && IsHints(n)) { i++; continue; }
             if (n.Is("COLLATE")) { o.Add("COLLATE NOCASE"); i += 2; continue; }
-            if (n.Is("BETWEEN")) { betweenTy = lastTy; betweenLeft = 2; o.Add("BETWEEN"); i++; others++; continue; }
+            if (n.Is("BETWEEN")) { betweenTy = lastTy; betweenIdx = lastIdx; betweenLeft = 2; o.Add("BETWEEN"); i++; others++; continue; }
             if (IsCompare(n))
             {
                 string op = n.V switch { "!<" => ">=", "!>" => "<=", _ => n.V };
@@ -519,7 +519,12 @@ sealed class Translator
             {
                 var x = Expr(ns, ref i, b);
                 string xs = x.Sql;
-                if (betweenLeft > 0) { betweenLeft--; if (betweenTy != null && betweenTy.IsDate && x.Ty != null && x.Ty.IsStr) xs = "tsql_dt(" + xs + ")"; }
+                if (betweenLeft > 0)
+                {   // text BETWEEN datetimes (or the reverse): SQL Server converts the text to datetime
+                    betweenLeft--;
+                    if (betweenTy != null && betweenTy.IsDate && x.Ty != null && x.Ty.IsStr) xs = "tsql_dt(" + xs + ")";
+                    else if (betweenTy != null && betweenTy.IsStr && x.Ty != null && x.Ty.IsDate && betweenIdx >= 0) { o[betweenIdx] = "tsql_dt(" + o[betweenIdx] + ")"; betweenIdx = -1; }
+                }
                 o.Add(xs); lastTy = x.Ty; lastIdx = o.Count - 1; exprs++;
                 continue;
             }

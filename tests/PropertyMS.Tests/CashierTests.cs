@@ -521,8 +521,10 @@ namespace PropertyMS.Tests
             }
         }
 
-        [Fact]
-        public void Voucher_FromReceipts()
+        [Theory]
+        [InlineData(0)] // voucher date type "1": today
+        [InlineData(2)] // type "3" (the default): the last day of the period holding today, read from t_PeriodDate
+        public void Voucher_FromReceipts(int dateType)
         {
             string kis = StartKingdee();
             string room = NewRoom();
@@ -542,8 +544,7 @@ namespace PropertyMS.Tests
                 Ui.Find<TextBox>(set, "TxtSA").Text = "sa";
                 Ui.Find<TextBox>(set, "TxtPwd").Text = "sa";
                 Ui.Find<TextBox>(set, "TxtVoucherGroup").Text = "2";
-                // voucher date = today ("3", the period end, compares a 'MM/dd/yyyy' text with t_PeriodDate's dates, which the stand-in does not convert)
-                Ui.Find<ComboBox>(set, "CmbBillDateType").SelectedIndex = 0;
+                Ui.Find<ComboBox>(set, "CmbBillDateType").SelectedIndex = dateType;
                 void Map(string grid, string key, params string[] colVals)
                 {
                     var t = (DataTable)Ui.Find<DataGridView>(set, grid).DataSource;
