@@ -18,11 +18,17 @@ case "${1:-}" in
     build
     # the runner runs from the tests' folder in this process (no AppDomain to unload), so the program's
     # Application.StartupPath is that folder, with the report templates beside it
-    bin=tests/PropertyMS.Tests/bin/Debug/net48
+    bin="$PWD/tests/PropertyMS.Tests/bin/Debug/net48"
     cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
     rm -f "$bin/results.xml"
     # Mono may crash in a GDI+ finalizer after the runner has written its results, so the results decide
-    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "${@:2}" || true
+    # (and may hang there): once the results are written, the run gets 30 s to end before it is stopped
+    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "${@:2}" &
+    runner=$!
+    while kill -0 $runner 2>/dev/null && [ ! -f "$bin/results.xml" ]; do sleep 2; done
+    for _ in $(seq 15); do kill -0 $runner 2>/dev/null || break; sleep 2; done
+    pkill -f "$bin/xunit.console.exe" 2>/dev/null || true
+    wait $runner 2>/dev/null || true
     [ -f "$bin/results.xml" ] || { echo "no test results"; exit 1; }
     passed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')
     failed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')

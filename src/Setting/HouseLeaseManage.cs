@@ -202,7 +202,7 @@ namespace PropertyMS.Setting
             {
                 string txt = this.txtsele.Text.Trim().ToString().Replace("'", "''");
                 this.sqlstr += " and Room_ID in (";
-                this.sqlstr += "select Room_ID from (";
+                this.sqlstr += "select TA.Room_ID from (";
                 this.sqlstr += "select Room_ID,LeaseHouse_Tel,LeaseHouse_Name";
                 this.sqlstr += " from E_Fee_LeaseHouse";
                 this.sqlstr += " where LeaseHouse_ID in(";
@@ -263,7 +263,7 @@ namespace PropertyMS.Setting
             {
                 string txt = this.txtsele.Text.Trim().ToString().Replace("'", "''");
                 this.sqlstr += " and (Room_ID in (";
-                this.sqlstr += "select Room_ID from (";
+                this.sqlstr += "select TA.Room_ID from (";
                 this.sqlstr += "select Room_ID,LeaseHouse_Tel,LeaseHouse_Name";
                 this.sqlstr += " from E_Fee_LeaseHouse where LeaseHouse_ID in(";
                 this.sqlstr += "select Max(LeaseHouse_ID) LeaseHouse_ID";
@@ -376,7 +376,7 @@ namespace PropertyMS.Setting
             {
                 string txt = this.txtsele.Text.Trim().ToString().Replace("'", "''");
                 this.sqlstr += " and Room_ID in (";
-                this.sqlstr += "select Room_ID from (";
+                this.sqlstr += "select TA.Room_ID from (";
                 this.sqlstr += "select Room_ID,LeaseHouse_Tel,LeaseHouse_Name";
                 this.sqlstr += " from E_Fee_LeaseHouse";
                 this.sqlstr += " where LeaseHouse_ID in(";

@@ -125,6 +125,24 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void SearchByTenantFindsTheLeasedRoom()
+        {
+            string room = NewRoom("H105");
+            LeaseRoom(room, "钱七");
+            var board = Ui.OpenPage(app.Main, "HouseLeaseManage", "房屋租赁");
+            var shown = Ui.Get(() =>
+            {
+                Ui.Find<ComboBox>(board, "CmbFloor").SelectedIndex = 0;
+                Ui.Find<TextBox>(board, "txtsele").Text = "钱七";
+                Click(board, "btnsele");
+                var names = Ui.Find<Panel>(board, "panelpark").Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<Button>()).Select(b => b.Name).ToList();
+                Ui.Find<TextBox>(board, "txtsele").Text = "";
+                return names;
+            });
+            Assert.Equal(new[] { room }, shown);
+        }
+
+        [Fact]
         public void LeaseRecordListsApplyTheirDateFilter()
         {
             string room = NewRoom("H105");
