@@ -247,7 +247,7 @@ namespace PropertyMS.Tests
         }
 
         /// <summary>Family members, a new owner moving in and a tenant of one room; the reports and the tenant list read them.</summary>
-        [Fact(Skip = "issue 6 follow-up: editing a tenant does not load its floor/unit/room")]
+        [Fact]
         public void FamilyMoveTenant_ShowInReports()
         {
             string owner = U("老业主"), member = U("成员"), newOwner = U("新业主"), tenant = U("租客");
@@ -276,6 +276,8 @@ namespace PropertyMS.Tests
             Select(rents, "姓名", tenant);
             Assert.Contains("保存成功！", Edit(rents, "btnedit", "Rent_Status", "0"));
             Assert.Equal(0, Convert.ToInt32(AppFixture.Scalar("select Rent_Status from U_Basic_Rent_Record where Rent_Name='" + tenant + "'")));
+            // the edit dialog loaded the tenant's floor/unit/room, so the room stays as it was
+            Assert.Equal(roomId, AppFixture.Scalar("select Room_ID from U_Basic_Rent_Record where Rent_Name='" + tenant + "'").ToString());
             Select(rents, "姓名", tenant);
             Assert.Contains(Delete(rents), t => t.Contains("删除成功： 1 条"));
         }
