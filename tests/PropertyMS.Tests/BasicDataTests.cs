@@ -282,6 +282,115 @@ namespace PropertyMS.Tests
             Assert.Contains(Delete(rents), t => t.Contains("删除成功： 1 条"));
         }
 
+        /// <summary>Selects the RoomManage row of an owner as a click does (its EditID follows the click).</summary>
+        private static void SelectRoom(Form page, string owner)
+        {
+            Ui.Run(() =>
+            {
+                var g = Ui.Find<DataGridView>(page, "dtgv");
+                g.ClearSelection();
+                var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["业主"].Value.ToString() == owner);
+                row.Selected = true;
+                Ui.Call(page, "dtgv_Click", null, EventArgs.Empty);
+            });
+        }
+
+        /// <summary>Answers a room dialog of RoomManage (FamilyManage etc.): clicks its 新增, fills and saves the edit dialog, closes it.</summary>
+        private static Func<Form, bool> RoomRecord(List<string> labels, params object[] colvals)
+        {
+            return dlg =>
+            {
+                if (dlg is RoomRecordList list)
+                {
+                    labels.Add(list.lblRoom.Text);
+                    dlg.BeginInvoke((MethodInvoker)(() => { Ui.Find<Button>(dlg, "btnadd").PerformClick(); dlg.Close(); }));
+                    return true;
+                }
+                Fill(dlg, colvals);
+                dlg.BeginInvoke((MethodInvoker)(() => Ui.Find<Button>(dlg, "btnsave").PerformClick()));
+                return true;
+            };
+        }
+
+        /// <summary>RoomManage's buttons: 新增/修改/查看 through RoomManageAddEdit, 家庭成员/新业主迁入/租客登记, export; a room with a tenant is not deleted.</summary>
+        [Fact]
+        public void RoomManage_Buttons()
+        {
+            string owner = U("业主"), owner2 = U("业主"), owner3 = U("业主"), member = U("成员"), tenant = U("租客");
+            string roomId = NewRoom(owner);
+            string unitId = AppFixture.Scalar("select Unit_ID from E_Basic_Info_Room where Room_ID=" + roomId).ToString();
+            string floorId = AppFixture.Scalar("select Floor_ID from E_Basic_Info_Unit where Unit_ID=" + unitId).ToString();
+            var page = Ui.OpenPage(app.Main, "RoomManage", "业主管理");
+            Front(page);
+            Func<Form, bool> save(params object[] colvals) => dlg =>
+            {
+                Fill(dlg, colvals);
+                dlg.BeginInvoke((MethodInvoker)(() => Ui.Find<Button>(dlg, "btnsave").PerformClick()));
+                return true;
+            };
+            Assert.Contains("请输入房间！", Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(), dlg =>
+            {
+                Fill(dlg, new object[] { "Floor_ID", floorId, "Unit_ID", unitId, "Room_Floor", "1", "Building_Area", "90" });
+                dlg.BeginInvoke((MethodInvoker)(() => { Ui.Find<Button>(dlg, "btnsave").PerformClick(); dlg.Close(); }));
+                return true;
+            }));
+            Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnadd").PerformClick(),
+                save("Floor_ID", floorId, "Unit_ID", unitId, "Room_Code", "102", "Room_Floor", "1", "Building_Area", "90", "Room_Owner", owner2)));
+            Assert.Contains(Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["业主"].Value.ToString()).ToList()), o => o == owner2);
+
+            SelectRoom(page, owner2);
+            Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnedit").PerformClick(), save("Room_Owner", owner3)));
+            Assert.Equal("102", AppFixture.Scalar("select Room_Code from E_Basic_Info_Room where Room_Owner='" + owner3 + "'"));
+            SelectRoom(page, owner3);
+            bool readOnly = false;
+            Dialogs.Run(() => Ui.Call(page, "查看ToolStripMenuItem_Click", null, EventArgs.Empty), dlg =>
+            {
+                readOnly = Ui.Find<TextBox>(dlg, "txtRoom_Owner").Text == owner3 && !Ui.Find<TextBox>(dlg, "txtRoom_Owner").Enabled && !Ui.Find<Button>(dlg, "btnsave").Visible;
+                dlg.Close();
+                return true;
+            });
+            Assert.True(readOnly);
+
+            var labels = new List<string>();
+            SelectRoom(page, owner);
+            Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "家庭成员ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Family_Name", member, "Family_Rel", "子女")));
+            Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "迁入迁出ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Move_Type", "迁入", "Move_Name", owner2)));
+            Ui.Run(() => Ui.Call(page, "刷新ToolStripMenuItem_Click", null, EventArgs.Empty));
+            SelectRoom(page, owner2);
+            Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "租客登记ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Rent_Name", tenant, "Rent_Tel", "136")));
+            Assert.All(labels, l => Assert.EndsWith("  101", l));
+            Assert.Equal(roomId, AppFixture.Scalar("select Room_ID from E_Basic_Info_Family where Family_Name='" + member + "'").ToString());
+            Assert.Equal(roomId, AppFixture.Scalar("select Room_ID from U_Basic_Rent_Record where Rent_Name='" + tenant + "'").ToString());
+
+            string xls = System.IO.Path.Combine(System.IO.Path.GetTempPath(), U("rooms") + ".xls");
+            try
+            {
+                Assert.Contains("导出成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), f =>
+                {
+                    if (f.Name == "ProgressForm") return true;
+                    if (f.GetType().Name != "DialogForm") return false;
+                    Controls(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = xls;
+                    ((Button)f.AcceptButton).PerformClick();
+                    return true;
+                }));
+                Assert.True(new System.IO.FileInfo(xls).Length > 0);
+            }
+            finally { System.IO.File.Delete(xls); }
+
+            SelectRoom(page, owner2);
+            Assert.Contains(Dialogs.Run(() => Ui.Find<Button>(page, "btndelete").PerformClick()), t => t.Contains("已被引用无法删除： 1 条"));
+            Assert.NotNull(AppFixture.Scalar("select Room_ID from E_Basic_Info_Room where Room_ID=" + roomId));
+        }
+
+        private static IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control x in Controls(k)) yield return x;
+            }
+        }
+
         /// <summary>A room link of two rooms made through RoomLinkManagent → RoomLinkManagentAddEdit → RoomLinkManagentAddRoom.</summary>
         [Fact]
         public void RoomLink_TwoRooms()
