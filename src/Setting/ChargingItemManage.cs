@@ -2,7 +2,10 @@ using System.Data;
 
 namespace PropertyMS.Setting
 {
-    /// <summary>收费项目：E_Basic_Charging_Item（本小区，不含房屋租赁费用）。已分配或已产生费用的项目不能删除。</summary>
+    /// <summary>
+    /// 收费项目：E_Basic_Charging_Item（本小区，不含房屋租赁费用）。已分配或已产生费用的项目不能删除。
+    /// 供暖表项目的基础热价、计量热价和关联退费项目由暖表收费（HotMeterManage）读取；车位费用在车位费用设置（ParkChargeManage）里设置。
+    /// </summary>
     public class ChargingItemManage : BasicListPage
     {
         public ChargingItemManage() : base("收费项目", "收费项目名称")
@@ -34,6 +37,9 @@ namespace PropertyMS.Setting
                 new Fld("Meter_Type", "仪表类型", 'C', false, "0:非仪表,1:分户表,2:公摊表,3:供暖表"),
                 new Fld("MeterShare_ID", "公摊范围", 'C', false, "0:无,1:小区,2:楼座,3:单元,4:楼层"),
                 new Fld("MeterShare_ChargeType", "公摊方式", 'C', false, "1:按户均摊,2:按面积分摊"),
+                new Fld("Charging_Item_BasicHotPrice", "基础热价", 'N') { Def = 0 },
+                new Fld("Charging_Item_NumberHotPrice", "计量热价", 'N') { Def = 0 },
+                new Fld("Charging_Item_TuiFeeID", "关联退费项目", 'C', false, "select Charging_Item_ID,Charging_Item_Name from E_Basic_Charging_Item where Community_ID=@c and Charging_Item_HouseLeaseTag<>1 and Charging_Item_ID_Contact=0 order by Charging_Item_Ord Asc"),
                 new Fld("Charging_Item_PointNumber", "小数位数", 'I', true) { Def = 2 },
                 new Fld("Charging_Item_PointType", "进位方式", 'C', true, "1:四舍五入,2:舍位,3:进位"),
                 new Fld("Charging_Item_Status", "状态", 'C', true, "1:启用,2:停用"),

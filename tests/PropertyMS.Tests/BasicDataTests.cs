@@ -182,6 +182,38 @@ namespace PropertyMS.Tests
             Assert.Contains(Delete(items), t => t.Contains("已被引用无法删除： 1 条"));
         }
 
+        /// <summary>A heating-meter item with its heat prices and linked refund item (what HotMeterManage reads); the edit dialog shows them again.</summary>
+        [Fact]
+        public void HeatingItem_PricesAndRefundItem()
+        {
+            string tui = U("取暖费"), hot = U("暖表费"), divide = U("归属");
+            Edit(Ui.OpenPage(app.Main, "ChargingDivide", "费用归属"), "btnadd", "Charging_Divide_Name", divide);
+            string divideId = AppFixture.Scalar("select Charging_Divide_ID from E_Basic_Charging_Divide where Charging_Divide_Name='" + divide + "'").ToString();
+            var items = Ui.OpenPage(app.Main, "ChargingItemManage", "收费项目");
+            Assert.Contains("保存成功！", Edit(items, "btnadd", "Charging_Item_Name", tui, "Charging_Type_ID", "1", "Charging_Divide_ID", divideId, "Charging_Item_Price", "25"));
+            string tuiId = AppFixture.Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='" + tui + "'").ToString();
+            Assert.Contains("保存成功！", Edit(items, "btnadd", "Charging_Item_Name", hot, "Charging_Type_ID", "1", "Charging_Divide_ID", divideId, "Charging_Item_Price", "25",
+                "Meter_Type", "3", "Charging_Item_BasicHotPrice", "20", "Charging_Item_NumberHotPrice", "0.5", "Charging_Item_TuiFeeID", tuiId));
+            // HotMeterManage's join of the heating item (TC) to its refund item (TD)
+            var r = AppFixture.Query("select TC.基础热价,TC.计量热价,TD.收取暖费名称 from (select Charging_Item_ID, Charging_Item_Name as '暖表费用名称', Charging_Item_BasicHotPrice '基础热价', " +
+                "Charging_Item_NumberHotPrice '计量热价', Charging_Item_TuiFeeID '关联退费ID' from E_Basic_Charging_Item where Meter_Type = 3) as TC left join (select Charging_Item_ID, " +
+                "Charging_Item_Name '收取暖费名称' from E_Basic_Charging_Item) as TD on TC.关联退费ID = TD.Charging_Item_ID where TC.暖表费用名称='" + hot + "'").Rows[0];
+            Assert.Equal(20m, Convert.ToDecimal(r[0]));
+            Assert.Equal(0.5m, Convert.ToDecimal(r[1]));
+            Assert.Equal(tui, r[2]);
+            Ui.Run(() => Ui.Call(items, "Refresh_Method"));
+            Select(items, "收费项目", hot);
+            string shown = null;
+            Front(items);
+            Dialogs.Run(() => Ui.Find<Button>(items, "btnedit").PerformClick(), dlg =>
+            {
+                shown = Ui.Find<TextBox>(dlg, "txtCharging_Item_BasicHotPrice").Text + "|" + Ui.Find<ComboBox>(dlg, "txtCharging_Item_TuiFeeID").Text;
+                dlg.Close();
+                return true;
+            });
+            Assert.Equal("20|" + tui, shown);
+        }
+
         /// <summary>A parking area and two spaces (free); the area with spaces is not deleted; a space edits.</summary>
         [Fact]
         public void ParkingAreaAndSpaces()
