@@ -423,6 +423,72 @@ namespace PropertyMS.Tests
             }
         }
 
+        /// <summary>
+        /// Each page refuses an empty required field with its message, and refuses to delete a row that other rows use
+        /// (the rows of the cashier and the parking lease are written here as those pages write them).
+        /// </summary>
+        [Fact]
+        public void EmptyFieldsAndUsedRowsRefused()
+        {
+            string roomId = NewRoom(U("业主"));
+            string unitId = AppFixture.Scalar("select Unit_ID from E_Basic_Info_Room where Room_ID=" + roomId).ToString();
+            string floorId = AppFixture.Scalar("select Floor_ID from E_Basic_Info_Unit where Unit_ID=" + unitId).ToString();
+            var units = Ui.OpenPage(app.Main, "UnitManage", "单元管理");
+            var divides = Ui.OpenPage(app.Main, "ChargingDivide", "费用归属");
+            var types = Ui.OpenPage(app.Main, "ChargingTypeManage", "收费项目类型");
+            var areas = Ui.OpenPage(app.Main, "ParkingAreaManage", "车位区域");
+            var spaces = Ui.OpenPage(app.Main, "ParkingItemManage", "车位管理");
+            var money = Ui.OpenPage(app.Main, "ReceiveMoney", "收款方式");
+            Assert.Contains("请输入单元名称！", Edit(units, "btnadd", "Floor_ID", floorId, "Unit_Ord", "1"));
+            Assert.Contains("请输入归属名称！", Edit(divides, "btnadd"));
+            Assert.Contains("请输入类型名称！", Edit(types, "btnadd"));
+            Assert.Contains("请选择收费项目！", Edit(Ui.OpenPage(app.Main, "DistributChargingManage", "分配收费项目"), "btnadd"));
+            Assert.Contains("请输入区域名称！", Edit(areas, "btnadd", "Parking_Area_Ord", "1"));
+            Assert.Contains("请输入收款方式！", Edit(money, "btnadd", "ReceiveMoney_Ord", "1"));
+            Assert.Contains("请选择楼座！", Edit(Ui.OpenPage(app.Main, "RentRecordManage", "租客管理"), "btnadd", "Rent_Name", "x", "Rent_Tel", "1"));
+            RoomDialog<FamilyManage>(roomId, f => Assert.Contains("请输入姓名！", Edit(f, "btnadd", "Family_Rel", "子女")));
+            RoomDialog<MoveRecordManage>(roomId, f => Assert.Contains("请输入姓名！", Edit(f, "btnadd", "Move_Type", "迁入")));
+            var set = Ui.OpenPage(app.Main, "ReceiveSet", "参数设置");
+            Front(set);
+            Assert.Contains("请输入单价小数位数！", Dialogs.Run(() => { Fill(set, new object[] { "Receive_Set_PricePoint", "" }); Ui.Find<Button>(set, "btnsave").PerformClick(); }));
+            Ui.Run(() => Fill(set, new object[] { "Receive_Set_PricePoint", "2" }));
+            var link = Ui.OpenPage(app.Main, "RoomLinkManagent", "关联房间");
+            Front(link);
+            Assert.Contains("名称不能为空!", Dialogs.Run(() => Ui.Find<Button>(link, "btnadd").PerformClick(), dlg =>
+            {
+                dlg.BeginInvoke((MethodInvoker)(() => { Ui.Find<Button>(dlg, "btnsave").PerformClick(); dlg.Close(); }));
+                return true;
+            }));
+            Assert.Equal(0, Convert.ToInt32(AppFixture.Scalar("select count(*) from E_Basic_Info_Unit where Unit_Name=''")));
+
+            // rows in use
+            string divide = U("归属"), type = U("类型"), item = U("项目"), area = U("区"), code = U("P-"), pay = U("现金");
+            Edit(divides, "btnadd", "Charging_Divide_Name", divide);
+            Edit(types, "btnadd", "Charging_Type_Name", type);
+            string divideId = AppFixture.Scalar("select Charging_Divide_ID from E_Basic_Charging_Divide where Charging_Divide_Name='" + divide + "'").ToString();
+            string typeId = AppFixture.Scalar("select Charging_Type_ID from E_Basic_Charging_Type where Charging_Type_Name='" + type + "'").ToString();
+            Assert.Contains("保存成功！", Edit(Ui.OpenPage(app.Main, "ChargingItemManage", "收费项目"), "btnadd", "Charging_Item_Name", item, "Charging_Type_ID", typeId, "Charging_Divide_ID", divideId, "Charging_Item_Price", "1"));
+            Edit(areas, "btnadd", "Parking_Area_Name", area, "Parking_Area_Ord", "1");
+            string areaId = AppFixture.Scalar("select Parking_Area_ID from E_Basic_Parking_Area where Parking_Area_Name='" + area + "'").ToString();
+            Edit(spaces, "btnadd", "Parking_Area_ID", areaId, "Parking_Item_Code", code, "Parking_Item_Fee", "1", "Parking_Item_ManageFee", "1");
+            Edit(money, "btnadd", "ReceiveMoney_Name", pay, "ReceiveMoney_Ord", "1");
+            DAL.SQLHelper.Getcmd("insert into E_Fee_Lease_Parking(Parking_Item_ID,Room_ID) select Parking_Item_ID," + roomId + " from E_Basic_Parking_Item where Parking_Item_Code='" + code + "'");
+            DAL.SQLHelper.Getcmd("insert into E_Fee_Charge_Record(ReceiveMoney1_ID,Room_ID) select ReceiveMoney_ID," + roomId + " from E_Basic_ReceiveMoney where ReceiveMoney_Name='" + pay + "'");
+            string community = AppFixture.Scalar("select Community_Name from E_Basic_Info_Community where Community_ID=" + Main.CommunityID).ToString();
+            string unit = AppFixture.Scalar("select Unit_Name from E_Basic_Info_Unit where Unit_ID=" + unitId).ToString();
+            var used = new[] {
+                Tuple.Create(units, "单元名称", unit), Tuple.Create(divides, "归属名称", divide), Tuple.Create(types, "类型名称", type),
+                Tuple.Create(spaces, "车位编号", code), Tuple.Create(money, "收款方式", pay),
+                Tuple.Create(Ui.OpenPage(app.Main, "CommunityManage", "小区管理"), "小区名称", community) };
+            foreach (var u in used)
+            {
+                Ui.Run(() => Ui.Call(u.Item1, "Refresh_Method"));
+                Select(u.Item1, u.Item2, u.Item3);
+                Assert.Contains(Delete(u.Item1), t => t.Contains("已被引用无法删除： 1 条"));
+                Assert.Contains(Grid(u.Item1).Rows.Cast<DataRow>(), r => r[u.Item2].ToString() == u.Item3);
+            }
+        }
+
         /// <summary>A room link of two rooms made through RoomLinkManagent → RoomLinkManagentAddEdit → RoomLinkManagentAddRoom.</summary>
         [Fact]
         public void RoomLink_TwoRooms()
