@@ -314,7 +314,7 @@ namespace PropertyMS.Setting
                 // Numbers are per page and restart at 1 on each page.
                 v_LineNumber = e.RowIndex + 1;
                 string v_Line = v_LineNumber.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
