@@ -489,6 +489,33 @@ namespace PropertyMS.Tests
             }
         }
 
+        /// <summary>The room portrait (RoomPicManagent) finds a room by its owner and shows its family members and tenant.</summary>
+        [Fact]
+        public void RoomPicture_ShowsFamilyAndTenant()
+        {
+            string owner = U("画像业主"), member = U("成员"), tenant = U("租客");
+            string roomId = NewRoom(owner);
+            RoomDialog<FamilyManage>(roomId, f => Edit(f, "btnadd", "Family_Name", member, "Family_Rel", "子女"));
+            RoomDialog<TenantManage>(roomId, f => Edit(f, "btnadd", "Rent_Name", tenant, "Rent_Tel", "135"));
+            var page = Ui.OpenPage(app.Main, "RoomPicManagent", "房间画像");
+            Front(page);
+            var shown = Ui.Get(() =>
+            {
+                Ui.Find<TextBox>(page, "TxtSele").Text = owner;
+                Ui.Call(page, "GetRoomList", owner);
+                var lb = Ui.Find<ListBox>(page, "LbRoom");
+                lb.SelectedIndex = 0;
+                Ui.Call(page, "LbRoom_Click", null, EventArgs.Empty);
+                var tabs = Ui.Find<TabControl>(page, "tabControl1");
+                tabs.SelectedIndex = 1;
+                var family = (DataTable)Ui.Find<DataGridView>(page, "dtgvFamily").DataSource;
+                tabs.SelectedIndex = 2;
+                var renter = (DataTable)Ui.Find<DataGridView>(page, "dtgvRenter").DataSource;
+                return family.Rows.Cast<DataRow>().Select(r => r[0].ToString()).Concat(renter.Rows.Cast<DataRow>().Select(r => r[0].ToString())).ToList();
+            });
+            Assert.Equal(new[] { owner, member, tenant }, shown);
+        }
+
         /// <summary>A room link of two rooms made through RoomLinkManagent → RoomLinkManagentAddEdit → RoomLinkManagentAddRoom.</summary>
         [Fact]
         public void RoomLink_TwoRooms()
