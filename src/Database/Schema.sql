@@ -1208,3 +1208,90 @@ CREATE TABLE Stock_Product_Model (
     Product_Model_Ord int DEFAULT 0
 )
 GO
+
+-- issue 13: WeChat portal pages (WechatSetting, WechatPicManage, WechatPropertyCardManage, WechatUserCodeBind, RoomBindManagent,
+-- WechatSendMessage/WechatSendRecord, WechatLoginRecord, WechatServeTypeManage, WechatServeInfoManage)
+ALTER TABLE Wechat_Setting ADD Setting_AppID nvarchar(100)
+ALTER TABLE Wechat_Setting ADD Setting_AppSecret nvarchar(100)
+GO
+
+CREATE TABLE Wechat_Pic (
+    Pic_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Pic_Title nvarchar(100),
+    Pic_Url nvarchar(300),  -- picture address
+    Pic_Link nvarchar(300),  -- page opened on a click
+    Pic_Ord int DEFAULT 0
+)
+GO
+
+CREATE TABLE Wechat_PropertyCard (
+    Card_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Card_Name nvarchar(100),
+    Card_Tel nvarchar(50),
+    Card_Address nvarchar(200),
+    Card_Content nvarchar(max)
+)
+GO
+
+-- staff accounts bound to WeChat users (written by the portal)
+CREATE TABLE Wechat_UserOpenid (
+    UserOpenid_ID int IDENTITY(1,1) PRIMARY KEY,
+    User_ID int,
+    Community_ID int,
+    UserOpenid_OpenID nvarchar(100),
+    UserOpenid_Date datetime
+)
+GO
+
+-- owners' binding keys: the owner enters the key in the portal to bind the room
+CREATE TABLE Wechat_RoomBindKey (
+    RoomBindKey_ID int IDENTITY(1,1) PRIMARY KEY,
+    Room_ID int,
+    RoomBindKey_Key nvarchar(50),
+    RoomBindKey_Date datetime
+)
+GO
+
+-- notices sent to owners (one row a sending; the messages go through Wechat_MessageList)
+CREATE TABLE Wechat_SendRecord (
+    SendRecord_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    SendRecord_Title nvarchar(200),
+    SendRecord_Content nvarchar(500),
+    SendRecord_Count int DEFAULT 0,
+    SendRecord_User nvarchar(50),
+    SendRecord_Date datetime
+)
+GO
+
+-- portal log-ins (written by the portal)
+CREATE TABLE Wechat_LoginRecord (
+    LoginRecord_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    LoginRecord_OpenID nvarchar(100),
+    LoginRecord_Name nvarchar(50),
+    LoginRecord_Date datetime
+)
+GO
+
+CREATE TABLE Wechat_ServeType (
+    ServeType_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    ServeType_Name nvarchar(50),
+    ServeType_Ord int DEFAULT 0
+)
+GO
+
+CREATE TABLE Wechat_ServeInfo (
+    ServeInfo_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    ServeType_ID int,
+    ServeInfo_Name nvarchar(100),
+    ServeInfo_Tel nvarchar(50),
+    ServeInfo_Address nvarchar(200),
+    ServeInfo_Content nvarchar(500),
+    ServeInfo_Ord int DEFAULT 0
+)
+GO
