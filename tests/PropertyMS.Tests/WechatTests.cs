@@ -80,7 +80,7 @@ namespace PropertyMS.Tests
                 var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
                 row.Selected = true;
                 g.CurrentCell = row.Cells[column];
-                typeof(BasicListPage).GetField("EditID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, row.Cells[0].Value.ToString());
+                if (page is BasicListPage) typeof(BasicListPage).GetField("EditID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, row.Cells[0].Value.ToString());
             });
         }
 
@@ -180,6 +180,18 @@ namespace PropertyMS.Tests
             Select(page, "OpenID", openid);
             Click(page, "btndelete");
             Assert.Null(AppFixture.Scalar("select UserOpenid_ID from Wechat_UserOpenid where UserOpenid_OpenID='" + openid + "'"));
+        }
+
+        [Fact(Skip = "diag")]
+        public void RoomBind_ShowsAndRemovesOwnerBinding()
+        {
+            NewRooms(1, out var rooms);
+            string openid = U("oRoom");
+            Ins("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + openid + "',GETDATE())");
+            var page = Open(app.Main, "WechatRoomBind", "房间业主绑定");
+            Select(page, "OpenID", openid);
+            Assert.Contains("解绑成功！", Click(page, "btndelete"));
+            Assert.Null(AppFixture.Scalar("select RoomOpenid_ID from Wechat_RoomOpenid where RoomOpenid_OpenID='" + openid + "'"));
         }
 
         [Fact]
