@@ -347,7 +347,7 @@ namespace PropertyMS.Setting
                 // every page.
                 num = e.RowIndex + 1;
                 string s = num.ToString();
-                e.Graphics.DrawString(s, e.InheritedRowStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
+                e.Graphics.DrawString(s, e.InheritedRowStyle.Font ?? ((Control)sender).Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
             }
             catch (Exception value)
             {

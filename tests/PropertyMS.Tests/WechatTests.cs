@@ -182,7 +182,7 @@ namespace PropertyMS.Tests
             Assert.Null(AppFixture.Scalar("select UserOpenid_ID from Wechat_UserOpenid where UserOpenid_OpenID='" + openid + "'"));
         }
 
-        [Fact(Skip = "diag")]
+        [Fact]
         public void RoomBind_ShowsAndRemovesOwnerBinding()
         {
             NewRooms(1, out var rooms);
