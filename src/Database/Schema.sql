@@ -1187,6 +1187,45 @@ CREATE TABLE Sys_Channel (
 )
 GO
 
+-- complaints and proposals owners send through the portal, answered in ComplaintProposalManage (issue 10)
+CREATE TABLE Wechat_ComplaintProposal (
+    ComplaintProposal_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Room_ID int,
+    ComplaintProposal_Type nvarchar(20),  -- 投诉 / 建议
+    ComplaintProposal_Content nvarchar(1000),
+    ComplaintProposal_Date datetime,
+    ComplaintProposal_Reply nvarchar(1000),
+    ComplaintProposal_ReplyUser nvarchar(50),
+    ComplaintProposal_ReplyDate datetime  -- null while unanswered
+)
+GO
+
+-- property butler of each building (物业管家匹配), ButlerProduceManage (issue 10)
+CREATE TABLE U_Basic_Butler (
+    Butler_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Floor_ID int,
+    Butler_Name nvarchar(50),
+    Butler_Tel nvarchar(50)
+)
+GO
+
+-- issue 8: the carry-over document's month, amount and operator (JieZhuanInComeManagent), and the invoices registered against receipts (InvoiceManage)
+ALTER TABLE E_Basic_JieZhuan_Zong ADD JieZhuan_Zong_Month nvarchar(20), JieZhuan_Zong_Money decimal(18,2) DEFAULT 0, JieZhuan_Zong_User nvarchar(50), JieZhuan_Zong_Date datetime
+GO
+CREATE TABLE E_Fee_Invoice (
+    Invoice_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    Charge_Record_ID int,
+    Invoice_No nvarchar(50),
+    Invoice_Title nvarchar(200),
+    Invoice_Money decimal(18,2) DEFAULT 0,
+    Invoice_User nvarchar(50),
+    Invoice_Date datetime
+)
+GO
+
 -- issue 11: partner details (StockUnitManage, StockUnitSelect), partner types (CustomTypeManage), models (ProductModelManage)
 ALTER TABLE Stock_Custom ADD Custom_Type_ID int
 ALTER TABLE Stock_Custom ADD Custom_Contacter nvarchar(50)
