@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AxgrproLib;
+using PropertyMS.Setting;
+using Xunit;
+using static PropertyMS.Tests.ReportTests;
+
+namespace PropertyMS.Tests
+{
+    /// <summary>
+    /// The report pages of Main's 统计分析 panel (ReportShell and its pages) on a receipt of May 2031 entered through SQL
+    /// (ReportTests.Receipt): each page opened from Main, run for May 2031, filtered as ReportSeleNew does it (the fields, then Refresh_Method).
+    /// </summary>
+    [Collection("App")]
+    public class ReportPageTests
+    {
+        private readonly AppFixture app;
+        public ReportPageTests(AppFixture app) { this.app = app; }
+
+        /// <summary>Opens the page, runs it for May 2031 (after set, which may write the filters) and returns what its viewer shows.</summary>
+        internal (Form page, List<string> header, List<Dictionary<string, string>> rows) Run(string page, string title, Action<ReportShell> set = null)
+        {
+            var f = Ui.OpenPage(app.Main, page, title);
+            Ui.Run(() =>
+            {
+                Ui.Find<DateTimePicker>(f, "TxtSDate").Value = new DateTime(2031, 5, 1);
+                Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2031, 5, 31);
+                Ui.Find<DateTimePicker>(f, "TxtSMonth").Value = new DateTime(2031, 5, 1);
+                Ui.Find<DateTimePicker>(f, "TxtEMonth").Value = new DateTime(2031, 5, 1);
+                set?.Invoke((ReportShell)f);
+                ((ReportShell)f).Refresh_Method();
+            });
+            var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+            var (header, rows) = Shown(view);
+            return (f, header, rows);
+        }
+
+        /// <summary>A receipt of 145 (ReportTests.Receipt, category "tag分类"), an unpaid electricity fee of May 2031 (meter 100 → 180, 80 at 1.00)
+        /// and a balance of 60, all on a room of its own; returns the room's floor.</summary>
+        internal static int Data(string tag)
+        {
+            int room = Room(tag);
+            Receipt(tag, room);
+            int divide = Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "能耗')");
+            int power = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",2,'" + tag + "电费'," + divide + ")");
+            Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Start_Reading,This_Reading,Meter_Amount,"
+                + "Charging_Item_Price,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Community_ID) values("
+                + power + ",'" + tag + "电费'," + room + ",'2031-05','2031-05-01','2031-05-31',100,180,80,1,80,80,0,0,1," + CID + ")");
+            Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
+            return Convert.ToInt32(AppFixture.Scalar("select Floor_ID from E_Basic_Info_Room where Room_ID=" + room));
+        }
+
+        private static decimal Sum(List<Dictionary<string, string>> rows, string key, string tag, string value)
+        {
+            return rows.Where(r => r[key].Contains(tag)).Sum(r => Convert.ToDecimal(r[value]));
+        }
+
+        [Theory]
+        [InlineData("BusinessReport", "营业报表", "费用归属", "收款金额", 145)]
+        [InlineData("MonthReport", "月度收费汇总", "费用名称", "结算金额", 145)]
+        [InlineData("AllReport", "小区收费汇总", "费用名称", "结算金额", 145)]
+        [InlineData("ChargeItemReport", "结算明细表", "房间", "金额", 145)]
+        [InlineData("ArrearsItemReport", "欠费明细表", "Room_Code", "Fee_Amount", 80)]
+        [InlineData("ChargeAnalysisReport", "收费率分析表", "费用项目", "应收汇总", 230)]
+        [InlineData("ReceivableAnalysisReport", "应收分析表", "Room_Code", "应收金额", 230)]
+        [InlineData("ReceiptReport", "收据汇总表", "房间", "金额", 145)]
+        [InlineData("DiscountReport", "优惠汇总表", "房间", "结算金额", 95)]
+        [InlineData("RoomChargeReport", "收费汇总表", "房间", "金额", 145)]
+        [InlineData("RoomMeteReport", "仪表用量汇总", "房间", "用量", 80)]
+        [InlineData("BalanceReport", "余额汇总表", "房间", "余额", 60)]
+        [InlineData("ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80)]
+        public void ReportPage_ShowsTheRoomsTotal_AndAFloorFilterNarrowsIt(string page, string title, string key, string value, decimal total)
+        {
+            string tag = page;
+            Data(tag);
+            var (f, header, rows) = Run(page, title);
+            Assert.Equal(total, Sum(rows, key, tag, value));
+            // as ReportSeleNew writes a floor back: another floor leaves none of this room's rows
+            var (_, _, other) = Run(page, title, p => p.FloorID = "('0')");
+            Assert.Equal(0, other.Count(r => r[key].Contains(tag)));
+            Ui.Run(() => f.Close());
+        }
+
+        [Fact]
+        public void ReportPage_AsksForACommunityAndAnOrderedDateRange()
+        {
+            var f = Ui.OpenPage(app.Main, "RoomChargeReport", "收费汇总表");
+            var texts = Dialogs.Run(() =>
+            {
+                Ui.Find<DateTimePicker>(f, "TxtSDate").Value = new DateTime(2031, 6, 1);
+                Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2031, 5, 1);
+                ((ReportShell)f).Refresh_Method();
+                Ui.Find<ComboBox>(f, "CmbCommunity").SelectedIndex = 0;
+                ((ReportShell)f).Refresh_Method();
+            });
+            Assert.Equal(new[] { "开始日期不能大于截止日期！", "请选择一个小区，再生成报表" }, texts);
+            Ui.Run(() => f.Close());
+        }
+    }
+}
