@@ -49,12 +49,22 @@ namespace PropertyMS.Tests
                 + "Charging_Item_Price,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Community_ID) values("
                 + power + ",'" + tag + "电费'," + room + ",'2031-05','2031-05-01','2031-05-31',100,180,80,1,80,80,0,0,1," + CID + ")");
             Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
+            Insert("insert into E_Fee_Balance_Detail(Community_ID,Room_ID,Charge_Record_ID,Business_Type,Balance_Detail_Amount,Balance_Detail_User,Balance_Detail_Date) values("
+                + CID + "," + room + ",0,'多收的金额转入余额',60,'admin','2031-05-10 09:30:00')");
+            if (tag == "DepositReport")
+            {
+                int item = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",5,'" + tag + "装修押金',0)");
+                int record = Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,Charge_Record_Status,Charge_Record_User,Charge_Record_Date,Community_ID) values("
+                    + room + ",'" + tag + "0002',500,1,500,0,'admin','2031-05-12 10:00:00'," + CID + ")");
+                Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values("
+                    + item + ",'" + tag + "装修押金'," + room + ",'2031-05',500,500,1,0,1," + record + "," + CID + ")");
+            }
             return Convert.ToInt32(AppFixture.Scalar("select Floor_ID from E_Basic_Info_Room where Room_ID=" + room));
         }
 
         private static decimal Sum(List<Dictionary<string, string>> rows, string key, string tag, string value)
         {
-            return rows.Where(r => r[key].Contains(tag)).Sum(r => Convert.ToDecimal(r[value]));
+            return rows.Where(r => r[key].StartsWith(tag)).Sum(r => Convert.ToDecimal(r[value]));
         }
 
         [Theory]
@@ -71,6 +81,14 @@ namespace PropertyMS.Tests
         [InlineData("RoomMeteReport", "仪表用量汇总", "房间", "用量", 80)]
         [InlineData("BalanceReport", "余额汇总表", "房间", "余额", 60)]
         [InlineData("ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80)]
+        [InlineData("ArrearsReport", "欠费汇总表", "房间", "欠费金额", 80)]
+        [InlineData("ArrearsDetailedReport", "欠费明细查询", "房间", "欠费金额", 80)]
+        [InlineData("MonthArrearsReport", "分户月度欠费", "房间", "欠费金额", 80)]
+        [InlineData("BillItemReport", "结算明细查询", "房间", "结算金额", 145)]
+        [InlineData("ChargeRateReport", "优惠明细表", "房间", "优惠金额", 10)]
+        [InlineData("RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145)]
+        [InlineData("DepositReport", "押金分析表", "房间", "押金金额", 500)]
+        [InlineData("BalanceItemReport", "余额流水查询", "房间", "金额", 60)]
         public void ReportPage_ShowsTheRoomsTotal_AndAFloorFilterNarrowsIt(string page, string title, string key, string value, decimal total)
         {
             string tag = page;
@@ -79,7 +97,23 @@ namespace PropertyMS.Tests
             Assert.Equal(total, Sum(rows, key, tag, value));
             // as ReportSeleNew writes a floor back: another floor leaves none of this room's rows
             var (_, _, other) = Run(page, title, p => p.FloorID = "('0')");
-            Assert.Equal(0, other.Count(r => r[key].Contains(tag)));
+            Assert.Equal(0, other.Count(r => r[key].StartsWith(tag)));
+            Ui.Run(() => f.Close());
+        }
+
+        [Fact]
+        public void BillItemReport_NarrowsToAPaymentMethodAndAChargeItem()
+        {
+            string tag = "BillItemPay";
+            Data(tag);
+            string cash = AppFixture.Scalar("select top 1 ReceiveMoney_ID from E_Basic_ReceiveMoney order by ReceiveMoney_ID").ToString();
+            string water = AppFixture.Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='" + tag + "水费'").ToString();
+            var (f, _, rows) = Run("BillItemReport", "结算明细查询", p => p.ReceiveTypeID = "('" + cash + "')");
+            Assert.Equal(145, Sum(rows, "房间", tag, "结算金额"));
+            (_, _, rows) = Run("BillItemReport", "结算明细查询", p => { p.ReceiveTypeID = "('" + cash + "')"; p.ChargeID = "('" + water + "')"; });
+            Assert.Equal(95, Sum(rows, "房间", tag, "结算金额"));
+            (_, _, rows) = Run("BillItemReport", "结算明细查询", p => { p.ReceiveTypeID = "('999')"; p.ChargeID = ""; });
+            Assert.Equal(0, rows.Count(r => r["房间"].Contains(tag)));
             Ui.Run(() => f.Close());
         }
 
