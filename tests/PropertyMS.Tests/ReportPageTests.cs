@@ -37,6 +37,17 @@ namespace PropertyMS.Tests
             return (f, header, rows);
         }
 
+        /// <summary>Closes a page and drops its tab from Main, so the next test opens it afresh.</summary>
+        internal static void Close(Form f)
+        {
+            Ui.Run(() =>
+            {
+                var tab = (TabPage)f.Parent;
+                f.Close();
+                if (tab.Parent != null) ((TabControl)tab.Parent).TabPages.Remove(tab);
+            });
+        }
+
         /// <summary>A receipt of 145 (ReportTests.Receipt, category "tag分类"), an unpaid electricity fee of May 2031 (meter 100 → 180, 80 at 1.00)
         /// and a balance of 60, all on a room of its own; returns the room's floor.</summary>
         internal static int Data(string tag)
@@ -98,7 +109,7 @@ namespace PropertyMS.Tests
             // as ReportSeleNew writes a floor back: another floor leaves none of this room's rows
             var (_, _, other) = Run(page, title, p => p.FloorID = "('0')");
             Assert.Equal(0, other.Count(r => r[key].StartsWith(tag)));
-            Ui.Run(() => f.Close());
+            Close(f);
         }
 
         [Fact]
@@ -114,7 +125,35 @@ namespace PropertyMS.Tests
             Assert.Equal(95, Sum(rows, "房间", tag, "结算金额"));
             (_, _, rows) = Run("BillItemReport", "结算明细查询", p => { p.ReceiveTypeID = "('999')"; p.ChargeID = ""; });
             Assert.Equal(0, rows.Count(r => r["房间"].Contains(tag)));
-            Ui.Run(() => f.Close());
+            Close(f);
+        }
+
+        [Fact(Skip = "ReportSeleNew compiles once BillProofManagent (issue 8) is on main: then drop this Skip (passes in a trial build with it)")]
+        public void ReportPages_FilterThroughReportSeleNew()
+        {
+            string tag = "SeleFloor";
+            int floor = Data(tag);
+            foreach (var (page, title) in new[] { ("BusinessReport", "营业报表"), ("MonthReport", "月度收费汇总"), ("AllReport", "小区收费汇总"), ("ChargeItemReport", "结算明细表"),
+                ("ArrearsItemReport", "欠费明细表"), ("ChargeAnalysisReport", "收费率分析表"), ("ReceivableAnalysisReport", "应收分析表"), ("ReceiptReport", "收据汇总表"),
+                ("DiscountReport", "优惠汇总表"), ("RoomChargeReport", "收费汇总表"), ("RoomMeteReport", "仪表用量汇总"), ("BalanceReport", "余额汇总表"),
+                ("ArrearsNoticeReport", "欠费通知单"), ("ArrearsReport", "欠费汇总表"), ("ArrearsDetailedReport", "欠费明细查询"), ("MonthArrearsReport", "分户月度欠费"),
+                ("BillItemReport", "结算明细查询"), ("ChargeRateReport", "优惠明细表"), ("RoomMonthFeeReport", "分户月度收费表"), ("DepositReport", "押金分析表"), ("BalanceItemReport", "余额流水查询") })
+            {
+                var (f, _, _) = Run(page, title);
+                var texts = Dialogs.Run(() => Ui.Call(f, "BtnMoreSele_Click", null, EventArgs.Empty), d =>
+                {
+                    if (d.GetType().Name != "ReportSeleNew") return false;
+                    Ui.Find<CheckBox>(Ui.Find<Panel>(d, "PanelFloor"), floor.ToString()).Checked = true;
+                    Ui.Call(d, "btnsave_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                Assert.Empty(texts);
+                Assert.Equal("('" + floor + "')", ((ReportShell)f).FloorID);
+                var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+                var (_, rows) = Shown(view);
+                if (page == "RoomChargeReport") Assert.Equal(145, Sum(rows, "房间", tag, "金额"));
+                Close(f);
+            }
         }
 
         [Fact]
@@ -130,7 +169,7 @@ namespace PropertyMS.Tests
                 ((ReportShell)f).Refresh_Method();
             });
             Assert.Equal(new[] { "开始日期不能大于截止日期！", "请选择一个小区，再生成报表" }, texts);
-            Ui.Run(() => f.Close());
+            Close(f);
         }
     }
 }
