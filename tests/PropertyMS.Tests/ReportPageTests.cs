@@ -100,6 +100,7 @@ namespace PropertyMS.Tests
         [InlineData("RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145)]
         [InlineData("DepositReport", "押金分析表", "房间", "押金金额", 500)]
         [InlineData("BalanceItemReport", "余额流水查询", "房间", "金额", 60)]
+        [InlineData("RoomChargeDateReport", "业主缴费分析", "房间", "缴费金额", 145)]
         public void ReportPage_ShowsTheRoomsTotal_AndAFloorFilterNarrowsIt(string page, string title, string key, string value, decimal total)
         {
             string tag = page;
@@ -154,6 +155,19 @@ namespace PropertyMS.Tests
                 if (page == "RoomChargeReport") Assert.Equal(145, Sum(rows, "房间", tag, "金额"));
                 Close(f);
             }
+        }
+
+        [Fact]
+        public void OtherReport_ListsTheOtherIncomeAndExpenseBills()
+        {
+            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+                + CID + ",1,1,1,'2031-05-20','OTH场地租金',300,'admin','2031-05-20')");
+            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+                + CID + ",2,1,1,'2031-06-02','OTH六月',70,'admin','2031-06-02')");
+            var (f, _, rows) = Run("OtherReport", "其他收支汇总");
+            var row = Assert.Single(rows, r => r["名称"].StartsWith("OTH"));
+            Assert.Equal(new[] { "2031-05-20", "收入", "300", "正常" }, new[] { row["单据日期"], row["收支类型"], row["金额"], row["状态"] });
+            Close(f);
         }
 
         [Fact]
