@@ -1208,3 +1208,35 @@ CREATE TABLE Stock_Product_Model (
     Product_Model_Ord int DEFAULT 0
 )
 GO
+
+-- issue 12: operating expense items (支出费用), OutFeeManage, ChargeOutManage, OperateFeeManage, OperateFeeReport, OperateBalanceReport
+CREATE TABLE E_Operate_OutFee (
+    OutFee_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    OutFee_Name nvarchar(50),
+    OutFee_Ord int DEFAULT 0,
+    OutFee_Mark nvarchar(500)
+)
+GO
+
+-- issue 12: charge items whose income goes with an expense item (收支费用关联), ChargeOutManage, OperateBalanceReport
+CREATE TABLE E_Operate_ChargeOut (
+    ChargeOut_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    OutFee_ID int,
+    Charging_Item_ID int
+)
+GO
+
+-- issue 12: operating expenses (运营支出), OperateFeeManage, OperateFeeReport, OperateBalanceReport
+CREATE TABLE E_Operate_Fee (
+    OperateFee_ID int IDENTITY(1,1) PRIMARY KEY,
+    Community_ID int,
+    OutFee_ID int,
+    OperateFee_PayDate datetime,
+    OperateFee_Amount decimal(18,2) DEFAULT 0,
+    OperateFee_Mark nvarchar(500),
+    OperateFee_User nvarchar(50),
+    OperateFee_Date datetime
+)
+GO
