@@ -56,6 +56,8 @@ namespace PropertyMS.Setting
 
         private int LingPoint = 2;//零出头小数点位数
         private int LingType = 1;//0四舍五入1向上进位
+
+        private static Func<DateTime> Now = () => DateTime.Now;//计算滞纳金的当前时间（测试可替换）
         #endregion
 
         public CashierManage()
@@ -523,9 +525,9 @@ namespace PropertyMS.Setting
                     }
 
                     //生成滞纳金
-                    if (EDate.AddDays(LateFeeDay) < DateTime.Now)
+                    if (EDate.AddDays(LateFeeDay) < Now())
                     {
-                        decimal LateFeeMoney = Convert.ToDecimal(dtgv.Rows[m].Cells["应收金额"].Value.ToString()) * LateFeeRate * (DateTime.Now - EDate.AddDays(LateFeeDay)).Days;
+                        decimal LateFeeMoney = Convert.ToDecimal(dtgv.Rows[m].Cells["应收金额"].Value.ToString()) * LateFeeRate * (Now() - EDate.AddDays(LateFeeDay)).Days;
 
                         //根据收费标准进行四舍五入
                         DataTable PointInfo = SQLHelper.GetPointInfoByChargeID(GetChargeIDByReceiveID(dtgv.Rows[m].Cells["Accounts_Receivable_ID"].Value.ToString()));
@@ -552,7 +554,7 @@ namespace PropertyMS.Setting
                 Int32 i = 0;
                 i = e.RowIndex + 1;
                 String Line = i.ToString();
-                e.Graphics.DrawString(Line, e.InheritedRowStyle.Font, Brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, Brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {
@@ -1050,6 +1052,18 @@ namespace PropertyMS.Setting
 
                 //添加余额
                 AddBalance(BillID);
+
+                //按收费项目合并所选记录的结算金额
+                MergeDT = new DataTable();
+                MergeDT.Columns.Add("收费项目");
+                MergeDT.Columns.Add("结算金额", typeof(decimal));
+                for (int i = 0; i < dtgv.SelectedRows.Count; i++)
+                {
+                    string item = dtgv.SelectedRows[i].Cells["收费项目"].Value.ToString();
+                    DataRow[] found = MergeDT.Select("收费项目='" + item.Replace("'", "''") + "'");
+                    DataRow mr = found.Length > 0 ? found[0] : MergeDT.Rows.Add(item, 0m);
+                    mr["结算金额"] = (decimal)mr["结算金额"] + Convert.ToDecimal(dtgv.SelectedRows[i].Cells["结算金额"].Value.ToString());
+                }
 
 
                 //修改选中记录的状态
@@ -2360,7 +2374,7 @@ namespace PropertyMS.Setting
             }
             else//如果不是第一次计算费用，需要判定本次计费开始日期是在上次截至日期和系统计费开始日期之内容
             {
-                if (Convert.ToDateTime(OldSDate) > Convert.ToDateTime(SysSdate))//上次计费时间>系统计费时间
+                if (Convert.ToDateTime(OldSDate) >= Convert.ToDateTime(SysSdate))//上次计费时间>=系统计费时间
                 {
                     SDate = Convert.ToDateTime(OldSDate).AddDays(1);
                 }
@@ -2620,6 +2634,8 @@ namespace PropertyMS.Setting
                                                         if (i2 == 1)
                                                         {
                                                             DeleteReceivable(EditID);
+                                                            //同一抄表记录生成的损耗费用一并删除
+                                                            SQLHelper.Getcmd("delete from E_Fee_Accounts_Receivable where Receive_Fee_Status=0 and Contact_ID=" + MeterID + " and Charging_Item_ID=" + ChargeID);
                                                             SuccessNum++;
                                                         }
                                                         else
