@@ -42,9 +42,12 @@ namespace PropertyMS.Tests
         {
             Ui.Run(() =>
             {
+                // Main drops its selected tab when a page leaves it, so the page's tab is selected first
                 var tab = (TabPage)f.Parent;
+                var tabs = (TabControl)tab.Parent;
+                tabs.SelectedTab = tab;
                 f.Close();
-                if (tab.Parent != null) ((TabControl)tab.Parent).TabPages.Remove(tab);
+                if (tab.Parent != null) tabs.TabPages.Remove(tab);
             });
         }
 
@@ -129,7 +132,7 @@ namespace PropertyMS.Tests
             Close(f);
         }
 
-        [Fact(Skip = "ReportSeleNew compiles once BillProofManagent (issue 8) is on main: then drop this Skip (passes in a trial build with it)")]
+        [Fact]
         public void ReportPages_FilterThroughReportSeleNew()
         {
             string tag = "SeleFloor";
