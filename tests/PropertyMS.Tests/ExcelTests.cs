@@ -28,7 +28,7 @@ namespace PropertyMS.Tests
         /// Answers Mono's Open/Save file dialog (a CommonDialog+DialogForm) by typing the path into its file-name box
         /// and pressing its accept button; leaves the ProgressForm to close itself.
         /// </summary>
-        private static Func<Form, bool> FileDialog(string path)
+        internal static Func<Form, bool> FileDialog(string path)
         {
             return f =>
             {
@@ -62,7 +62,7 @@ namespace PropertyMS.Tests
             using (var fs = File.Create(path)) book.Write(fs);
         }
 
-        private static List<string[]> ReadBook(string path)
+        internal static List<string[]> ReadBook(string path)
         {
             IWorkbook book;
             using (var fs = File.OpenRead(path)) book = WorkbookFactory.Create(fs);

@@ -11,8 +11,7 @@ namespace PropertyMS.Tests
 {
     /// <summary>
     /// The report viewers (ChargeReportItem as ChargeReport hosts it, the stock borrow reports through their pages) on data
-    /// entered through SQL; helpers in ReportTests. These viewers export through ExcelHelper (issue 5), so this file is
-    /// kept out of the test build until ExcelHelper is on main (tests csproj).
+    /// entered through SQL; helpers in ReportTests. ChargeReportItem's 导出 and 打印 are driven too.
     /// </summary>
     [Collection("App")]
     public class ReportViewerTests
@@ -20,13 +19,11 @@ namespace PropertyMS.Tests
         private readonly AppFixture app;
         public ReportViewerTests(AppFixture app) { this.app = app; }
 
-        [Fact]
-        public void ChargeReport_ViewerShowsTheCategoryTotalsOfTheReceipts()
+        /// <summary>ChargeReportItem for May 2031 of the current community, hosted as ChargeReport.GetReport hosts it in a tab page.</summary>
+        private static ChargeReportItem ShowChargeReport()
         {
-            Receipt("RPT结算", Room("RPT结算"));
-            var item = Ui.Get(() =>
+            return Ui.Get(() =>
             {
-                // as ChargeReport.GetReport hosts its viewer in a tab page
                 var host = new Form { Width = 900, Height = 600 };
                 host.Show();
                 var f = new ChargeReportItem { TopLevel = false };
@@ -41,6 +38,13 @@ namespace PropertyMS.Tests
                 f.Show();
                 return f;
             });
+        }
+
+        [Fact]
+        public void ChargeReport_ViewerShowsTheCategoryTotalsOfTheReceipts()
+        {
+            Receipt("RPT结算", Room("RPT结算"));
+            var item = ShowChargeReport();
             try
             {
                 var (header, rows) = Shown(Ui.Get(() => Ui.Find<AxGRDisplayViewer>(item, "axGRDisplayViewer1")));
@@ -54,6 +58,41 @@ namespace PropertyMS.Tests
                 Assert.False(Ui.Get(() => Ui.Find<Label>(item, "LblErrorInfo").Visible));
             }
             finally { Ui.Run(() => item.Parent.Dispose()); }
+        }
+
+        [Fact]
+        public void ChargeReport_ExportWritesTheShownRowsAndPrintPreviewOpens()
+        {
+            Receipt("RPT导出", Room("RPT导出"));
+            var item = ShowChargeReport();
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-report-" + Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                var (header, rows) = Shown(Ui.Get(() => Ui.Find<AxGRDisplayViewer>(item, "axGRDisplayViewer1")));
+                var columns = rows[0].Keys.ToArray();
+                Assert.Contains(rows, r => r["费用项目"] == "RPT导出分类");
+
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(item, "BtnExport").PerformClick(), ExcelTests.FileDialog(path));
+                Assert.Equal(new[] { "导出成功！" }, msgs);
+                // the sheet: the report's parameters (name, value), a blank row, then the column names and the records
+                var book = ExcelTests.ReadBook(path);
+                int head = book.FindIndex(r => r.SequenceEqual(columns));
+                Assert.True(head > 0);
+                Assert.Contains(book.Take(head), r => r.SequenceEqual(new[] { "小区名称", "测试小区" }));
+                Assert.Equal(rows.Select(r => string.Join("|", columns.Select(c => r[c]))), book.Skip(head + 1).Select(r => string.Join("|", r)));
+
+                string previewTitle = null; int previewRows = -1;
+                Dialogs.Run(() => Ui.Find<Button>(item, "BtnPrint").PerformClick(), f =>
+                {
+                    previewTitle = f.Text;
+                    previewRows = All(f).OfType<DataGridView>().First().Rows.Count;
+                    f.Close();
+                    return true;
+                });
+                Assert.Equal("结算汇总表 - 打印预览", previewTitle);
+                Assert.Equal(rows.Count, previewRows);
+            }
+            finally { Ui.Run(() => item.Parent.Dispose()); System.IO.File.Delete(path); }
         }
 
         /// <summary>A warehouse with one product (unit, brand) lent twice on 2031-06-03 (10 at 2.00, 6 at 3.00) and partly returned (3 then 4 of the first).</summary>
