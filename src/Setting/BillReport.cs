@@ -54,7 +54,7 @@ namespace PropertyMS.Setting
             InitForm.AddLog("收据查询", "查看");
             CheckRole();//权限
             bindCmbCommunity();//小区
-            CmbCommunity.SelectedValue = Main.CommunityID;
+            CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);
             InitWindow();
             this.btnsele_Click(null, null);
         }

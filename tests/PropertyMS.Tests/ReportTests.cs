@@ -17,7 +17,8 @@ namespace PropertyMS.Tests
     [Collection("App")]
     public class ReportTests
     {
-        public ReportTests(AppFixture app) { }
+        private readonly AppFixture app;
+        public ReportTests(AppFixture app) { this.app = app; }
 
         internal static string CID => Main.CommunityID.ToString();
 
@@ -101,6 +102,37 @@ namespace PropertyMS.Tests
                 Assert.Equal(1, Convert.ToInt32(AppFixture.Scalar("select Print_Record from E_Fee_Charge_Record where Charge_Record_ID=" + record)));
             }
             finally { Ui.Run(() => bill.Dispose()); }
+        }
+
+        [Fact(Skip = "BillReport compiles once ReportSeleNew (issue 12) and BillProofManagent (issue 8) are on main: then drop this Skip (passes in a trial build with both)")]
+        public void Bill_OpenedFromBillReportShowsTheChosenReceipt()
+        {
+            int record = Receipt("RPT收据查询", Room("RPT收据查询"));
+            var page = Ui.OpenPage(app.Main, "BillReport", "收据查询");
+            Ui.Run(() =>
+            {
+                Ui.Find<DateTimePicker>(page, "TxtSDate").Value = new DateTime(2031, 5, 1);
+                Ui.Find<DateTimePicker>(page, "TxtEDate").Value = new DateTime(2031, 5, 31);
+            });
+            Dialogs.Run(() => Ui.Find<Button>(page, "btnsele").PerformClick());
+            Ui.Run(() =>
+            {
+                var grid = Ui.Find<DataGridView>(page, "dtgv");
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["单据编号"].Value) == "RPT收据查询0001").Selected = true;
+            });
+            List<string> header = null; List<Dictionary<string, string>> rows = null; string editID = null;
+            Dialogs.Run(() => Ui.Find<Button>(page, "BtnEdit").PerformClick(), f =>
+            {
+                if (!(f is Bill)) return false;
+                editID = ((Bill)f).EditID;
+                (header, rows) = Shown(Ui.Find<AxGRDisplayViewer>(f, "axGRDisplayViewer1"));
+                f.Close();
+                return true;
+            });
+            Assert.Equal(record.ToString(), editID);
+            Assert.Contains("房间编号: RPT收据查询-101", header);
+            Assert.Equal(new[] { "RPT收据查询保洁费:50", "RPT收据查询水费:95" }, rows.Select(r => r["收费项目"] + ":" + r["结算金额"]).OrderBy(x => x).ToArray());
         }
 
         [Fact]
