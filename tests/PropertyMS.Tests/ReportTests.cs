@@ -104,7 +104,7 @@ namespace PropertyMS.Tests
             finally { Ui.Run(() => bill.Dispose()); }
         }
 
-        [Fact(Skip = "BillReport compiles once ReportSeleNew (issue 12) and BillProofManagent (issue 8) are on main: then drop this Skip (passes in a trial build with both)")]
+        [Fact]
         public void Bill_OpenedFromBillReportShowsTheChosenReceipt()
         {
             int record = Receipt("RPT收据查询", Room("RPT收据查询"));
