@@ -109,7 +109,7 @@ namespace PropertyMS.Setting
             if (dt.Rows.Count > 0)
             {
                 CmbOutStock.SelectedValue = dt.Rows[0]["Allot_Bill_OutStockID"].ToString();
-                TxtDate.Text = dt.Rows[0]["Allot_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Allot_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Allot_Bill_Code"].ToString();
                 CmbInCommunity.SelectedValue = dt.Rows[0]["Allot_Bill_InCommunityID"].ToString();
                 CmbInStock.SelectedValue = dt.Rows[0]["Allot_Bill_InStockID"].ToString();

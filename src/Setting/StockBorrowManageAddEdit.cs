@@ -88,7 +88,7 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                TxtDate.Text = dt.Rows[0]["Borrow_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Borrow_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Borrow_Bill_Code"].ToString();
                 TxtName.Text = dt.Rows[0]["Borrow_Bill_User"].ToString();
                 TxtTel.Text = dt.Rows[0]["Borrow_Bill_Tel"].ToString();

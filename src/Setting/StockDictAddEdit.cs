@@ -118,7 +118,7 @@ namespace PropertyMS.Setting
             string sql = FormType == "新增"
                 ? "insert into " + Table + "(" + string.Join(",", cols) + ") values(" + string.Join(",", vals) + ")"
                 : "update " + Table + " set " + string.Join(",", sets) + " where " + IDField + "=@ID";
-            SQLHelper.ExcuteScalar(sql, ps.ToArray());
+            SQLHelper.ExcuteScalar(sql, ps.ConvertAll(p => (SqlParameter)((ICloneable)p).Clone()).ToArray());   //参数已属于上一条命令
             MessageBox.Show(FormType == "新增" ? "新增成功!" : "修改成功!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             if (LinkStatus != "1" && Owner is StockListPage) ((StockListPage)Owner).Refresh_Method();
             Close();

@@ -164,16 +164,16 @@ namespace PropertyMS.Setting
             if (dt.Rows.Count > 0)
             {
                 TxtCode.Text = dt.Rows[0]["In_Bill_Code"].ToString();
-                TxtDate.Text = dt.Rows[0]["In_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["In_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtUnit.Text = dt.Rows[0]["Custom_Name"].ToString();
                 UnitID = dt.Rows[0]["Custom_ID"].ToString();
                 TxtAddress.Text = dt.Rows[0]["In_Bill_Address"].ToString();
                 TxtContact.Text = dt.Rows[0]["In_Bill_Contacter"].ToString();
                 TxtTel.Text = dt.Rows[0]["In_Bill_Tel"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
-                CmbInType.SelectedValue = dt.Rows[0]["In_Type_ID"].ToString();
-                CmbAccountType.SelectedValue = dt.Rows[0]["AccountType_ID"].ToString();
-                CmbInvoiceStatus.SelectedValue = dt.Rows[0]["Invoice_Status_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbInType.SelectedValue = dt.Rows[0]["In_Type_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbAccountType.SelectedValue = dt.Rows[0]["AccountType_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbInvoiceStatus.SelectedValue = dt.Rows[0]["Invoice_Status_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtMark.Text = dt.Rows[0]["In_Bill_Mark"].ToString();
                 TxtUser.Text = dt.Rows[0]["In_Bill_User"].ToString();
                 if (dt.Rows[0]["Approval_Status_ID"].ToString() == "1")

@@ -247,7 +247,7 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                TxtDate.Text = dt.Rows[0]["Inventory_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Inventory_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Inventory_Bill_Code"].ToString();
                 TxtMark.Text = dt.Rows[0]["Inventory_Bill_Mark"].ToString();
                 CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();

@@ -110,7 +110,7 @@ namespace PropertyMS.Setting
             {
                 TxtCommunity.Text = dt.Rows[0]["Community_Name"].ToString();
                 CommunityID = dt.Rows[0]["Community_ID"].ToString();
-                TxtDate.Text = dt.Rows[0]["Out_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Out_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Out_Bill_Code"].ToString();
                 TxtName.Text = dt.Rows[0]["Out_Bill_Name"].ToString();
                 TxtTel.Text = dt.Rows[0]["Out_Bill_Tel"].ToString();

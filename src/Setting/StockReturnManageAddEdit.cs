@@ -145,7 +145,7 @@ namespace PropertyMS.Setting
             {
                 TxtBorrowBillCode.Text = dt.Rows[0]["Borrow_Bill_Code"].ToString();
                 BorrowBillID = dt.Rows[0]["Borrow_Bill_ID"].ToString();
-                TxtDate.Text = dt.Rows[0]["Return_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Return_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Return_Bill_Code"].ToString();
                 TxtName.Text = dt.Rows[0]["Return_Bill_User"].ToString();
                 TxtTel.Text = dt.Rows[0]["Return_Bill_Tel"].ToString();
