@@ -115,8 +115,8 @@ namespace PropertyMS.Setting
                 TxtName.Text = dt.Rows[0]["Out_Bill_Name"].ToString();
                 TxtTel.Text = dt.Rows[0]["Out_Bill_Tel"].ToString();
                 TxtAddress.Text = dt.Rows[0]["Out_Bill_Address"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
-                CmbOutType.SelectedValue = dt.Rows[0]["Stock_OutType_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbOutType.SelectedValue = dt.Rows[0]["Stock_OutType_ID"];   //Mono 按值的类型匹配（int 列）
 
                 RepairBillID = dt.Rows[0]["Usual_Repair_ID"].ToString();
                 if (RepairBillID != "0" && RepairBillID != "")

@@ -201,7 +201,7 @@ namespace PropertyMS.Tests
             Assert.Equal("0.00@2.00", Stock(code));
         }
 
-        [Fact(Skip = "reopening the out bill (查看) throws a NullReferenceException in StockOutManageAddEdit.CmbOutType_SelectedIndexChanged under Mono (getdata sets SelectedValue), which ends the runner")]
+        [Fact]
         public void StockOut_MoreThanInStock_Warns_Cancel_SavesNothing_ThenIssueToRepairOrder()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
