@@ -162,7 +162,7 @@ namespace PropertyMS.Tests
             Assert.Contains("灯泡", names);
         }
 
-        [Fact(Skip = "average price and unapprove pass; approving again (BtnApproval on the reopened 修改 bill) leaves the stock at 10@5: not found yet")]
+        [Fact]
         public void StockIn_TwoBills_GiveMovingAveragePrice_AndUnapproveRestoresIt()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
@@ -179,7 +179,7 @@ namespace PropertyMS.Tests
             var msgs = Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());
             Assert.Contains("去审成功!", msgs);
             Assert.Equal("10.00@5.00", Stock(code));
-            Run(() => C<Button>(bill, "BtnApproval").PerformClick());
+            Run(() => C<Button>(bill, "btnsave").PerformClick());   // after 去审 only 保存 is enabled; it approves again
             Ui.Run(() => bill.Close());
             Assert.Equal("30.00@7.00", Stock(code));
         }
