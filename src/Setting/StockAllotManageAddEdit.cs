@@ -108,11 +108,11 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                CmbOutStock.SelectedValue = dt.Rows[0]["Allot_Bill_OutStockID"].ToString();
+                CmbOutStock.SelectedValue = dt.Rows[0]["Allot_Bill_OutStockID"];   //Mono 按值的类型匹配（int 列）
                 TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Allot_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Allot_Bill_Code"].ToString();
-                CmbInCommunity.SelectedValue = dt.Rows[0]["Allot_Bill_InCommunityID"].ToString();
-                CmbInStock.SelectedValue = dt.Rows[0]["Allot_Bill_InStockID"].ToString();
+                CmbInCommunity.SelectedValue = dt.Rows[0]["Allot_Bill_InCommunityID"];   //Mono 按值的类型匹配（int 列）
+                CmbInStock.SelectedValue = dt.Rows[0]["Allot_Bill_InStockID"];   //Mono 按值的类型匹配（int 列）
                 TxtMark.Text = dt.Rows[0]["Allot_Bill_Mark"].ToString();
                 if (dt.Rows[0]["Approval_Status_ID"].ToString() == "1")
                 {

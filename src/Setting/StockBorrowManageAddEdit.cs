@@ -93,7 +93,7 @@ namespace PropertyMS.Setting
                 TxtName.Text = dt.Rows[0]["Borrow_Bill_User"].ToString();
                 TxtTel.Text = dt.Rows[0]["Borrow_Bill_Tel"].ToString();
                 TxtAddress.Text = dt.Rows[0]["Borrow_Bill_Address"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtMark.Text = dt.Rows[0]["Borrow_Bill_Mark"].ToString();
                 if (dt.Rows[0]["Approval_Status_ID"].ToString() == "1")
                 {

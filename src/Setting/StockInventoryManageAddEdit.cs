@@ -250,7 +250,7 @@ namespace PropertyMS.Setting
                 TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Inventory_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Inventory_Bill_Code"].ToString();
                 TxtMark.Text = dt.Rows[0]["Inventory_Bill_Mark"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
                 CmbStock.Enabled = false;
                 TxtDate.Enabled = false;
                 if (dt.Rows[0]["Approval_Status_ID"].ToString() == "1")

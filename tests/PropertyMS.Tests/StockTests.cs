@@ -248,5 +248,67 @@ namespace PropertyMS.Tests
                 Ui.Get(() => report.Records.Select("产品编号='" + code + "'").Sum(r => Convert.ToDouble(r["数量"]))));
             Assert.Equal(Main.UserName, Ui.Get(() => report.Parameters["制表人"]));
         }
+
+        private decimal Num(string code, string stock = "总仓")
+        {
+            string st = Stock(code, stock);
+            return st == "none" ? 0 : Convert.ToDecimal(st.Split('@')[0]);
+        }
+
+        [Fact]
+        public void Allot_MovesStockBetweenWarehouses()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            StockIn(code, null, "10");
+            decimal outBefore = Num(code), inBefore = Num(code, "分仓");
+            var page = Ui.OpenPage(fx.Main, "StockAllotManage", "调拨单");
+            var bill = Ui.Get(() => Dialog(page, new StockAllotManageAddEdit { FormType = "新增" }));
+            Ui.Run(() =>
+            {
+                C<ComboBox>(bill, "CmbOutStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
+                C<ComboBox>(bill, "CmbInCommunity").SelectedValue = Convert.ToInt32(Main.CommunityID);
+                C<ComboBox>(bill, "CmbInStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='分仓'"));
+            });
+            AddLines(bill, code, null, "3");
+            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal(outBefore - 3, Num(code));
+            Assert.Equal(inBefore + 3, Num(code, "分仓"));
+        }
+
+        [Fact]
+        public void Borrow_ThenReturn_GivesStockBack_AndDeletingTheReturnRemovesBothTables()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            StockIn(code, null, "10");
+            decimal before = Num(code);
+            var page = Ui.OpenPage(fx.Main, "StockBorrowManage", "借用单");
+            var bill = Ui.Get(() => Dialog(page, new StockBorrowManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => C<TextBox>(bill, "TxtName").Text = "张三");
+            AddLines(bill, code, null, "2");
+            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal(before - 2, Num(code));
+            // take back: the return bill loads the borrow bill's lines
+            string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
+            var rpage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
+            var ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => { ((StockReturnManageAddEdit)ret).BorrowBillID = borrowId; ((StockReturnManageAddEdit)ret).Refresh_Method(); });
+            shown = Run(() => C<Button>(ret, "btnsave").PerformClick());
+            Ui.Run(() => ret.Close());
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal(before, Num(code));
+            // delete the return bill (unapprove first): header and lines both go
+            string id = Id("select max(Return_Bill_ID) from Stock_Return_Bill").ToString();
+            ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "修改", EditID = id }));
+            Run(() => C<Button>(ret, "BtnApprovalNo").PerformClick());
+            Assert.Equal(before - 2, Num(code));
+            shown = Run(() => C<Button>(ret, "BtnDelete").PerformClick());
+            Assert.Contains("单据删除成功！", shown);
+            Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_Bill where Return_Bill_ID=" + id)));
+            Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_BillItem where Return_Bill_ID=" + id)));
+        }
     }
 }
