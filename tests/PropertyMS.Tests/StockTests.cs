@@ -310,5 +310,24 @@ namespace PropertyMS.Tests
             Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_Bill where Return_Bill_ID=" + id)));
             Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_BillItem where Return_Bill_ID=" + id)));
         }
+
+        [Fact]
+        public void Inventory_CountBelowTheSystemStock_LowersIt()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            StockIn(code, null, "10");
+            decimal before = Num(code);
+            var page = Ui.OpenPage(fx.Main, "StockInventoryManage", "盘点单");
+            var bill = Ui.Get(() => Dialog(page, new StockInventoryManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => C<ComboBox>(bill, "CmbStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'")));
+            Run(() => Ui.Call(bill, "BtnStart_Click", null, EventArgs.Empty));
+            var g = C<DataGridViewButton>(bill, "dataGridViewButton1");
+            int row = Ui.Get(() => g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == code).Index);
+            Ui.Run(() => { g.CurrentCell = g.Rows[row].Cells[12]; g.CurrentCell.Value = (before - 1).ToString("0.00"); });
+            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            Assert.Contains("审核成功!", shown);
+            Assert.Equal(before - 1, Num(code));
+        }
     }
 }
