@@ -329,5 +329,45 @@ namespace PropertyMS.Tests
             Assert.Contains("审核成功!", shown);
             Assert.Equal(before - 1, Num(code));
         }
+
+        [Fact]
+        public void EveryStockReport_ShowsItsRows()
+        {
+            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            StockIn(code, null, "10");
+            var outPage = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
+            var bill = Ui.Get(() => Dialog(outPage, new StockOutManageAddEdit { FormType = "新增" }));
+            Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockCommunitySelect)) return false; PickFirst(f, ""); return true; });
+            AddLines(bill, code, null, "1");
+            Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            var borrowPage = Ui.OpenPage(fx.Main, "StockBorrowManage", "借用单");
+            bill = Ui.Get(() => Dialog(borrowPage, new StockBorrowManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => C<TextBox>(bill, "TxtName").Text = "李四");
+            AddLines(bill, code, null, "1");
+            Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
+            var returnPage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
+            bill = Ui.Get(() => Dialog(returnPage, new StockReturnManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => { ((StockReturnManageAddEdit)bill).BorrowBillID = borrowId; ((StockReturnManageAddEdit)bill).Refresh_Method(); });
+            Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            var empty = new List<string>();
+            foreach (var page in new[] { "StockReport", "StockInReport", "StockOutReport", "StockInDetailReport", "StockOutDetailReport",
+                "StockBorrowReport", "StockBorrowDetailReport", "StockBorrowAnalysisReport", "StockReturnReport", "StockReturnDetailReport" })
+            {
+                var f = Ui.OpenPage(fx.Main, page, page);
+                Run(() => C<Button>(f, "btnsele").PerformClick());
+                int rows = Ui.Get(() =>
+                {
+                    var tabs = C<TabControl>(f, "tabControl1");
+                    var item = tabs.TabPages[tabs.TabPages.Count - 1].Controls.OfType<Form>().Single();
+                    return ((grproLib.GridppReport)Ui.Field(item, "Report")).Records.Rows.Count;
+                });
+                if (rows == 0) empty.Add(page);
+            }
+            Assert.Empty(empty);
+        }
     }
 }
