@@ -38,6 +38,17 @@ namespace PropertyMS.Tests
             finally { Ui.Run(() => seen.ForEach(f => f.Dispose())); }
         }
 
+        /// <summary>A page's 统计 through its handler (PerformClick does nothing under Mono when the page is not in front).</summary>
+        private static void Sele(Form page)
+        {
+            for (var t = page.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethod("btnsele_Click", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (m != null) { m.Invoke(page, new object[] { null, EventArgs.Empty }); return; }
+            }
+            throw new ArgumentException(page.Name + " has no btnsele_Click");
+        }
+
         private static T C<T>(Form f, string name) where T : Control { return Ui.Find<T>(f, name); }
 
         /// <summary>In a picker (StockListPage with Picker): search, then double-click the first row.</summary>
@@ -235,13 +246,13 @@ namespace PropertyMS.Tests
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
             if (Stock(code) == "none") StockIn(code, null, "10");
             var page = Ui.OpenPage(fx.Main, "StockReport", "库存报表");
-            Ui.Run(() => C<Button>(page, "btnsele").PerformClick());
+            Run(() => Sele(page));
             var item = Ui.Get(() => C<TabControl>(page, "tabControl1").TabPages[1].Controls.OfType<Form>().Single(f => f.GetType().Name == "StockReportItem"));
             var rows = Ui.Get(() => ((grproLib.GridppReport)Ui.Field(item, "Report")).Records.Select("产品编号='" + code + "' and 仓库='总仓'"));
             Assert.Single(rows);
             Assert.Equal(Stock(code), Convert.ToDecimal(rows[0]["库存数量"]).ToString("0.00") + "@" + Convert.ToDecimal(rows[0]["平均单价"]).ToString("0.00"));
             var detail = Ui.OpenPage(fx.Main, "StockInDetailReport", "入库明细表");
-            Ui.Run(() => C<Button>(detail, "btnsele").PerformClick());
+            Run(() => Sele(detail));
             var ditem = Ui.Get(() => C<TabControl>(detail, "tabControl1").TabPages[1].Controls.OfType<Form>().Single(f => f.GetType().Name == "StockInDetailReportItem"));
             var report = Ui.Get(() => (grproLib.GridppReport)Ui.Field(ditem, "Report"));
             Assert.Equal(Convert.ToDouble(Id("select sum(In_BillItem_Count) from Stock_In_BillItem I,Stock_Product P where I.Product_ID=P.Product_ID and P.Product_Code='" + code + "'")),
@@ -358,7 +369,7 @@ namespace PropertyMS.Tests
                 "StockBorrowReport", "StockBorrowDetailReport", "StockBorrowAnalysisReport", "StockReturnReport", "StockReturnDetailReport" })
             {
                 var f = Ui.OpenPage(fx.Main, page, page);
-                Run(() => C<Button>(f, "btnsele").PerformClick());
+                Run(() => Sele(f));
                 int rows = Ui.Get(() =>
                 {
                     var tabs = C<TabControl>(f, "tabControl1");
