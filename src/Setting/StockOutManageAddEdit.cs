@@ -110,13 +110,13 @@ namespace PropertyMS.Setting
             {
                 TxtCommunity.Text = dt.Rows[0]["Community_Name"].ToString();
                 CommunityID = dt.Rows[0]["Community_ID"].ToString();
-                TxtDate.Text = dt.Rows[0]["Out_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Out_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Out_Bill_Code"].ToString();
                 TxtName.Text = dt.Rows[0]["Out_Bill_Name"].ToString();
                 TxtTel.Text = dt.Rows[0]["Out_Bill_Tel"].ToString();
                 TxtAddress.Text = dt.Rows[0]["Out_Bill_Address"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
-                CmbOutType.SelectedValue = dt.Rows[0]["Stock_OutType_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbOutType.SelectedValue = dt.Rows[0]["Stock_OutType_ID"];   //Mono 按值的类型匹配（int 列）
 
                 RepairBillID = dt.Rows[0]["Usual_Repair_ID"].ToString();
                 if (RepairBillID != "0" && RepairBillID != "")

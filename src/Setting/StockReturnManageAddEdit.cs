@@ -75,7 +75,7 @@ namespace PropertyMS.Setting
             if (dt.Rows.Count > 0)
             {
                 TxtBorrowBillCode.Text = dt.Rows[0]["Borrow_Bill_Code"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtName.Text = dt.Rows[0]["Borrow_Bill_User"].ToString();
                 TxtTel.Text = dt.Rows[0]["Borrow_Bill_Tel"].ToString();
                 TxtAddress.Text = dt.Rows[0]["Borrow_Bill_Address"].ToString();
@@ -145,12 +145,12 @@ namespace PropertyMS.Setting
             {
                 TxtBorrowBillCode.Text = dt.Rows[0]["Borrow_Bill_Code"].ToString();
                 BorrowBillID = dt.Rows[0]["Borrow_Bill_ID"].ToString();
-                TxtDate.Text = dt.Rows[0]["Return_Bill_Date"].ToString();
+                TxtDate.Value = Convert.ToDateTime(dt.Rows[0]["Return_Bill_Date"]);   //Mono 的 DateTimePicker.Text 只按显示格式解析
                 TxtCode.Text = dt.Rows[0]["Return_Bill_Code"].ToString();
                 TxtName.Text = dt.Rows[0]["Return_Bill_User"].ToString();
                 TxtTel.Text = dt.Rows[0]["Return_Bill_Tel"].ToString();
                 TxtAddress.Text = dt.Rows[0]["Return_Bill_Address"].ToString();
-                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"].ToString();
+                CmbStock.SelectedValue = dt.Rows[0]["Stock_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtMark.Text = dt.Rows[0]["Return_Bill_Mark"].ToString();
                
                 if (dt.Rows[0]["Approval_Status_ID"].ToString() == "1")
