@@ -823,3 +823,8 @@ INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_
 INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT N'租客登记-删除', N'TenantManage-btndelete', MenuButton_ID, NULL, NULL, 3, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value=N'RoomManagent';
 INSERT INTO Rel_Basic_Role_MenuButton (Role_ID, MenuButton_ID) SELECT 1, MenuButton_ID FROM Sys_Basic_MenuButton WHERE MenuButton_Value IN (N'FamilyManage-btnadd',N'FamilyManage-btnedit',N'FamilyManage-btndelete',N'MoveRecordManage-btnadd',N'MoveRecordManage-btnedit',N'MoveRecordManage-btndelete',N'TenantManage-btnadd',N'TenantManage-btnedit',N'TenantManage-btndelete')
 GO
+-- issue 7: rights checked by RoomMeterManage (as on the heating/shared meter pages: "-btnsele" and "EditBefore"), held by role 1
+INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT N'抄分户表-查询', N'RoomMeterManage-btnsele', MenuButton_ID, NULL, NULL, 5, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value=N'RoomMeterManagent';
+INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT N'抄分户表-修改上期读数', N'RoomMeterManageEditBefore', MenuButton_ID, NULL, NULL, 6, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value=N'RoomMeterManagent';
+INSERT INTO Rel_Basic_Role_MenuButton (Role_ID, MenuButton_ID) SELECT 1, MenuButton_ID FROM Sys_Basic_MenuButton WHERE MenuButton_Value IN (N'RoomMeterManage-btnsele', N'RoomMeterManageEditBefore');
+GO

@@ -87,6 +87,7 @@ namespace PropertyMS.Setting
                 //筛选条件
                 sqlstr = "select R.Meter_Fee_ID,I.Charging_Item_ID,I.Charging_Item_Name,R.Room_ID,R.Account_Month,R.Befor_Date,R.Now_Date,R.Befor_Reading,R.Now_Reading,R.Now_Reading-R.Befor_Reading as Water_Amount,I.Charging_Item_Price,Wastage_Fee_Name,Wastage_Fee,I.MeterShare_ID,R.Floor_ID,R.Unit_ID,R.Room_Floor from E_Fee_Meter_Reading R,E_Basic_Charging_Item I where " +
                          "R.Charging_Item_ID=I.Charging_Item_ID and R.Befor_Reading IS Not Null and R.Meter_Fee_Status=0 and R.Community_ID=" + Main.CommunityID;
+                sqlstr = sqlstr + " and R.Charging_Item_ID in (" + string.Join(",", seldt.Rows.Cast<DataRow>().Select(r => r["ChargeID"].ToString())) + ")";//只生成选中的项目
                 if (txtSDate.Text.Trim().ToString() != "")
                 {
                     sqlstr = sqlstr + " and Now_Date>='" + txtSDate.Value.ToShortDateString() + "'";
@@ -103,6 +104,7 @@ namespace PropertyMS.Setting
                     for (int i = 0; i < selectall.Rows.Count; i++)
                     {
                         string ItemID = selectall.Rows[i][1].ToString();
+                        int typeBefore = type;//本条读数之前的成功数
                         string MeterShareID = selectall.Rows[i][13].ToString();//公摊类型
                         string FloorR = selectall.Rows[i][14].ToString();//楼层
                         string UnitR = selectall.Rows[i][15].ToString();//单元
@@ -130,12 +132,12 @@ namespace PropertyMS.Setting
                             DataTable select = SQLHelper.GetDatatable(sqlstrs);
                             if (select.Rows.Count > 0)
                             {
-                                decimal water = InitForm.SetDecimalPointNew((Convert.ToDecimal(selectall.Rows[i][9].ToString()) / Convert.ToDecimal(select.Rows.Count.ToString())).ToString(), 4, 1);//公摊的金额
+                                decimal water = InitForm.SetDecimalPointNew((Convert.ToDecimal(selectall.Rows[i][9].ToString()) / Convert.ToDecimal(select.Rows.Count.ToString())).ToString(), 4, 1);//每户分摊的用量
                                 DataTable selectPoint = SQLHelper.GetPointInfoByChargeID(ItemID);
                                 int strPointNum = Convert.ToInt32(selectPoint.Rows[0]["Charging_Item_PointNumber"].ToString());//小数点位数
                                 int strPointType = Convert.ToInt32(selectPoint.Rows[0]["Charging_Item_PointType"].ToString());//小数点处理类型0四舍五入 1进位 2舍位
                                 decimal errorprice;
-                                errorprice = InitForm.SetDecimalPointNew(selectall.Rows[i][10].ToString(), strPointNum, strPointType);//单价
+                                errorprice = InitForm.SetDecimalPointNew((water * Convert.ToDecimal(selectall.Rows[i][10].ToString())).ToString(), strPointNum, strPointType);//每户金额 = 分摊用量 × 单价
                                 fee = errorprice;
                                 for (int j = 0; j < select.Rows.Count; j++)//一个公摊下房间生成费用应收
                                 {
@@ -145,8 +147,8 @@ namespace PropertyMS.Setting
                                     {
                                         if (selectall.Rows[i][11].ToString() != "损耗费用名称")
                                         {
-                                            fee = InitForm.SetDecimalPointNew((water * Convert.ToDecimal(selectall.Rows[i][12].ToString())).ToString(), strPointNum, strPointType);
-                                            this.SaveReceivableItemPub(selectall.Rows[i][0].ToString(), selectall.Rows[i][1].ToString(), selectall.Rows[i][11].ToString(), select.Rows[j][0].ToString(), selectall.Rows[i][4].ToString(), selectall.Rows[i][5].ToString(), selectall.Rows[i][6].ToString(), selectall.Rows[i][7].ToString(), selectall.Rows[i][8].ToString(), water.ToString(), selectall.Rows[i][12].ToString(), fee.ToString(), fee.ToString());//损耗费用
+                                            decimal wastage = InitForm.SetDecimalPointNew((water * Convert.ToDecimal(selectall.Rows[i][12].ToString())).ToString(), strPointNum, strPointType);
+                                            this.SaveReceivableItemPub(selectall.Rows[i][0].ToString(), selectall.Rows[i][1].ToString(), selectall.Rows[i][11].ToString(), select.Rows[j][0].ToString(), selectall.Rows[i][4].ToString(), selectall.Rows[i][5].ToString(), selectall.Rows[i][6].ToString(), selectall.Rows[i][7].ToString(), selectall.Rows[i][8].ToString(), water.ToString(), selectall.Rows[i][12].ToString(), wastage.ToString(), wastage.ToString());//损耗费用
                                         }
                                         type++;
                                     }
@@ -160,7 +162,7 @@ namespace PropertyMS.Setting
                             {
                                 isShareNo++;
                             }
-                            if (type != 0)//修改抄表费用明细状态
+                            if (type > typeBefore)//本条读数生成了应收才修改抄表费用明细状态
                             {
                                 this.UpdateProStatus(selectall.Rows[i][0].ToString());
                             }

@@ -1223,6 +1223,7 @@ namespace PropertyMS.Setting
                 string result;
                 for (int i = 0; i < DTb.Rows.Count; i++)
                 {
+                    int pro1Before = pro1;//本条读数之前的成功数
                     string ChargingID = DTb.Rows[i][1].ToString();//收费项目ID
                     string ProvartType = DTb.Rows[i][13].ToString();//计费类型
                     string FloorID = DTb.Rows[i][14].ToString();//楼座ID
@@ -1324,9 +1325,9 @@ namespace PropertyMS.Setting
                     {
                         pro2 = pro2 + 1;
                     }
-                    if (pro1 != 0)
+                    if (pro1 > pro1Before)
                     {
-                        // Status 1 keeps the reading out of the query above on later runs.
+                        // Only a reading that made a receivable is marked; status 1 keeps the reading out of the query above on later runs.
                         UpdateProStatus(DTb.Rows[i][0].ToString());
                     }
                 }
