@@ -543,7 +543,7 @@ namespace PropertyMS.Setting
                 // Numbers rows within the current page. The count restarts at 1 on every page.
                 Tempint1 = e.RowIndex + 1;
                 string t = Tempint1.ToString();
-                e.Graphics.DrawString(t, e.InheritedRowStyle.Font, sbr, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);//参数:要画的内容，现实内容的字体，画刷及其颜色，以及显示的坐标（X,Y）
+                e.Graphics.DrawString(t, e.InheritedRowStyle.Font ?? ((Control)sender).Font, sbr, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);//参数:要画的内容，现实内容的字体，画刷及其颜色，以及显示的坐标（X,Y）
             }
             catch (Exception ex)
             {

@@ -370,7 +370,7 @@ namespace PropertyMS.Setting
                 // across the whole result.
                 _Index = e.RowIndex + 1;
                 string RowIndex = _Index.ToString();
-                e.Graphics.DrawString(RowIndex, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(RowIndex, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

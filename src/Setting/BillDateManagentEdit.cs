@@ -47,7 +47,7 @@ namespace PropertyMS.Setting
             SQLHelper.ExcuteScalar("update E_Fee_Charge_Record set Charge_Record_Date=@d where Charge_Record_ID=@id",
                 new SqlParameter("@d", TxtDate.Value), new SqlParameter("@id", EditID));
             MessageBox.Show("修改成功！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            ((BillDateManagent)Owner).Refresh_Method();
+            (Owner as BillDateManagent)?.Refresh_Method();
             Close();
         }
 

@@ -559,7 +559,7 @@ namespace PropertyMS.Setting
                 int lineNumber = 0;
                 lineNumber = e.RowIndex + 1;
                 string line = lineNumber.ToString();
-                e.Graphics.DrawString(line, e.InheritedRowStyle.Font, drawBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, drawBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

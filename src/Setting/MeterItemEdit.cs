@@ -444,18 +444,18 @@ namespace PropertyMS.Setting
             //判断调用那个Form ，调用刷新方法
             if (MeteType == "Public")
             {
-                PublicMeterItem Driwin = (PublicMeterItem)this.Owner;
-                Driwin.Refresh_Method();
+                PublicMeterItem Driwin = this.Owner as PublicMeterItem;//Mono gives a tab-hosted page no Owner
+                Driwin?.Refresh_Method();
             }
             else if (MeteType == "Room")
             {
-                RoomMeterItem Driwin = (RoomMeterItem)this.Owner;
-                Driwin.Refresh_Method();
+                RoomMeterItem Driwin = this.Owner as RoomMeterItem;//Mono gives a tab-hosted page no Owner
+                Driwin?.Refresh_Method();
             }
             else if (MeteType == "Hot")
             {
-                HotMeterItem Driwin = (HotMeterItem)this.Owner;
-                Driwin.Refresh_Method();
+                HotMeterItem Driwin = this.Owner as HotMeterItem;//Mono gives a tab-hosted page no Owner
+                Driwin?.Refresh_Method();
             }
         }
 

@@ -138,7 +138,8 @@ namespace PropertyMS.Setting
             if (success != 0) msg += "\n成功 " + success + " 条。";
             if (should != success) msg += "\n失败 " + (should - success) + " 条。";
             MessageBox.Show(msg, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            ((AccountsReceivableManage)Owner).Refresh_Method();
+            // Mono gives a tab-hosted page no Owner: then the page refreshes on its own next query
+            (Owner as AccountsReceivableManage)?.Refresh_Method();
             Close();
         }
 

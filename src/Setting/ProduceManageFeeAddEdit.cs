@@ -76,7 +76,7 @@ namespace PropertyMS.Setting
             if (should != success) msg += "\n失败 " + (should - success) + " 条。";
             MessageBox.Show(msg, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The owner is AccountsReceivableManage or CashierManage; both have Refresh_Method.
-            Owner.GetType().GetMethod("Refresh_Method").Invoke(Owner, null);
+            Owner?.GetType().GetMethod("Refresh_Method").Invoke(Owner, null);
             Close();
         }
 

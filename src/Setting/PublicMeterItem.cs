@@ -619,7 +619,7 @@ namespace PropertyMS.Setting
                 // Row numbers restart at 1 on each page.
                 rowNumber = (e.RowIndex + 1);
                 string strRowNumber = rowNumber.ToString();
-                e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font, runbrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font ?? ((Control)sender).Font, runbrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

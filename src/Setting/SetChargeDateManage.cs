@@ -394,7 +394,7 @@ namespace PropertyMS.Setting
                 i = e.RowIndex + 1;
 
                 string st = i.ToString();
-                e.Graphics.DrawString(st, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(st, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception error)
             {
