@@ -827,4 +827,18 @@ GO
 INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT N'抄分户表-查询', N'RoomMeterManage-btnsele', MenuButton_ID, NULL, NULL, 5, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value=N'RoomMeterManagent';
 INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT N'抄分户表-修改上期读数', N'RoomMeterManageEditBefore', MenuButton_ID, NULL, NULL, 6, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value=N'RoomMeterManagent';
 INSERT INTO Rel_Basic_Role_MenuButton (Role_ID, MenuButton_ID) SELECT 1, MenuButton_ID FROM Sys_Basic_MenuButton WHERE MenuButton_Value IN (N'RoomMeterManage-btnsele', N'RoomMeterManageEditBefore');
+
+-- repairs (issue 10): repair types and the fee types a result is recorded with (no page manages fee types)
+INSERT INTO U_Basic_Repair_Type (Repair_Type_Title, Repair_Type_Index) VALUES (N'水电维修', 1);
+INSERT INTO U_Basic_Repair_Type (Repair_Type_Title, Repair_Type_Index) VALUES (N'门窗维修', 2);
+INSERT INTO U_Basic_Repair_Type (Repair_Type_Title, Repair_Type_Index) VALUES (N'公共设施', 3);
+INSERT INTO U_Basic_Repair_ParentFee (Community_ID, Repair_ParentFee_Name) VALUES (1, N'有偿维修');
+INSERT INTO U_Basic_Repair_ParentFee (Community_ID, Repair_ParentFee_Name) VALUES (1, N'无偿维修');
+INSERT INTO U_Basic_Repair_Fee (Repair_ParentFee_ID, Repair_Fee_Name, Repair_Fee_Money) SELECT Repair_ParentFee_ID, N'更换水龙头', 30 FROM U_Basic_Repair_ParentFee WHERE Repair_ParentFee_Name = N'有偿维修';
+INSERT INTO U_Basic_Repair_Fee (Repair_ParentFee_ID, Repair_Fee_Name, Repair_Fee_Money) SELECT Repair_ParentFee_ID, N'疏通下水', 50 FROM U_Basic_Repair_ParentFee WHERE Repair_ParentFee_Name = N'有偿维修';
+INSERT INTO U_Basic_Repair_Fee (Repair_ParentFee_ID, Repair_Fee_Name, Repair_Fee_Money) SELECT Repair_ParentFee_ID, N'公共维修', 0 FROM U_Basic_Repair_ParentFee WHERE Repair_ParentFee_Name = N'无偿维修';
+-- export/print codes of the repair report viewers (<Report>Item), held by role 1
+INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT MenuButton_Name + N'-导出', MenuButton_Value + N'Item-btnExport', MenuButton_ID, NULL, NULL, 5, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value IN (N'RepairFeeReport', N'RepairFeeItemReport', N'RepairBillStatusReport', N'RepairEvaluateReport');
+INSERT INTO Sys_Basic_MenuButton (MenuButton_Name, MenuButton_Value, MenuButton_ParentID, MenuButton_Panel, MenuButton_Form, MenuButton_Index, MenuButton_Enable) SELECT MenuButton_Name + N'-打印', MenuButton_Value + N'Item-btnPrinte', MenuButton_ID, NULL, NULL, 6, 1 FROM Sys_Basic_MenuButton WHERE MenuButton_Value IN (N'RepairFeeReport', N'RepairFeeItemReport', N'RepairBillStatusReport', N'RepairEvaluateReport');
+INSERT INTO Rel_Basic_Role_MenuButton (Role_ID, MenuButton_ID) SELECT 1, MenuButton_ID FROM Sys_Basic_MenuButton WHERE MenuButton_Value LIKE N'Repair%ReportItem-btn%';
 GO
