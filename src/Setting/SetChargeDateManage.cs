@@ -30,7 +30,7 @@ namespace PropertyMS.Setting
         string sqlstr = "";//执行的sql语句
 
         //因为弹出窗体会丢失查询条件，下面语句修改时需要引用
-        string tablename = "(select top 9999999 R.Room_ID,Floor_Name as '楼座',U.Unit_Name as '单元',R.Room_Code as '房间',Room_Floor as '楼层',R.Building_Area as '建筑面积',case R.Room_Type when 1 then '住宅' when 0 then '商铺' when 2 then '公寓' when 3 then '写字楼' when 4 then '其他' end as '房产类型',case R.Sale_Type when 1 then '计费' else '不计费' end as '计费/不计费',case R.Empty_Room when 1 then '入住' when 0 then '空置' end as '入住/空置',R.Room_Owner as '业主',CONVERT(varchar(100), R.Check_IN_Date, 111) as '入住日期',CONVERT(varchar(100), R.Charging_Date, 111) as '开始计费日期',R.Room_Mark as '备注',F.Floor_Ord,U.Unit_Ord,R.Room_Floor,R.Room_Code from (select * from E_Basic_Info_Room where Community_ID=" + Main.CommunityID + ") as R left join (select * from E_Basic_Info_Unit) as U on R.Unit_ID=U.Unit_ID left join (select * from E_Basic_Info_Floor) as F on U.Floor_ID=F.Floor_ID order by F.Floor_Ord Asc,U.Unit_Ord Asc,R.Room_Floor Asc,R.Room_Code Asc) as TableA";
+        string tablename = "(select top 9999999 R.Room_ID,Floor_Name as '楼座',U.Unit_Name as '单元',R.Room_Code as '房间',Room_Floor as '楼层',R.Building_Area as '建筑面积',case R.Room_Type when 1 then '住宅' when 0 then '商铺' when 2 then '公寓' when 3 then '写字楼' when 4 then '其他' end as '房产类型',case R.Sale_Type when 1 then '计费' else '不计费' end as '计费/不计费',case R.Empty_Room when 1 then '入住' when 0 then '空置' end as '入住/空置',R.Room_Owner as '业主',R.Tel as '电话',CONVERT(varchar(100), R.Check_IN_Date, 111) as '入住日期',CONVERT(varchar(100), R.Charging_Date, 111) as '开始计费日期',R.Room_Mark as '备注',F.Floor_Ord,U.Unit_Ord,R.Room_Floor,R.Room_Code from (select * from E_Basic_Info_Room where Community_ID=" + Main.CommunityID + ") as R left join (select * from E_Basic_Info_Unit) as U on R.Unit_ID=U.Unit_ID left join (select * from E_Basic_Info_Floor) as F on U.Floor_ID=F.Floor_ID order by F.Floor_Ord Asc,U.Unit_Ord Asc,R.Room_Floor Asc,R.Room_Code Asc) as TableA";
         /// <summary>
         /// The ORDER BY inside tablename is allowed only because of its TOP 9999999, since SQL
         /// Server rejects ORDER BY in a derived table without TOP. Page order comes from these two
@@ -394,7 +394,7 @@ namespace PropertyMS.Setting
                 i = e.RowIndex + 1;
 
                 string st = i.ToString();
-                e.Graphics.DrawString(st, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(st, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception error)
             {
