@@ -15,7 +15,7 @@ namespace PropertyMS.Setting
         private int PageCount = 0;//默认页数
         private int PageCurrent = 1;//默认当前页
         private string sqlstr = "";//分页sql
-        private string tablename = "(select top 99999999 R.Meter_Fee_ID as ID,I.Charging_Item_Name as '仪表名称',F.Floor_Name as '楼座',U.Unit_Name as '单元',RM.Room_Code as '房间',Befor_Date as '上期抄表时间',Befor_Reading as '上期抄表读数',Now_Date as '本次抄表时间',Now_Reading as '本次抄表读数',case Meter_Fee_Status when 0 then '未生成' else '已生成' end as '生成费用',Meter_Fee_User as '操作员',Meter_Fee_Date as '操作日期',RM.Room_ID,I.Charging_Item_ID from E_Fee_Meter_Reading R,E_Basic_Info_Room RM,E_Basic_Info_Unit U,E_Basic_Info_Floor F,E_Basic_Charging_Item I where R.Room_ID=RM.Room_ID and RM.Unit_ID=U.Unit_ID and U.Floor_ID=F.Floor_ID and R.Charging_Item_ID=I.Charging_Item_ID and I.Meter_Type=3 and R.Community_ID=" + Main.CommunityID + " order by ID Desc) as TableA";//当前表
+        protected string tablename = "(select top 99999999 R.Meter_Fee_ID as ID,I.Charging_Item_Name as '仪表名称',F.Floor_Name as '楼座',U.Unit_Name as '单元',RM.Room_Code as '房间',Befor_Date as '上期抄表时间',Befor_Reading as '上期抄表读数',Now_Date as '本次抄表时间',Now_Reading as '本次抄表读数',case Meter_Fee_Status when 0 then '未生成' else '已生成' end as '生成费用',Meter_Fee_User as '操作员',Meter_Fee_Date as '操作日期',RM.Room_ID,I.Charging_Item_ID from E_Fee_Meter_Reading R,E_Basic_Info_Room RM,E_Basic_Info_Unit U,E_Basic_Info_Floor F,E_Basic_Charging_Item I where R.Room_ID=RM.Room_ID and RM.Unit_ID=U.Unit_ID and U.Floor_ID=F.Floor_ID and R.Charging_Item_ID=I.Charging_Item_ID and I.Meter_Type=3 and R.Community_ID=" + Main.CommunityID + " order by ID Desc) as TableA";//当前表
         private string sortfield = "ID Desc";//默认排序字段
         private string sortingpage = "ID Asc";//内层排序（分页）
         private string wh = "";
@@ -498,7 +498,7 @@ namespace PropertyMS.Setting
         private System.Windows.Forms.DataGridView dtgv;
         private System.Windows.Forms.NumericUpDown ndpageCurrent;
         private System.Windows.Forms.Button btnjump;
-        private System.Windows.Forms.Button btnedit;
+        protected System.Windows.Forms.Button btnedit;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem 查看ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 删除ToolStripMenuItem;
@@ -513,7 +513,7 @@ namespace PropertyMS.Setting
         private System.Windows.Forms.ComboBox CmbCharge;
         private System.Windows.Forms.ComboBox cmbUnit;
         private System.Windows.Forms.ComboBox cmbFloor;
-        private System.Windows.Forms.ToolStripMenuItem 修改ToolStripMenuItem;
+        protected System.Windows.Forms.ToolStripMenuItem 修改ToolStripMenuItem;
         #endregion
 
     }

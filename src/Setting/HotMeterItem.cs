@@ -22,6 +22,13 @@ namespace PropertyMS.Setting
         /// Recounts before jumping so that PageCount reflects the current data, for example after a
         /// delete has shortened the last page.
         /// </summary>
+        /// <summary>
+        /// 仪表类型（Meter_Type）、日志页面名称和修改窗口的类型；分户抄表明细（RoomMeterItem）沿用本页面
+        /// </summary>
+        protected string MeterTypeID = "3";
+        protected string PageName = "暖表抄表明细";
+        protected string MeteType = "Hot";
+
         public void Refresh_Method()
         {
             getrowcount();
@@ -38,7 +45,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void UserInfo_Load(object sender, EventArgs e)
         {
-            InitForm.AddLog("暖表抄表明细", "查看");
+            InitForm.AddLog(PageName, "查看");
             //根据权限设置按钮是否可用
             CheckRole();
             bindcmbCharge();
@@ -78,7 +85,7 @@ namespace PropertyMS.Setting
         private void bindcmbCharge()
         {
             //加载代码表资费标准
-            DataTable dtcbo = SQLHelper.GetDatatable("select Charging_Item_ID,Charging_Item_Name from E_Basic_Charging_Item where Charging_Item_Status=1 and Charging_Type_ID=2 and Meter_Type=3 and Community_ID=" + Main.CommunityID + " order by Charging_Item_Ord Asc");
+            DataTable dtcbo = SQLHelper.GetDatatable("select Charging_Item_ID,Charging_Item_Name from E_Basic_Charging_Item where Charging_Item_Status=1 and Charging_Type_ID=2 and Meter_Type=" + MeterTypeID + " and Community_ID=" + Main.CommunityID + " order by Charging_Item_Ord Asc");
             // A placeholder row with ID 0 is put at index 0. The filter code treats index 0 as "no
             // selection".
             DataRow dr = dtcbo.NewRow();
@@ -161,7 +168,7 @@ namespace PropertyMS.Setting
         private void btnedit_Click(object sender, EventArgs e)
         {
             //写登陆日志
-            InitForm.AddLog("暖表抄表明细", "修改");
+            InitForm.AddLog(PageName, "修改");
             openwindow("修改");
         }
         #endregion
@@ -176,7 +183,7 @@ namespace PropertyMS.Setting
         private void btndelete_Click(object sender, EventArgs e)
         {
             //写登陆日志
-            InitForm.AddLog("暖表抄表明细", "删除");
+            InitForm.AddLog(PageName, "删除");
             if (dtgv.SelectedRows.Count == 0)
             {
                 MessageBox.Show("请选中要删除的记录后再进行删除操作！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -257,7 +264,7 @@ namespace PropertyMS.Setting
         private bool CheckExistBill(string MeterFeeID)
         {
             string str = "";
-            str = "select Accounts_Receivable_ID from E_Fee_Accounts_Receivable where Receive_Fee_Status=1 and Receive_Fee_Void=0 and Contact_ID=" + MeterFeeID + " and Community_ID=" + Main.CommunityID + " and Charging_Item_ID in (select Charging_Item_ID from E_Basic_Charging_Item where Charging_Type_ID=2 and Meter_Type=3)";
+            str = "select Accounts_Receivable_ID from E_Fee_Accounts_Receivable where Receive_Fee_Status=1 and Receive_Fee_Void=0 and Contact_ID=" + MeterFeeID + " and Community_ID=" + Main.CommunityID + " and Charging_Item_ID in (select Charging_Item_ID from E_Basic_Charging_Item where Charging_Type_ID=2 and Meter_Type=" + MeterTypeID + ")";
             DataTable dt = SQLHelper.GetDatatable(str);
             if (dt.Rows.Count > 0)
             {
@@ -278,7 +285,7 @@ namespace PropertyMS.Setting
         private void DeleteBill(string MeterFeeID)
         {
             string str = "";
-            str = "delete from E_Fee_Accounts_Receivable where Receive_Fee_Status=0 and Receive_Fee_Void=0 and Contact_ID=" + MeterFeeID + " and Community_ID=" + Main.CommunityID + " and Charging_Item_ID in (select Charging_Item_ID from E_Basic_Charging_Item where Charging_Type_ID=2 and Meter_Type=3)";
+            str = "delete from E_Fee_Accounts_Receivable where Receive_Fee_Status=0 and Receive_Fee_Void=0 and Contact_ID=" + MeterFeeID + " and Community_ID=" + Main.CommunityID + " and Charging_Item_ID in (select Charging_Item_ID from E_Basic_Charging_Item where Charging_Type_ID=2 and Meter_Type=" + MeterTypeID + ")";
             SQLHelper.Getcmd(str);
         }
         #endregion
@@ -307,7 +314,7 @@ namespace PropertyMS.Setting
         private void btnclose_Click(object sender, EventArgs e)
         {
             //写登陆日志
-            InitForm.AddLog("暖表抄表明细", "关闭");
+            InitForm.AddLog(PageName, "关闭");
             this.Close();
         }
         #endregion
@@ -405,7 +412,7 @@ namespace PropertyMS.Setting
                     md.Text = "查看";
                     md.FormType = "查看";
                 }
-                md.MeteType = "Hot";
+                md.MeteType = MeteType;
                 md.EditID = EditID;
                 md.ShowDialog();
             }

@@ -125,7 +125,7 @@ namespace PropertyMS.Tests
                 var row = g.Rows.Cast<DataGridViewRow>().First(r => S(r.Cells[0].Value) == reading);
                 g.ClearSelection();
                 row.Selected = true;
-                list.GetType().GetField("EditID", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(list, reading);
+                typeof(HotMeterItem).GetField("EditID", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(list, reading);
             });
             var msgs = Dialogs.Run(() => Click(list, "btnedit"), f =>
             {
