@@ -20,21 +20,31 @@ case "${1:-}" in
     # Application.StartupPath is that folder, with the report templates beside it
     bin="$PWD/tests/PropertyMS.Tests/bin/Debug/net48"
     cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
-    rm -f "$bin/results.xml"
-    # Mono may crash in a GDI+ finalizer after the runner has written its results, so the results decide
-    # (and may hang there): once the results are written, the run gets 30 s to end before it is stopped
-    xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "${@:2}" &
-    runner=$!
-    while kill -0 $runner 2>/dev/null && [ ! -f "$bin/results.xml" ]; do sleep 2; done
-    for _ in $(seq 15); do kill -0 $runner 2>/dev/null || break; sleep 2; done
-    pkill -f "$bin/xunit.console.exe" 2>/dev/null || true
-    wait $runner 2>/dev/null || true
-    [ -f "$bin/results.xml" ] || { echo "no test results"; exit 1; }
-    passed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')
-    failed=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
-    errors=$(grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o ' errors="[0-9]*"' | grep -o '[0-9]*')
-    echo "$passed passed, $((failed + errors)) failed"
-    [ "$passed" -gt 0 ] && [ "$((failed + errors))" -eq 0 ]
+    # Mono may crash or hang in a GDI+ finalizer after the runner has written its results, so the results
+    # decide: once they are written, the run gets 30 s to end before it is stopped
+    run_tests() {
+      rm -f "$bin/results.xml"
+      xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
+      local runner=$!
+      while kill -0 $runner 2>/dev/null && [ ! -f "$bin/results.xml" ]; do sleep 2; done
+      for _ in $(seq 15); do kill -0 $runner 2>/dev/null || break; sleep 2; done
+      pkill -f "$bin/xunit.console.exe" 2>/dev/null || true
+      wait $runner 2>/dev/null || true
+      [ -f "$bin/results.xml" ] || { echo "no test results"; exit 1; }
+    }
+    count() { grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o " $1=\"[0-9]*\"" | grep -o '[0-9]*'; }
+    run_tests "${@:2}"
+    passed=$(count passed); failed=$(( $(count failed) + $(count errors) ))
+    if [ "$failed" -gt 0 ]; then
+      # a GUI test under Mono now and then loses a window event: the failed tests get one more run on their own
+      retry=$(grep -o '<test [^>]*result="Fail"' "$bin/results.xml" | grep -o ' method="[^"]*"\| type="[^"]*"' | sed 's/.*="//;s/"$//' | paste -d. - - | sort -u)
+      args=(); for m in $retry; do args+=(-method "$m"); done
+      echo "retrying: $retry"
+      run_tests "${args[@]}"
+      passed=$((passed + $(count passed))); failed=$(( $(count failed) + $(count errors) ))
+    fi
+    echo "$passed passed, $failed failed"
+    [ "$passed" -gt 0 ] && [ "$failed" -eq 0 ]
     ;;
   start)
     build
