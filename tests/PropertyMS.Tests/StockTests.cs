@@ -82,7 +82,15 @@ namespace PropertyMS.Tests
             };
         }
 
-        private static Form Dialog(Form owner, Form f) { f.Owner = owner; f.Show(); return f; }
+        /// <summary>Shows a bill dialog; a new bill's warehouse is 总仓 (other tests' warehouses may sort first).</summary>
+        private static Form Dialog(Form owner, Form f)
+        {
+            f.Owner = owner;
+            f.Show();
+            var stock = f.Controls.Find("CmbStock", true).OfType<ComboBox>().FirstOrDefault();
+            if (stock != null && (string)Ui.Field(f, "FormType") == "新增") stock.SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
+            return f;
+        }
 
         /// <summary>Picks products into the next rows of a bill grid and sets price/quantity (null keeps the default).</summary>
         private static void AddLines(Form bill, params object[] codePriceQty)
@@ -152,8 +160,8 @@ namespace PropertyMS.Tests
                     C<TextBox>(d, "TxtName").Text = p[0];
                     C<TextBox>(d, "TxtInPrice").Text = p[1];
                     C<TextBox>(d, "TxtOutPrice").Text = p[1];
-                    C<ComboBox>(d, "CmbLogo").SelectedIndex = 1;
-                    C<ComboBox>(d, "CmbUnit").SelectedIndex = 1;
+                    C<ComboBox>(d, "CmbLogo").SelectedValue = Convert.ToInt32(Id("select Product_Logo_ID from Stock_Product_Logo where Product_Logo_Name='公牛'"));
+                    C<ComboBox>(d, "CmbUnit").SelectedValue = Convert.ToInt32(Id("select Product_Unit_ID from Stock_Product_Unit where Product_Unit_Name='个'"));
                     Later(d, () => C<Button>(d, "btnsave").PerformClick());
                     return true;
                 });
@@ -173,7 +181,7 @@ namespace PropertyMS.Tests
             Assert.Contains("灯泡", names);
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void StockIn_TwoBills_GiveMovingAveragePrice_AndUnapproveRestoresIt()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
@@ -182,10 +190,21 @@ namespace PropertyMS.Tests
             Assert.Equal("10.00@5.00", Stock(code));
             StockIn(code, "8", "20");
             Assert.Equal("30.00@7.00", Stock(code));              // (10*5 + 20*8) / 30
+            // the stock view shows them
+            var stockView = Ui.OpenPage(fx.Main, "StockSelectManage", "库存查看");
+            var shownStock = Ui.Get(() =>
+            {
+                C<TextBox>(stockView, "txtsele").Text = "插座";
+                Sele(stockView);
+                var r = ((DataTable)C<DataGridView>(stockView, "dtgv").DataSource).Rows.Cast<DataRow>().Single(x => x["仓库"].ToString() == "总仓");
+                return Convert.ToDecimal(r["库存数量"]).ToString("0.00") + "@" + Convert.ToDecimal(r["平均单价"]).ToString("0.00") + "=" + Convert.ToDecimal(r["库存金额"]).ToString("0.00");
+            });
+            Assert.Equal("30.00@7.00=210.00", shownStock);
             // the list shows both bills; open the last one and unapprove it
             var page = Ui.OpenPage(fx.Main, "StockInManage", "入库单");
             Ui.Run(() => ((StockListPage)page).Refresh_Method());
             string id = Id("select max(In_Bill_ID) from Stock_In_Bill").ToString();
+            Assert.Contains(Id("select In_Bill_Code from Stock_In_Bill where In_Bill_ID=" + id), Ui.Get(() => ((DataTable)C<DataGridView>(page, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["单据编号"]).ToList()));
             var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "修改", EditID = id }));
             var msgs = Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());
             Assert.Contains("去审成功!", msgs);
@@ -195,7 +214,7 @@ namespace PropertyMS.Tests
             Assert.Equal("30.00@7.00", Stock(code));
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void StockIn_BringingNegativeStockToZero_KeepsThePrice()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='灯泡'").ToString();
@@ -212,7 +231,7 @@ namespace PropertyMS.Tests
             Assert.Equal("0.00@2.00", Stock(code));
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void StockOut_MoreThanInStock_Warns_Cancel_SavesNothing_ThenIssueToRepairOrder()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
@@ -226,7 +245,10 @@ namespace PropertyMS.Tests
             var warned = Run(() => C<Button>(bill, "btnsave").PerformClick(), null, DialogResult.Cancel);
             Assert.Contains("库存不足，继续保存会产生负库存，是否继续操作？", warned);
             Assert.Equal(bills, Convert.ToInt32(Id("select count(*) from Stock_Out_Bill")));
-            // issue 2 of them: approve lowers the stock, the price stays
+            // issue 2 of them to a repair order (out type 维修领用): approve lowers the stock, the price stays
+            AppFixture.Scalar("insert into U_Basic_Repair_Record(Usual_Repair_Code,Community_ID,Usual_Repair_Reason,Usual_Repair_Date) values('BX-KC1'," + Main.CommunityID + ",'换插座',getdate())");
+            Ui.Run(() => C<ComboBox>(bill, "CmbOutType").SelectedValue = 2);
+            Run(() => Ui.Call(bill, "BtnSelectRepairBill_Click", null, EventArgs.Empty), f => { if (!(f is StockRepairBillSelect)) return false; PickFirst(f, "BX-KC1"); return true; });
             Ui.Run(() => { var g = C<DataGridViewButton>(bill, "dataGridViewButton1"); g.CurrentCell = g.Rows[0].Cells[10]; g.CurrentCell.Value = "2"; });
             var saved = Run(() => C<Button>(bill, "btnsave").PerformClick());
             Assert.Contains("审核成功!", saved);
@@ -237,10 +259,12 @@ namespace PropertyMS.Tests
             var view = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "查看", EditID = id }));
             Assert.Equal(Id("select Community_Name from E_Basic_Info_Community C,Stock_Out_Bill B where B.Out_Bill_Community=C.Community_ID and B.Out_Bill_ID=" + id),
                 Ui.Get(() => C<TextBox>(view, "TxtCommunity").Text));
+            Assert.Equal("BX-KC1", Ui.Get(() => C<TextBox>(view, "TxtRepairBillCode").Text));
+            Assert.Equal(Id("select Usual_Repair_ID from U_Basic_Repair_Record where Usual_Repair_Code='BX-KC1'").ToString(), Id("select Usual_Repair_ID from Stock_Out_Bill where Out_Bill_ID=" + id).ToString());
             Ui.Run(() => view.Close());
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void StockReport_And_InDetailReport_ShowTheResultingQuantities()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
@@ -288,7 +312,7 @@ namespace PropertyMS.Tests
             Assert.Equal(inBefore + 3, Num(code, "分仓"));
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void Borrow_ThenReturn_GivesStockBack_AndDeletingTheReturnRemovesBothTables()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
@@ -322,7 +346,7 @@ namespace PropertyMS.Tests
             Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_BillItem where Return_Bill_ID=" + id)));
         }
 
-        [Fact(Skip = "passes with -class PropertyMS.Tests.StockTests; in the full run (after the other classes) the stock-in/issue bills save nothing: cause not found yet")]
+        [Fact]
         public void Inventory_CountBelowTheSystemStock_LowersIt()
         {
             string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
