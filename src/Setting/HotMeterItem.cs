@@ -17,11 +17,6 @@ namespace PropertyMS.Setting
             GvStyle.SetGridViewType(dtgv);
         }
 
-        #region 刷新
-        /// <summary>
-        /// Recounts before jumping so that PageCount reflects the current data, for example after a
-        /// delete has shortened the last page.
-        /// </summary>
         /// <summary>
         /// 仪表类型（Meter_Type）、日志页面名称和修改窗口的类型；分户抄表明细（RoomMeterItem）沿用本页面
         /// </summary>
@@ -29,6 +24,11 @@ namespace PropertyMS.Setting
         protected string PageName = "暖表抄表明细";
         protected string MeteType = "Hot";
 
+        #region 刷新
+        /// <summary>
+        /// Recounts before jumping so that PageCount reflects the current data, for example after a
+        /// delete has shortened the last page.
+        /// </summary>
         public void Refresh_Method()
         {
             getrowcount();

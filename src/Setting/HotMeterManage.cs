@@ -32,6 +32,12 @@ namespace PropertyMS.Setting
         /// bindCmbTuiTag sets this to the tag with status 1; "0" selects the placeholder.
         /// </summary>
         public string DefaultTagID = "0";   // 默认暖费标签的id
+        /// <summary>
+        /// 仪表类型（Meter_Type）、日志页面名称、是否按暖费标签抄表；抄分户表（RoomMeterManage）沿用本页面
+        /// </summary>
+        protected string MeterTypeID = "3";
+        protected string PageName = "抄暖表";
+        protected bool UseTuiTag = true;
         private Button btnclose;
         private Button btnsele;
         private GroupBox groupBox2;
@@ -51,7 +57,7 @@ namespace PropertyMS.Setting
         private Label label4;
         private Button BtnExport;
         private Button BtnImport;
-        private Label LblTitle;
+        protected Label LblTitle;
         private Label label6;
         private Label label5;
         private DateTimePicker TxtAccountMonth;
@@ -59,8 +65,8 @@ namespace PropertyMS.Setting
         private ComboBox cmbRoom;
         List<string> columnListOut = new List<string>() { "楼座", "单元", "房间", "业主", "上期抄表日期", "上期读数", "本期读数" };
         string SheetName = "Sheet1";
-        private ComboBox CmbTuiTag;
-        private Label label23;
+        protected ComboBox CmbTuiTag;
+        protected Label label23;
         private System.ComponentModel.IContainer components = null;
 
         public HotMeterManage()
@@ -85,9 +91,12 @@ namespace PropertyMS.Setting
             CheckRole();
             bindcmbFloor();
             bindcmbCharge();
-            bindCmbTuiTag();
-            // This must follow bindCmbTuiTag, which sets DefaultTagID.
-            CmbTuiTag.SelectedValue = Convert.ToInt32(DefaultTagID);
+            if (UseTuiTag)
+            {
+                bindCmbTuiTag();
+                // This must follow bindCmbTuiTag, which sets DefaultTagID.
+                CmbTuiTag.SelectedValue = Convert.ToInt32(DefaultTagID);
+            }
         }
 
         //校验登陆用户的角色
@@ -106,7 +115,7 @@ namespace PropertyMS.Setting
         private void bindcmbCharge()
         {
             DataTable dt = SQLHelper.GetDatatable("select Charging_Item_ID,Charging_Item_Name from E_Basic_Charging_Item " +
-                "where Charging_Item_Status=1 and Charging_Type_ID=2 and Meter_Type=3 and Community_ID=" + Main.CommunityID + " order by Charging_Item_Ord Asc");
+                "where Charging_Item_Status=1 and Charging_Type_ID=2 and Meter_Type=" + MeterTypeID + " and Community_ID=" + Main.CommunityID + " order by Charging_Item_Ord Asc");
             DataRow dr = dt.NewRow();
             dr["Charging_Item_ID"] = "0";
             dr["Charging_Item_Name"] = "选择抄表项目";
@@ -201,14 +210,14 @@ namespace PropertyMS.Setting
         //关闭
         private void btnclose_Click(object sender, EventArgs e)
         {
-            InitForm.AddLog("抄暖表", "关闭");
+            InitForm.AddLog(PageName, "关闭");
             this.Close();
         }
 
         //生成抄表单
         private void btnsele_Click(object sender, EventArgs e)
         {
-            InitForm.AddLog("抄暖表", "开始抄表");
+            InitForm.AddLog(PageName, "开始抄表");
             //判断有没有保存，没保存则提示是否保存
             if (ReadStatus == "0")//为0则全部保存，直接生成新的抄表
             {
@@ -387,7 +396,7 @@ namespace PropertyMS.Setting
         //保存单
         private void BtnSave_Click(object sender, EventArgs e)
         {
-            InitForm.AddLog("抄暖表", "保存数据");
+            InitForm.AddLog(PageName, "保存数据");
             if (CheckNull())
             {
                 DialogResult result1 = MessageBox.Show("是否保存本次抄表信息？", "提示", MessageBoxButtons.OKCancel);
@@ -425,7 +434,7 @@ namespace PropertyMS.Setting
         //导入
         private void BtnImport_Click(object sender, EventArgs e)
         {
-            InitForm.AddLog("抄暖表", "导入数据");
+            InitForm.AddLog(PageName, "导入数据");
             Action<string, DataTable> action = (string str, DataTable dt) =>
             {
                 if (dt == null || dt.Rows.Count == 0)
@@ -531,7 +540,7 @@ namespace PropertyMS.Setting
         //导出
         private void BtnExport_Click(object sender, EventArgs e)
         {
-            InitForm.AddLog("抄暖表", "导出空表");
+            InitForm.AddLog(PageName, "导出空表");
             DataTable dt1 = ExcelHelper.GetDgvToTable(dtgv);
             // Removing the internal columns leaves exactly the columns in columnListOut, so an
             // exported sheet can be imported again. Room_ID1 is the table's name for the second
@@ -645,7 +654,7 @@ namespace PropertyMS.Setting
                     // A room that already has a reading for this item under the selected tag is
                     // skipped and reported as already refunded. Each tag therefore allows one
                     // reading per room and item.
-                    if (CheckExistTag(dtgv.Rows[i].Cells[0].Value.ToString(), CmbCharge.SelectedValue.ToString(), CmbTuiTag.SelectedValue.ToString()))
+                    if (UseTuiTag && CheckExistTag(dtgv.Rows[i].Cells[0].Value.ToString(), CmbCharge.SelectedValue.ToString(), CmbTuiTag.SelectedValue.ToString()))
                     {
                         TagCount += 1;
                         continue;
@@ -658,7 +667,7 @@ namespace PropertyMS.Setting
                         // For a first reading no previous values are written, so this row is never
                         // billed and only sets the base for the next sheet.
                         result = SQLHelper.Getcmd("insert into E_Fee_Meter_Reading(Charging_Item_ID,Room_ID,Account_Month,Now_Date,Now_Reading,Meter_Fee_User,Meter_Fee_Date,Community_ID,MeterTuiTag_ID)" +
-                            " values(" + ChargeID + "," + ToSqlNumber(dtgv.Rows[i].Cells[0].Value) + ",'" + AccountMonth + "','" + ReadDate + "'," + ToSqlNumber(dtgv.Rows[i].Cells[9].Value) + ",'" + ToSqlText(Main.UserName) + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + "," + CmbTuiTag.SelectedValue.ToString() + ")");                        
+                            " values(" + ChargeID + "," + ToSqlNumber(dtgv.Rows[i].Cells[0].Value) + ",'" + AccountMonth + "','" + ReadDate + "'," + ToSqlNumber(dtgv.Rows[i].Cells[9].Value) + ",'" + ToSqlText(Main.UserName) + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + "," + (UseTuiTag ? CmbTuiTag.SelectedValue.ToString() : "NULL") + ")");                        
                         if (result == 0)
                         {
                             FaileSave += 1;
@@ -676,7 +685,7 @@ namespace PropertyMS.Setting
                         // The previous date and reading are copied from the grid so that billing
                         // can compute usage from this row alone.
                         result = SQLHelper.Getcmd("insert into E_Fee_Meter_Reading(Charging_Item_ID,Room_ID,Account_Month,Befor_Date,Befor_Reading,Now_Date,Now_Reading,Meter_Fee_User,Meter_Fee_Date,Community_ID,MeterTuiTag_ID)" +
-                            " values(" + ChargeID + "," + ToSqlNumber(dtgv.Rows[i].Cells[0].Value) + ",'" + AccountMonth + "','" + ToSqlText(dtgv.Rows[i].Cells[7].Value.ToString()) + "'," + ToSqlNumber(dtgv.Rows[i].Cells[8].Value) + ",'" + TxtReadDate.Value.ToString() + "'," + ToSqlNumber(dtgv.Rows[i].Cells[9].Value) + ",'" + ToSqlText(Main.UserName) + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + "," + CmbTuiTag.SelectedValue.ToString() + ")");
+                            " values(" + ChargeID + "," + ToSqlNumber(dtgv.Rows[i].Cells[0].Value) + ",'" + AccountMonth + "','" + ToSqlText(dtgv.Rows[i].Cells[7].Value.ToString()) + "'," + ToSqlNumber(dtgv.Rows[i].Cells[8].Value) + ",'" + TxtReadDate.Value.ToString() + "'," + ToSqlNumber(dtgv.Rows[i].Cells[9].Value) + ",'" + ToSqlText(Main.UserName) + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + "," + (UseTuiTag ? CmbTuiTag.SelectedValue.ToString() : "NULL") + ")");
                         if (result == 0)
                         {
                             FaileSave += 1;
@@ -713,7 +722,7 @@ namespace PropertyMS.Setting
         }
 
         //生成账单
-        private void ProductReceivable()
+        protected virtual void ProductReceivable()
         {
             string mySql = "";
             // Bills every unbilled reading in the community, not only the rows just saved. A
@@ -819,7 +828,7 @@ namespace PropertyMS.Setting
         }
 
         //保存单条账单明细
-        private int SaveReceivableItem(string ContactID, string ChargeID, string ChargeName, string RoomID, string AccountMonth,string AccountSDate,
+        protected int SaveReceivableItem(string ContactID, string ChargeID, string ChargeName, string RoomID, string AccountMonth,string AccountSDate,
             string AccountEdate, string StartReading, string ThisReading, string MeterAmount, string ChargingPrice, string FeeReceivable, string FeeAmount)
         {
             sqlstr = "insert into E_Fee_Accounts_Receivable(Contact_ID,Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_Edate,Start_Reading,This_Reading,Meter_Amount,"
@@ -831,14 +840,14 @@ namespace PropertyMS.Setting
         }
 
         //更新生成状态
-        private void UpdateProStatus(string MeteFeeID)
+        protected void UpdateProStatus(string MeteFeeID)
         {
             sqlstr = "update E_Fee_Meter_Reading set Meter_Fee_Status=1 where Meter_Fee_ID=" + MeteFeeID;
             SQLHelper.Getcmd(sqlstr);
         }
 
         //数值单元格转为SQL数字文本
-        private static string ToSqlNumber(object value)
+        protected static string ToSqlNumber(object value)
         {
             // Invariant culture keeps '.' as the decimal separator in the SQL text whatever the
             // machine locale. The value must be numeric text; an empty cell throws.
@@ -846,7 +855,7 @@ namespace PropertyMS.Setting
         }
 
         //字符串中的单引号转义
-        private static string ToSqlText(string value)
+        protected static string ToSqlText(string value)
         {
             // Null becomes empty text, and each single quote is doubled for a SQL string literal.
             return (value ?? "").Replace("'", "''");
