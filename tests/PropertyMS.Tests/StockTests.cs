@@ -60,6 +60,17 @@ namespace PropertyMS.Tests
                 .Invoke(f, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
         }
 
+        /// <summary>In the borrow-bill picker: search the bill's code, click its row, then double-click it.</summary>
+        private static void PickBorrowBill(Form f, string borrowId)
+        {
+            C<TextBox>(f, "txtsele").Text = Id("select Borrow_Bill_Code from Stock_Borrow_Bill where Borrow_Bill_ID=" + borrowId).ToString();
+            Ui.Call(f, "btnsele_Click", null, EventArgs.Empty);
+            var g = C<DataGridView>(f, "dtgv");
+            g.Rows[0].Selected = true;
+            Ui.Call(f, "dtgv_Click", null, EventArgs.Empty);
+            Ui.Call(f, "dtgv_DoubleClick", null, EventArgs.Empty);
+        }
+
         /// <summary>Clicks a page's 新增 and fills the dialog it opens with fill (then 保存 and close).</summary>
         private static List<string> AddThrough(Form page, Func<Form, bool> handler)
         {
@@ -152,17 +163,24 @@ namespace PropertyMS.Tests
             foreach (var p in new[] { new[] { "插座", "5.00" }, new[] { "灯泡", "2.00" } })
                 AddThrough(products, f =>
                 {
+                    if (f is StockProductTypeCheck)
+                    {
+                        // the type picker: 五金, then 保存 on the product dialog
+                        var owner = f.Owner;
+                        var tree = C<TreeView>(f, "TreeType");
+                        tree.SelectedNode = tree.Nodes.Find(Id("select Product_Type_ID from Stock_Product_Type where Product_Type_Name='五金'").ToString(), true)[0];
+                        C<Button>(f, "btnselect").PerformClick();
+                        Later(owner, () => C<Button>(owner, "btnsave").PerformClick());
+                        return true;
+                    }
                     var d = f as StockProductManageAddEdit;
                     if (d == null) return false;
-                    d.TypeID = Id("select Product_Type_ID from Stock_Product_Type where Product_Type_Name='五金'").ToString();
-                    d.TypeName = "五金";
-                    d.Refresh_Method();
                     C<TextBox>(d, "TxtName").Text = p[0];
                     C<TextBox>(d, "TxtInPrice").Text = p[1];
                     C<TextBox>(d, "TxtOutPrice").Text = p[1];
                     C<ComboBox>(d, "CmbLogo").SelectedValue = Convert.ToInt32(Id("select Product_Logo_ID from Stock_Product_Logo where Product_Logo_Name='公牛'"));
                     C<ComboBox>(d, "CmbUnit").SelectedValue = Convert.ToInt32(Id("select Product_Unit_ID from Stock_Product_Unit where Product_Unit_Name='个'"));
-                    Later(d, () => C<Button>(d, "btnsave").PerformClick());
+                    Later(d, () => Ui.Call(d, "BtnProductType_Click", null, EventArgs.Empty));
                     return true;
                 });
             Ui.Run(() => { foreach (var f in new[] { stocks, types, units, logos, customs }) f.Close(); });
@@ -175,6 +193,7 @@ namespace PropertyMS.Tests
         {
             Assert.Equal(2L, Convert.ToInt64(Id("select count(*) from Stock_Stock where Stock_Name in ('总仓','分仓')")));
             Assert.Equal("王经理", Id("select Custom_Contacter from Stock_Custom where Custom_Name='建材公司'"));
+            Assert.Equal("五金", Id("select T.Product_Type_Name from Stock_Product P,Stock_Product_Type T where P.Product_Type_ID=T.Product_Type_ID and P.Product_Name='灯泡'"));
             var products = Ui.OpenPage(fx.Main, "StockProductManage", "产品资料");
             var names = Ui.Get(() => ((DataTable)C<DataGridView>(products, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["产品名称"].ToString()).ToList());
             Assert.Contains("插座", names);
@@ -330,7 +349,7 @@ namespace PropertyMS.Tests
             string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
             var rpage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
             var ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "新增" }));
-            Ui.Run(() => { ((StockReturnManageAddEdit)ret).BorrowBillID = borrowId; ((StockReturnManageAddEdit)ret).Refresh_Method(); });
+            Run(() => Ui.Call(ret, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockBorrowBillSelect)) return false; PickBorrowBill(f, borrowId); return true; });
             shown = Run(() => C<Button>(ret, "btnsave").PerformClick());
             Ui.Run(() => ret.Close());
             Assert.Contains("审核成功!", shown);
@@ -385,7 +404,7 @@ namespace PropertyMS.Tests
             string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
             var returnPage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
             bill = Ui.Get(() => Dialog(returnPage, new StockReturnManageAddEdit { FormType = "新增" }));
-            Ui.Run(() => { ((StockReturnManageAddEdit)bill).BorrowBillID = borrowId; ((StockReturnManageAddEdit)bill).Refresh_Method(); });
+            Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockBorrowBillSelect)) return false; PickBorrowBill(f, borrowId); return true; });
             Run(() => C<Button>(bill, "btnsave").PerformClick());
             Ui.Run(() => bill.Close());
             var empty = new List<string>();
