@@ -6,12 +6,10 @@ using System.Windows.Forms;
 
 namespace PropertyMS.Setting
 {
-    public partial class BalanceImport : ImportDialog
+    public class BalanceImport : ImportDialog
     {
         public BalanceImport() : base("业主余额导入", "余额模板", new[] { "已有余额", "房间错误" }, "楼座", "单元", "房间", "余额")
         {
-            this.InitializeComponent();
-            Setup(dataGridView1, lblpagetitle, backgroundWorker1);
         }
 
         protected override bool RowOk(DataRow r)

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 
 namespace PropertyMS.Setting
 {
-    public partial class FloorImport : ImportDialog
+    public class FloorImport : ImportDialog
     {
         public FloorImport() : base("楼座资料导入", "楼座模板", new[] { "重复" }, "楼座", "排序")
         {
-            this.InitializeComponent();
-            Setup(dataGridView1, lblpagetitle, backgroundWorker1);
         }
 
         protected override bool RowOk(DataRow r)

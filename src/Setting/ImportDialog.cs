@@ -11,9 +11,9 @@ namespace PropertyMS.Setting
 {
     /// <summary>
     /// 楼座/单元/车位/余额导入对话框（RoomImport 的做法）：下载模板、选择文件（检查列名、空行、格式）、导入（进度条，逐行导入并汇总）。
-    /// 窗体的 Designer 把按钮、网格、进度接到这里的事件方法；构造函数在 InitializeComponent 之后调用 Setup。
+    /// 四个导入窗体共用本窗体（ImportDialog.Designer.cs），标题和必填说明来自构造参数。
     /// </summary>
-    public abstract class ImportDialog : Form
+    public abstract partial class ImportDialog : Form
     {
         ExcelHelper excelHelper = new ExcelHelper();//Excel帮助类实例化
         protected List<string> columnListOut;//Excel要导出的列名集合
@@ -21,25 +21,19 @@ namespace PropertyMS.Setting
         string FileName;//下载模板默认文件名
         string SheetName = "Sheet1";//下载模板、导入Excel默认Sheet名
         string[] Skips;//未导入的原因（第一个为重复）
-        DataGridView grid;
-        Label lblcount;
-        BackgroundWorker worker;
 
         protected ImportDialog(string title, string fileName, string[] skips, params string[] columns)
         {
+            InitializeComponent();
             Title = title;
             FileName = fileName;
             Skips = skips;
             columnListOut = columns.ToList();
-        }
-
-        protected void Setup(DataGridView dataGridView1, Label lblpagetitle, BackgroundWorker backgroundWorker1)
-        {
-            grid = dataGridView1;
-            lblcount = lblpagetitle;
-            worker = backgroundWorker1;
-            worker.WorkerReportsProgress = true;
-            worker.WorkerSupportsCancellation = true;//默认允许进度条取消操作
+            this.Name = GetType().Name;
+            this.Text = title;
+            label1.Text = "必填：" + string.Join("、", columns);
+            backgroundWorker1.WorkerReportsProgress = true;
+            backgroundWorker1.WorkerSupportsCancellation = true;//默认允许进度条取消操作
         }
 
         /// <summary>数据格式是否正确（各列都已填写）。</summary>
@@ -119,8 +113,8 @@ namespace PropertyMS.Setting
                     return;
                 }
                 dt.AcceptChanges();
-                grid.DataSource = dt;
-                lblcount.Text = "共读取到 " + dt.Rows.Count.ToString() + " 条数据";
+                dataGridView1.DataSource = dt;
+                lblpagetitle.Text = "共读取到 " + dt.Rows.Count.ToString() + " 条数据";
             };
             excelHelper.ImportExcelToDataTable(this, UpdateExcelDataHandler, SheetName);
         }
@@ -137,8 +131,8 @@ namespace PropertyMS.Setting
         #region 进度条执行方法
         private void RunProce()
         {
-            worker.RunWorkerAsync();
-            ProgressForm f = new ProgressForm(worker);//实例化进度条窗体
+            backgroundWorker1.RunWorkerAsync();
+            ProgressForm f = new ProgressForm(backgroundWorker1);//实例化进度条窗体
             f.StartPosition = FormStartPosition.CenterScreen;
             f.ShowDialog(this);
             f.Close();
@@ -153,9 +147,9 @@ namespace PropertyMS.Setting
             string failrow = "";
             int[] skip = new int[Skips.Length];
             string[] skiprow = Skips.Select(s => "").ToArray();
-            for (int j = 0; j < grid.Rows.Count; j++)
+            for (int j = 0; j < dataGridView1.Rows.Count; j++)
             {
-                int k = Array.IndexOf(Skips, CheckRow(grid.Rows[j].Cells, out Action insert));
+                int k = Array.IndexOf(Skips, CheckRow(dataGridView1.Rows[j].Cells, out Action insert));
                 if (k < 0)
                 {
                     try
@@ -174,14 +168,14 @@ namespace PropertyMS.Setting
                     skip[k]++;
                     skiprow[k] += "," + (j + 1).ToString();
                 }
-                worker.ReportProgress(grid.Rows.Count > 1 ? (j * 100) / (grid.Rows.Count - 1) : 100);
-                if (worker.CancellationPending)
+                backgroundWorker1.ReportProgress(dataGridView1.Rows.Count > 1 ? (j * 100) / (dataGridView1.Rows.Count - 1) : 100);
+                if (backgroundWorker1.CancellationPending)
                 {
                     e.Cancel = true;
                     break;
                 }
             }
-            MessageBox.Show("导入完成！\n共 " + grid.Rows.Count.ToString()
+            MessageBox.Show("导入完成！\n共 " + dataGridView1.Rows.Count.ToString()
                 + " 条。\n成功 " + suc.ToString()
                 + " 条。\n" + string.Join("\n", Skips.Select((s, k) => s + "未导入 " + skip[k].ToString() + " 条，行号：" + skiprow[k]))
                 + " \n其他错误未导入 " + fail.ToString() + " 条，行号：" + failrow, "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -192,7 +186,7 @@ namespace PropertyMS.Setting
         //给DataGridView添加行号
         protected void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            SolidBrush b = new SolidBrush(grid.RowHeadersDefaultCellStyle.ForeColor);
+            SolidBrush b = new SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
             e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 5));
         }
     }

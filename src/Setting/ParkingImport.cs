@@ -6,12 +6,10 @@ using System.Windows.Forms;
 
 namespace PropertyMS.Setting
 {
-    public partial class ParkingImport : ImportDialog
+    public class ParkingImport : ImportDialog
     {
         public ParkingImport() : base("车位资料导入", "车位模板", new[] { "重复", "车位区域错误", "收费项目错误" }, "车位区域", "车位", "排序", "租赁费用", "租赁单价", "管理费用", "管理费单价")
         {
-            this.InitializeComponent();
-            Setup(dataGridView1, lblpagetitle, backgroundWorker1);
         }
 
         protected override bool RowOk(DataRow r)

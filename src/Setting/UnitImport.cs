@@ -6,12 +6,10 @@ using System.Windows.Forms;
 
 namespace PropertyMS.Setting
 {
-    public partial class UnitImport : ImportDialog
+    public class UnitImport : ImportDialog
     {
         public UnitImport() : base("单元资料导入", "单元模板", new[] { "重复", "楼座错误" }, "楼座", "单元", "排序")
         {
-            this.InitializeComponent();
-            Setup(dataGridView1, lblpagetitle, backgroundWorker1);
         }
 
         protected override bool RowOk(DataRow r)

@@ -1,6 +1,6 @@
 namespace PropertyMS.Setting
 {
-    partial class BalanceImport
+    partial class ImportDialog
     {
         private System.Windows.Forms.Button BtnFloorInport;
         private System.Windows.Forms.Button BtnFloorCheck;
@@ -26,7 +26,7 @@ namespace PropertyMS.Setting
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BalanceImport));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImportDialog));
             this.BtnFloorDownLoad = new System.Windows.Forms.Button();
             this.BtnFloorCheck = new System.Windows.Forms.Button();
             this.BtnFloorInport = new System.Windows.Forms.Button();
@@ -98,7 +98,6 @@ namespace PropertyMS.Setting
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(440, 34);
             this.label1.TabIndex = 7;
-            this.label1.Text = "必填：楼座、单元、房间、余额";
             // 
             // btnclose
             // 
@@ -161,7 +160,7 @@ namespace PropertyMS.Setting
             // 
             this.backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
             // 
-            // BalanceImport
+            // ImportDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 21F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -175,8 +174,6 @@ namespace PropertyMS.Setting
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.MinimumSize = new System.Drawing.Size(825, 585);
-            this.Name = "BalanceImport";
-            this.Text = "业主余额导入";
             this.Load += new System.EventHandler(this.UserInfo_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
