@@ -7,15 +7,16 @@ export MONO_IOMAP=all
 export FONTCONFIG_FILE="$PWD/fonts.conf"
 NUGET="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 
+# the stand-ins, then the given project (the tests build the program too)
 build() {
   dotnet build -c Release stubs/SqlServer -nologo -v q
   dotnet build -c Release stubs/UpdateServer -nologo -v q
-  dotnet build tests/PropertyMS.Tests -nologo -v q
+  dotnet build "$1" -nologo -v q
 }
 
 case "${1:-}" in
   test)
-    build
+    build tests/PropertyMS.Tests
     # the runner runs from the tests' folder in this process (no AppDomain to unload), so the program's
     # Application.StartupPath is that folder, with the report templates beside it
     bin="$PWD/tests/PropertyMS.Tests/bin/Debug/net48"
@@ -47,7 +48,7 @@ case "${1:-}" in
     [ "$passed" -gt 0 ] && [ "$failed" -eq 0 ]
     ;;
   start)
-    build
+    build src
     data="${PROPERTYMS_DATA:-$HOME/.local/share/PropertyMS}"
     mkdir -p "$data/Soft"
     dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port 14330 --data "$data" \
