@@ -183,15 +183,6 @@ namespace PropertyMS.Setting
         {
             SQLHelper.ExcuteScalar("delete from " + Table + " where " + Key + "=@id", new SqlParameter("@id", id));
         }
-
-        /// <summary>楼座下拉框，第一项“选择楼座”（0）。</summary>
-        public static DataTable FloorList(string first)
-        {
-            DataTable dt = SQLHelper.GetDatatable("select Floor_ID,Floor_Name from E_Basic_Info_Floor where Community_ID=@c order by Floor_Ord Asc",
-                new SqlParameter("@c", Main.CommunityID));
-            DataRow r = dt.NewRow(); r[0] = 0; r[1] = first; dt.Rows.InsertAt(r, 0);
-            return dt;
-        }
     }
 
     /// <summary>一个房间的记录（家庭成员、迁入迁出、租客），由业主管理打开：RoomID 和 lblRoom 由调用者设置。</summary>

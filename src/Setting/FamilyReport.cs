@@ -19,7 +19,5 @@ namespace PropertyMS.Setting
                 "left join E_Basic_Info_Family M on M.Room_ID=R.Room_ID where R.Community_ID=@c " +
                 "and (R.Room_Code like @k or R.Room_Owner like @k or M.Family_Name like @k) order by F.Floor_Ord Asc,U.Unit_Ord Asc,R.Room_Floor Asc,R.Room_Code Asc");
         }
-
-        protected override void openwindow(string opentype) { }
     }
 }

@@ -12,7 +12,8 @@ namespace PropertyMS.Setting
     /// <summary>
     /// Heat meter reading form. It builds a sheet from the rooms assigned to a Meter_Type 3 item
     /// and takes typed or imported readings. It then saves them under a heating-fee tag and bills
-    /// the unbilled readings.
+    /// the unbilled readings. RoomMeterManage reuses it for room meters (MeterTypeID 1, no tag,
+    /// its own ProductReceivable).
     /// </summary>
     public class HotMeterManage : System.Windows.Forms.Form
     {

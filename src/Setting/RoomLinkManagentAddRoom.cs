@@ -27,8 +27,6 @@ namespace PropertyMS.Setting
             return dt;
         }
 
-        protected override void openwindow(string opentype) { }
-
         private void btnsave_Click(object sender, System.EventArgs e)
         {
             InitForm.AddLog("关联房间", "添加房间");

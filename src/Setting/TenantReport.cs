@@ -20,7 +20,5 @@ namespace PropertyMS.Setting
                 "inner join E_Basic_Info_Floor F on U.Floor_ID=F.Floor_ID where R.Community_ID=@c " +
                 "and (R.Room_Code like @k or R.Room_Owner like @k or T.Rent_Name like @k) order by F.Floor_Ord Asc,U.Unit_Ord Asc,R.Room_Floor Asc,R.Room_Code Asc,T.Usual_Rent_ID Desc");
         }
-
-        protected override void openwindow(string opentype) { }
     }
 }
