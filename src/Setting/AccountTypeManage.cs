@@ -17,17 +17,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "结算方式";
-            f.Table = "Stock_In_AccountType";
-            f.IDField = "AccountType_ID";
-            f.Fields = new string[][] { new[] { "AccountType_Name", "名称" }, new[] { "AccountType_Ord", "排序号" } };
-            f.Fixed = new string[0][];
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_In_AccountType", new string[][] { new[] { "AccountType_Name", "名称" }, new[] { "AccountType_Ord", "排序号" } });
         }
     }
 }

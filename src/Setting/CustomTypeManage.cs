@@ -17,17 +17,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "往来单位类型";
-            f.Table = "Stock_Custom_Type";
-            f.IDField = "Custom_Type_ID";
-            f.Fields = new string[][] { new[] { "Custom_Type_Name", "名称" }, new[] { "Custom_Type_Ord", "排序号" } };
-            f.Fixed = new string[0][];
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_Custom_Type", new string[][] { new[] { "Custom_Type_Name", "名称" }, new[] { "Custom_Type_Ord", "排序号" } });
         }
     }
 }

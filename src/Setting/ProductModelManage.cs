@@ -17,17 +17,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "规格型号";
-            f.Table = "Stock_Product_Model";
-            f.IDField = "Product_Model_ID";
-            f.Fields = new string[][] { new[] { "Product_Model_Name", "名称" }, new[] { "Product_Model_Ord", "排序号" } };
-            f.Fixed = new string[0][];
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_Product_Model", new string[][] { new[] { "Product_Model_Name", "名称" }, new[] { "Product_Model_Ord", "排序号" } });
         }
     }
 }

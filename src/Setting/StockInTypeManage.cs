@@ -17,17 +17,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "入库类型";
-            f.Table = "Stock_In_Type";
-            f.IDField = "In_Type_ID";
-            f.Fields = new string[][] { new[] { "In_Type_Name", "名称" }, new[] { "In_Type_Ord", "排序号" } };
-            f.Fixed = new string[0][];
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_In_Type", new string[][] { new[] { "In_Type_Name", "名称" }, new[] { "In_Type_Ord", "排序号" } });
         }
     }
 }

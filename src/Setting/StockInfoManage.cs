@@ -17,17 +17,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "仓库信息";
-            f.Table = "Stock_Stock";
-            f.IDField = "Stock_ID";
-            f.Fields = new string[][] { new[] { "Stock_Name", "名称" }, new[] { "Stock_Ord", "排序号" }, new[] { "Status_ID", "状态", "select Status_ID,Status_Name from Sys_Status order by Status_ID Asc" } };
-            f.Fixed = new string[][] { new[] { "Community_ID", Main.CommunityID } };
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_Stock", new string[][] { new[] { "Stock_Name", "名称" }, new[] { "Stock_Ord", "排序号" }, new[] { "Status_ID", "状态", "select Status_ID,Status_Name from Sys_Status order by Status_ID Asc" } }, new[] { "Community_ID", Main.CommunityID });
         }
     }
 }

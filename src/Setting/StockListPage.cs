@@ -61,7 +61,6 @@ namespace PropertyMS.Setting
             ListDT = SQLHelper.GetDatatable("select * from (" + TableSql + ") as TableA where 1=1" + wh + " order by " + (SortField != "" ? SortField : IDField + " Desc"),
                 new SqlParameter("@CommunityID", Main.CommunityID), new SqlParameter("@Keyword", "%" + txtsele.Text.Trim() + "%"), new SqlParameter("@ParentID", ParentID));
             dtgv.DataSource = ListDT;
-            if (dtgv.Columns.Contains(IDField)) dtgv.Columns[IDField].Visible = false;
             foreach (DataGridViewColumn c in dtgv.Columns)
                 if (c.Name.EndsWith("_ID")) c.Visible = false;
             EditID = "";
@@ -100,6 +99,22 @@ namespace PropertyMS.Setting
 
         /// <summary>打开单据/资料窗体（Owner=this, FormType, EditID）。</summary>
         protected virtual void OpenDialog(string formType, string id) { }
+
+        /// <summary>仓存基础资料页的 OpenDialog：本页的标题和 ID 列，table 的 fields（新增时另写 fixedCols）。</summary>
+        protected void OpenDict(string formType, string id, string table, string[][] fields, params string[][] fixedCols)
+        {
+            StockDictAddEdit f = new StockDictAddEdit();
+            f.Owner = this;
+            f.Text = formType;
+            f.FormType = formType;
+            f.EditID = id;
+            f.PageTitle = PageTitle;
+            f.Table = table;
+            f.IDField = IDField;
+            f.Fields = fields;
+            f.Fixed = fixedCols;
+            f.ShowDialog();
+        }
 
         /// <summary>选择窗体：把选中行写回 Owner。</summary>
         protected virtual void Pick(DataRow row) { }

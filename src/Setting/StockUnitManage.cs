@@ -15,17 +15,7 @@ namespace PropertyMS.Setting
 
         protected override void OpenDialog(string formType, string id)
         {
-            StockDictAddEdit f = new StockDictAddEdit();
-            f.Owner = this;
-            f.Text = formType;
-            f.FormType = formType;
-            f.EditID = id;
-            f.PageTitle = "往来单位";
-            f.Table = "Stock_Custom";
-            f.IDField = "Custom_ID";
-            f.Fields = new string[][] { new[] { "Custom_Name", "名称" }, new[] { "Custom_Type_ID", "类型", "select Custom_Type_ID,Custom_Type_Name from Stock_Custom_Type order by Custom_Type_Ord Asc" }, new[] { "Custom_Contacter", "联系人" }, new[] { "Custom_Tel", "联系电话" }, new[] { "Custom_Address", "联系地址" }, new[] { "Custom_Mark", "备注" } };
-            f.Fixed = new string[0][];
-            f.ShowDialog();
+            OpenDict(formType, id, "Stock_Custom", new string[][] { new[] { "Custom_Name", "名称" }, new[] { "Custom_Type_ID", "类型", "select Custom_Type_ID,Custom_Type_Name from Stock_Custom_Type order by Custom_Type_Ord Asc" }, new[] { "Custom_Contacter", "联系人" }, new[] { "Custom_Tel", "联系电话" }, new[] { "Custom_Address", "联系地址" }, new[] { "Custom_Mark", "备注" } });
         }
     }
 }
