@@ -10,15 +10,9 @@ namespace PropertyMS.Setting
             Text = ReportTitle = "借用明细表";
         }
 
-        protected override Form NewItem(string cname, string cid, string stockID, string sdate, string edate)
+        protected override Form NewItem()
         {
-            StockBorrowDetailReportItem item = new StockBorrowDetailReportItem();
-            item.CName = cname;
-            item.CID = cid;
-            item.StockID = stockID;
-            item.SDate = sdate;
-            item.EDate = edate;
-            return item;
+            return new StockBorrowDetailReportItem();
         }
     }
 

@@ -10,15 +10,9 @@ namespace PropertyMS.Setting
             Text = ReportTitle = "入库明细表";
         }
 
-        protected override Form NewItem(string cname, string cid, string stockID, string sdate, string edate)
+        protected override Form NewItem()
         {
-            StockInDetailReportItem item = new StockInDetailReportItem();
-            item.CName = cname;
-            item.CID = cid;
-            item.StockID = stockID;
-            item.SDate = sdate;
-            item.EDate = edate;
-            return item;
+            return new StockInDetailReportItem();
         }
     }
 

@@ -48,7 +48,7 @@ namespace PropertyMS.Setting
         }
 
         /// <summary>报表窗体（Load 时按这些条件查询并显示）。</summary>
-        protected abstract Form NewItem(string cname, string cid, string stockID, string sdate, string edate);
+        protected abstract Form NewItem();
 
         private void bindCmbCommunity()
         {
@@ -90,8 +90,9 @@ namespace PropertyMS.Setting
             // 只保留查询条件页
             while (tabControl1.TabPages.Count > 1) tabControl1.TabPages.RemoveAt(1);
             TabPage page = new TabPage { Name = ReportTitle, Text = ReportTitle };
-            Form item = NewItem(CmbCommunity.Text, CmbCommunity.SelectedValue.ToString(), CmbStock.SelectedValue.ToString(),
-                InitForm.FormatSDateStr(TxtSDate.Value), InitForm.FormatEDateStr(TxtEDate.Value));
+            Form item = NewItem();
+            ReportShell.SetFields(item, new string[,] { { "CName", CmbCommunity.Text }, { "CID", CmbCommunity.SelectedValue.ToString() },
+                { "StockID", CmbStock.SelectedValue.ToString() }, { "SDate", InitForm.FormatSDateStr(TxtSDate.Value) }, { "EDate", InitForm.FormatEDateStr(TxtEDate.Value) } });
             item.TopLevel = false;
             page.Controls.Add(item);
             tabControl1.TabPages.Add(page);
