@@ -48,18 +48,15 @@ namespace PropertyMS.Setting
                 should++;
                 decimal price = Convert.ToDecimal(p["Parking_Item_ManageFee"].ToString()), money = 0;
                 foreach (DateTime[] m in ProduceCycleAddEdit.MonthRows(SDate, EDate)) money += ProduceCycleAddEdit.MonthAmount(price, m[0], m[1]);
-                DataTable point = SQLHelper.GetPointInfoByChargeID(p["Parking_Item_ManageID"].ToString());
-                money = InitForm.SetDecimalPointNew(money.ToString(), Convert.ToInt32(point.Rows[0]["Charging_Item_PointNumber"].ToString()), Convert.ToInt32(point.Rows[0]["Charging_Item_PointType"].ToString()));
+                money = LeaseDb.Round(p["Parking_Item_ManageID"].ToString(), money);
                 try
                 {
                     object leaseID = SQLHelper.ExcuteScalar("insert into E_Fee_Lease_Parking(Parking_Item_ID,Room_ID,Lease_Tel,Lease_Card,Lease_CarCode,Lease_Price,Lease_Month,Lease_Sdate,Lease_Edate,Lease_Money,Parking_LeaseType_ID,Lease_Mark,Lease_User,Lease_Date,Community_ID) values(@park,@room,@tel,@card,@car,@price,@month,@s,@e,@money,4,'生成车位管理费',@user,GETDATE(),@cid);select @@IDENTITY",
                         new SqlParameter("@park", p["Parking_Item_ID"].ToString()), new SqlParameter("@room", l["Room_ID"].ToString()), new SqlParameter("@tel", l["Lease_Tel"].ToString()),
                         new SqlParameter("@card", l["Lease_Card"].ToString()), new SqlParameter("@car", l["Lease_CarCode"].ToString()), new SqlParameter("@price", price), new SqlParameter("@month", month),
                         new SqlParameter("@s", SDate), new SqlParameter("@e", EDate), new SqlParameter("@money", money), new SqlParameter("@user", Main.UserName ?? ""), new SqlParameter("@cid", Main.CommunityID));
-                    SQLHelper.ExcuteScalar("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Charging_Item_Price,Fee_Receivable,Fee_Amount,Contact_ID,Meter_Fee_User,Meter_Fee_Date,Community_ID,Parking_Item_ID) values(@item,@name,@room,@month,@s,@e,@price,@money,@money,@lease,@user,GETDATE(),@cid,@park)",
-                        new SqlParameter("@item", p["Parking_Item_ManageID"].ToString()), new SqlParameter("@name", p["Charging_Item_Name"] + "(" + p["Parking_Item_Code"] + ")"), new SqlParameter("@room", l["Room_ID"].ToString()),
-                        new SqlParameter("@month", month), new SqlParameter("@s", SDate), new SqlParameter("@e", EDate), new SqlParameter("@price", price), new SqlParameter("@money", money),
-                        new SqlParameter("@lease", Convert.ToInt32(leaseID)), new SqlParameter("@user", Main.UserName ?? ""), new SqlParameter("@cid", Main.CommunityID), new SqlParameter("@park", p["Parking_Item_ID"].ToString()));
+                    LeaseDb.AddReceivable(p["Parking_Item_ManageID"].ToString(), p["Charging_Item_Name"] + "(" + p["Parking_Item_Code"] + ")", l["Room_ID"].ToString(), month, SDate, EDate, price, money,
+                        Convert.ToInt32(leaseID).ToString(), Convert.ToInt32(p["Parking_Item_ID"]));
                     success++;
                 }
                 catch
