@@ -146,6 +146,23 @@ namespace PropertyMS.DAL
             }
         }
 
+        /// <summary>
+        /// 生成报表：载入模板 Report\&lt;template&gt;（程序目录下），挂接初始化和取数事件（fetchRecord 可为 null），
+        /// 交给显示控件并开始显示。
+        /// </summary>
+        public static void Show(GridppReport report, AxgrproLib.AxGRDisplayViewer viewer, string template,
+            _IGridppReportEvents_InitializeEventHandler initialize, _IGridppReportEvents_FetchRecordEventHandler fetchRecord)
+        {
+            report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\" + template));
+            report.Initialize += initialize;
+            if (fetchRecord != null)
+            {
+                report.FetchRecord += fetchRecord;
+            }
+            viewer.Report = report;
+            viewer.Start();
+        }
+
         //根据属性名获取属性值
 
         public static object GetPropertyValue(object obj, string name)

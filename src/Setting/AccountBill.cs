@@ -84,11 +84,7 @@ namespace PropertyMS.Setting
 		/// </summary>
 		private void GetReport()
 		{
-			Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\AccountBill.grf"));
-			Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-			Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-			axGRDisplayViewer1.Report = Report;
-			axGRDisplayViewer1.Start();
+			GridReportHelper.Show(Report, axGRDisplayViewer1, "AccountBill.grf", ReportInitialize, ReportList_FetchRecord);
 		}
 		private void ReportInitialize()
 		{

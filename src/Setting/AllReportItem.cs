@@ -77,19 +77,15 @@ namespace PropertyMS.Setting
             System.Data.DataTable dTable = ListDT; //主数据集
             DAL.GridReportHelper.FillRecordToReport(Report, dTable);//自动适配数据集
         }
-        //传入参数
         /// <summary>
         /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\AllReportItem.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            DAL.GridReportHelper.Show(Report, axGRDisplayViewer1, "AllReportItem.grf", ReportInitialize, ReportList_FetchRecord);
             LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
+        //传入参数
         private void ReportInitialize()
         {
             Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(this.SDate).ToShortDateString();

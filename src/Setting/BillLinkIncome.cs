@@ -90,11 +90,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\BillLink.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            DAL.GridReportHelper.Show(Report, axGRDisplayViewer1, "BillLink.grf", ReportInitialize, ReportList_FetchRecord);
         }
         /// <summary>
         /// 报表参数赋值

@@ -86,11 +86,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\BillView.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            GridReportHelper.Show(Report, axGRDisplayViewer1, "BillView.grf", ReportInitialize, ReportList_FetchRecord);
         }
         /// <summary>
         ///加载报表模板

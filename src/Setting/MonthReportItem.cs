@@ -99,19 +99,15 @@ namespace PropertyMS.Setting
             GridReportHelper.FillRecordToReport(Report, ds);
         }
 
-        // 初始化报表
         /// <summary>
         /// 生成报表：载入模板，挂接初始化和取数事件，交给显示控件
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\MonthReportItem.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            GridReportHelper.Show(Report, axGRDisplayViewer1, "MonthReportItem.grf", ReportInitialize, ReportList_FetchRecord);
             LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
+        // 初始化报表
         private void ReportInitialize()
         {
             GetParaData();

@@ -47,10 +47,7 @@ namespace PropertyMS.Setting
 
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report", "OtherBill.grf"));
-            Report.Initialize += new _IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            GridReportHelper.Show(Report, axGRDisplayViewer1, "OtherBill.grf", ReportInitialize, null);
         }
 
         private static string Day(object d) { return d == DBNull.Value ? "" : Convert.ToDateTime(d).ToString("yyyy-MM-dd"); }

@@ -70,11 +70,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\StockOutReportItem.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            PropertyMS.DAL.GridReportHelper.Show(Report, axGRDisplayViewer1, "StockOutReportItem.grf", ReportInitialize, ReportList_FetchRecord);
             LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
         private void ReportInitialize()
@@ -313,11 +309,7 @@ namespace PropertyMS.Setting
         /// </summary>
         private void GetReport()
         {
-            Report.LoadFromFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report\\StockInReportItem.grf"));
-            Report.Initialize += new grproLib._IGridppReportEvents_InitializeEventHandler(ReportInitialize);
-            Report.FetchRecord += new grproLib._IGridppReportEvents_FetchRecordEventHandler(ReportList_FetchRecord);
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            PropertyMS.DAL.GridReportHelper.Show(Report, axGRDisplayViewer1, "StockInReportItem.grf", ReportInitialize, ReportList_FetchRecord);
             LblErrorInfo.Visible = ListDT.Rows.Count == 0;
         }
         private void ReportInitialize()

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
 using System.Windows.Forms;
 using AxgrproLib;
 using grproLib;
@@ -77,12 +76,8 @@ namespace PropertyMS.Setting
 
         private void GetReport()
         {
-            Report.LoadFromFile(Path.Combine(Path.Combine(Application.StartupPath, "Report"), GetType().Name + ".grf"));
-            Report.Initialize += ReportInitialize;
-            Report.FetchRecord += ReportList_FetchRecord;
             LblErrorInfo.Visible = ListDT.Rows.Count == 0;
-            axGRDisplayViewer1.Report = Report;
-            axGRDisplayViewer1.Start();
+            GridReportHelper.Show(Report, axGRDisplayViewer1, GetType().Name + ".grf", ReportInitialize, ReportList_FetchRecord);
         }
 
         private void ReportInitialize()
