@@ -109,6 +109,9 @@ namespace PropertyMS.Tests
 
         public static object Scalar(string sql) { var t = Query(sql); return t.Rows.Count > 0 ? t.Rows[0][0] : null; }
 
+        /// <summary>Runs an insert and returns the identity it made.</summary>
+        public static int Insert(string sql) { return Convert.ToInt32(Scalar(sql + "; select @@IDENTITY")); }
+
         private void StartServer()
         {
             Port = FreePort();

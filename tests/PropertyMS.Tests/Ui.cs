@@ -81,12 +81,38 @@ namespace PropertyMS.Tests
             throw new ArgumentException(o.GetType().Name + " has no field " + name);
         }
 
-        /// <summary>Calls a method of a form by name, as its event would (handlers take (null, EventArgs.Empty)).</summary>
+        /// <summary>Sets a field of a form (private or not, also of a base class), e.g. the EditID a click would set.</summary>
+        public static void SetField(object o, string name, object value)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) { f.SetValue(o, value); return; }
+            }
+            throw new ArgumentException(o.GetType().Name + " has no field " + name);
+        }
+
+        /// <summary>Calls a method of a form (or of a base class) by name, as its event would (handlers take (null, EventArgs.Empty)).</summary>
         public static object Call(object o, string method, params object[] args)
         {
-            var m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            var m = Types(o).SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 .First(x => x.Name == method && x.GetParameters().Length == args.Length);
             return m.Invoke(o, args);
+        }
+
+        private static IEnumerable<Type> Types(object o)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType) yield return t;
+        }
+
+        /// <summary>Every control inside c, at any depth (call on the UI thread).</summary>
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (var x in All(k)) yield return x;
+            }
         }
 
         /// <summary>Opens a page of Main as its buttons do and returns the hosted form.</summary>
@@ -140,6 +166,22 @@ namespace PropertyMS.Tests
             }
             if (error != null) throw new TargetInvocationException(error.Message, error);
             return texts;
+        }
+
+        /// <summary>
+        /// Answers Mono's Open/Save file dialog (a CommonDialog+DialogForm) by typing the path into its file-name box
+        /// and pressing its accept button; leaves the ProgressForm to close itself.
+        /// </summary>
+        public static Func<Form, bool> FileDialog(string path)
+        {
+            return f =>
+            {
+                if (f.Name == "ProgressForm") return true;
+                if (f.GetType().Name != "DialogForm") return false;
+                Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            };
         }
 
         private static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
