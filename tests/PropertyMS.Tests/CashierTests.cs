@@ -493,20 +493,11 @@ namespace PropertyMS.Tests
         /// <summary>A second SQL Server stand-in holding the accounting database (KingdeeAIS from src/Database/Kingdee.sql).</summary>
         private static string StartKingdee()
         {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = AppFixture.FreePort();
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-kis-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(dir);
-            string root = AppFixture.RepoRoot;
-            var psi = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + System.IO.Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net10.0", "SqlServer.dll") + "\" --port " + port
-                + " --data \"" + dir + "\" --create KingdeeAIS \"" + System.IO.Path.Combine(root, "src", "Database", "Kingdee.sql") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            var p = System.Diagnostics.Process.Start(psi);
-            new System.Threading.Thread(() => p.StandardError.ReadToEnd()) { IsBackground = true }.Start();
-            string line;
-            while ((line = p.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
-            new System.Threading.Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            var p = AppFixture.StartStub("SqlServer", "--port " + port + " --data \"" + dir + "\" --create KingdeeAIS \""
+                + System.IO.Path.Combine(AppFixture.RepoRoot, "src", "Database", "Kingdee.sql") + "\"");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { p.Kill(); } catch { } };
             return "127.0.0.1," + port;
         }
