@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PropertyMS.Setting;
 using Xunit;
@@ -39,15 +38,7 @@ namespace PropertyMS.Tests
         }
 
         /// <summary>A page's 统计 through its handler (PerformClick does nothing under Mono when the page is not in front).</summary>
-        private static void Sele(Form page)
-        {
-            for (var t = page.GetType(); t != null; t = t.BaseType)
-            {
-                var m = t.GetMethod("btnsele_Click", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (m != null) { m.Invoke(page, new object[] { null, EventArgs.Empty }); return; }
-            }
-            throw new ArgumentException(page.Name + " has no btnsele_Click");
-        }
+        private static void Sele(Form page) { Ui.Call(page, "btnsele_Click", null, EventArgs.Empty); }
 
         private static T C<T>(Form f, string name) where T : Control { return Ui.Find<T>(f, name); }
 
@@ -56,14 +47,13 @@ namespace PropertyMS.Tests
         {
             C<TextBox>(f, "txtsele").Text = keyword;
             C<Button>(f, "btnsele").PerformClick();
-            typeof(StockListPage).GetMethod("dtgv_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(f, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
+            Ui.Call(f, "dtgv_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 0));
         }
 
         /// <summary>In the borrow-bill picker: search the bill's code, click its row, then double-click it.</summary>
         private static void PickBorrowBill(Form f, string borrowId)
         {
-            C<TextBox>(f, "txtsele").Text = Id("select Borrow_Bill_Code from Stock_Borrow_Bill where Borrow_Bill_ID=" + borrowId).ToString();
+            C<TextBox>(f, "txtsele").Text = AppFixture.Scalar("select Borrow_Bill_Code from Stock_Borrow_Bill where Borrow_Bill_ID=" + borrowId).ToString();
             Ui.Call(f, "btnsele_Click", null, EventArgs.Empty);
             var g = C<DataGridView>(f, "dtgv");
             g.Rows[0].Selected = true;
@@ -75,7 +65,7 @@ namespace PropertyMS.Tests
         private static List<string> AddThrough(Form page, Func<Form, bool> handler)
         {
             // the handler of 新增, as PerformClick does nothing under Mono on a form that isn't in front
-            return Run(() => typeof(StockListPage).GetMethod("openwindow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { "新增" }), handler);
+            return Run(() => Ui.Call(page, "openwindow", "新增"), handler);
         }
 
         private static Func<Form, bool> Dict(params string[] colValues)
@@ -99,7 +89,7 @@ namespace PropertyMS.Tests
             f.Owner = owner;
             f.Show();
             var stock = f.Controls.Find("CmbStock", true).OfType<ComboBox>().FirstOrDefault();
-            if (stock != null && (string)Ui.Field(f, "FormType") == "新增") stock.SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
+            if (stock != null && (string)Ui.Field(f, "FormType") == "新增") stock.SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
             return f;
         }
 
@@ -129,7 +119,8 @@ namespace PropertyMS.Tests
             return t.Rows.Count == 0 ? "none" : decimal.Round(Convert.ToDecimal(t.Rows[0][0]), 2) + "@" + decimal.Round(Convert.ToDecimal(t.Rows[0][1]), 2);
         }
 
-        private static object Id(string sql) { return AppFixture.Scalar(sql); }
+        /// <summary>The product code of a product set up here (插座, 灯泡).</summary>
+        private static string Code(string name) { return AppFixture.Scalar("select Product_Code from Stock_Product where Product_Name='" + name + "'").ToString(); }
 
         /// <summary>Saves a new stock-in of the given lines from supplier 建材公司 into 总仓 (save auto-approves).</summary>
         private List<string> StockIn(params object[] lines)
@@ -138,6 +129,29 @@ namespace PropertyMS.Tests
             var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "新增" }));
             Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockUnitSelect)) return false; PickFirst(f, "建材公司"); return true; });
             AddLines(bill, lines);
+            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            return shown;
+        }
+
+        /// <summary>Saves a new borrow bill of qty of one product from 总仓 to the borrower (save auto-approves).</summary>
+        private List<string> Borrow(string borrower, string code, string qty)
+        {
+            var page = Ui.OpenPage(fx.Main, "StockBorrowManage", "借用单");
+            var bill = Ui.Get(() => Dialog(page, new StockBorrowManageAddEdit { FormType = "新增" }));
+            Ui.Run(() => C<TextBox>(bill, "TxtName").Text = borrower);
+            AddLines(bill, code, null, qty);
+            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
+            Ui.Run(() => bill.Close());
+            return shown;
+        }
+
+        /// <summary>Saves a new return bill of the borrow bill (it loads the borrow bill's lines; save auto-approves).</summary>
+        private List<string> Return(string borrowId)
+        {
+            var page = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
+            var bill = Ui.Get(() => Dialog(page, new StockReturnManageAddEdit { FormType = "新增" }));
+            Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockBorrowBillSelect)) return false; PickBorrowBill(f, borrowId); return true; });
             var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
             Ui.Run(() => bill.Close());
             return shown;
@@ -168,7 +182,7 @@ namespace PropertyMS.Tests
                         // the type picker: 五金, then 保存 on the product dialog
                         var owner = f.Owner;
                         var tree = C<TreeView>(f, "TreeType");
-                        tree.SelectedNode = tree.Nodes.Find(Id("select Product_Type_ID from Stock_Product_Type where Product_Type_Name='五金'").ToString(), true)[0];
+                        tree.SelectedNode = tree.Nodes.Find(AppFixture.Scalar("select Product_Type_ID from Stock_Product_Type where Product_Type_Name='五金'").ToString(), true)[0];
                         C<Button>(f, "btnselect").PerformClick();
                         Later(owner, () => C<Button>(owner, "btnsave").PerformClick());
                         return true;
@@ -178,8 +192,8 @@ namespace PropertyMS.Tests
                     C<TextBox>(d, "TxtName").Text = p[0];
                     C<TextBox>(d, "TxtInPrice").Text = p[1];
                     C<TextBox>(d, "TxtOutPrice").Text = p[1];
-                    C<ComboBox>(d, "CmbLogo").SelectedValue = Convert.ToInt32(Id("select Product_Logo_ID from Stock_Product_Logo where Product_Logo_Name='公牛'"));
-                    C<ComboBox>(d, "CmbUnit").SelectedValue = Convert.ToInt32(Id("select Product_Unit_ID from Stock_Product_Unit where Product_Unit_Name='个'"));
+                    C<ComboBox>(d, "CmbLogo").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Product_Logo_ID from Stock_Product_Logo where Product_Logo_Name='公牛'"));
+                    C<ComboBox>(d, "CmbUnit").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Product_Unit_ID from Stock_Product_Unit where Product_Unit_Name='个'"));
                     Later(d, () => Ui.Call(d, "BtnProductType_Click", null, EventArgs.Empty));
                     return true;
                 });
@@ -191,9 +205,9 @@ namespace PropertyMS.Tests
         [Fact]
         public void SetUp_PagesWroteTheBaseData()
         {
-            Assert.Equal(2L, Convert.ToInt64(Id("select count(*) from Stock_Stock where Stock_Name in ('总仓','分仓')")));
-            Assert.Equal("王经理", Id("select Custom_Contacter from Stock_Custom where Custom_Name='建材公司'"));
-            Assert.Equal("五金", Id("select T.Product_Type_Name from Stock_Product P,Stock_Product_Type T where P.Product_Type_ID=T.Product_Type_ID and P.Product_Name='灯泡'"));
+            Assert.Equal(2L, Convert.ToInt64(AppFixture.Scalar("select count(*) from Stock_Stock where Stock_Name in ('总仓','分仓')")));
+            Assert.Equal("王经理", AppFixture.Scalar("select Custom_Contacter from Stock_Custom where Custom_Name='建材公司'"));
+            Assert.Equal("五金", AppFixture.Scalar("select T.Product_Type_Name from Stock_Product P,Stock_Product_Type T where P.Product_Type_ID=T.Product_Type_ID and P.Product_Name='灯泡'"));
             var products = Ui.OpenPage(fx.Main, "StockProductManage", "产品资料");
             var names = Ui.Get(() => ((DataTable)C<DataGridView>(products, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["产品名称"].ToString()).ToList());
             Assert.Contains("插座", names);
@@ -203,7 +217,7 @@ namespace PropertyMS.Tests
         [Fact]
         public void StockIn_TwoBills_GiveMovingAveragePrice_AndUnapproveRestoresIt()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             var shown = StockIn(code, null, "10");               // default in-price 5.00
             Assert.Contains("审核成功!", shown);
             Assert.Equal("10.00@5.00", Stock(code));
@@ -222,8 +236,8 @@ namespace PropertyMS.Tests
             // the list shows both bills; open the last one and unapprove it
             var page = Ui.OpenPage(fx.Main, "StockInManage", "入库单");
             Ui.Run(() => ((StockListPage)page).Refresh_Method());
-            string id = Id("select max(In_Bill_ID) from Stock_In_Bill").ToString();
-            Assert.Contains(Id("select In_Bill_Code from Stock_In_Bill where In_Bill_ID=" + id), Ui.Get(() => ((DataTable)C<DataGridView>(page, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["单据编号"]).ToList()));
+            string id = AppFixture.Scalar("select max(In_Bill_ID) from Stock_In_Bill").ToString();
+            Assert.Contains(AppFixture.Scalar("select In_Bill_Code from Stock_In_Bill where In_Bill_ID=" + id), Ui.Get(() => ((DataTable)C<DataGridView>(page, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["单据编号"]).ToList()));
             var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "修改", EditID = id }));
             var msgs = Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());
             Assert.Contains("去审成功!", msgs);
@@ -236,7 +250,7 @@ namespace PropertyMS.Tests
         [Fact]
         public void StockIn_BringingNegativeStockToZero_KeepsThePrice()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='灯泡'").ToString();
+            string code = Code("灯泡");
             var page = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
             var bill = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "新增" }));
             Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockCommunitySelect)) return false; PickFirst(f, ""); return true; });
@@ -253,17 +267,17 @@ namespace PropertyMS.Tests
         [Fact]
         public void StockOut_MoreThanInStock_Warns_Cancel_SavesNothing_ThenIssueToRepairOrder()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             if (Stock(code) == "none") StockIn(code, null, "10");
-            decimal before = Convert.ToDecimal(Stock(code).Split('@')[0]);
-            int bills = Convert.ToInt32(Id("select count(*) from Stock_Out_Bill"));
+            decimal before = Num(code);
+            int bills = Convert.ToInt32(AppFixture.Scalar("select count(*) from Stock_Out_Bill"));
             var page = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
             var bill = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "新增" }));
             Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockCommunitySelect)) return false; PickFirst(f, ""); return true; });
             AddLines(bill, code, null, (before + 100).ToString());
             var warned = Run(() => C<Button>(bill, "btnsave").PerformClick(), null, DialogResult.Cancel);
             Assert.Contains("库存不足，继续保存会产生负库存，是否继续操作？", warned);
-            Assert.Equal(bills, Convert.ToInt32(Id("select count(*) from Stock_Out_Bill")));
+            Assert.Equal(bills, Convert.ToInt32(AppFixture.Scalar("select count(*) from Stock_Out_Bill")));
             // issue 2 of them to a repair order (out type 维修领用): approve lowers the stock, the price stays
             AppFixture.Scalar("insert into U_Basic_Repair_Record(Usual_Repair_Code,Community_ID,Usual_Repair_Reason,Usual_Repair_Date) values('BX-KC1'," + Main.CommunityID + ",'换插座',getdate())");
             Ui.Run(() => C<ComboBox>(bill, "CmbOutType").SelectedValue = 2);
@@ -274,19 +288,19 @@ namespace PropertyMS.Tests
             Ui.Run(() => bill.Close());
             Assert.Equal((before - 2).ToString("0.00"), Stock(code).Split('@')[0]);
             // read back: the receiving community chosen, not only the owning one
-            string id = Id("select max(Out_Bill_ID) from Stock_Out_Bill").ToString();
+            string id = AppFixture.Scalar("select max(Out_Bill_ID) from Stock_Out_Bill").ToString();
             var view = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "查看", EditID = id }));
-            Assert.Equal(Id("select Community_Name from E_Basic_Info_Community C,Stock_Out_Bill B where B.Out_Bill_Community=C.Community_ID and B.Out_Bill_ID=" + id),
+            Assert.Equal(AppFixture.Scalar("select Community_Name from E_Basic_Info_Community C,Stock_Out_Bill B where B.Out_Bill_Community=C.Community_ID and B.Out_Bill_ID=" + id),
                 Ui.Get(() => C<TextBox>(view, "TxtCommunity").Text));
             Assert.Equal("BX-KC1", Ui.Get(() => C<TextBox>(view, "TxtRepairBillCode").Text));
-            Assert.Equal(Id("select Usual_Repair_ID from U_Basic_Repair_Record where Usual_Repair_Code='BX-KC1'").ToString(), Id("select Usual_Repair_ID from Stock_Out_Bill where Out_Bill_ID=" + id).ToString());
+            Assert.Equal(AppFixture.Scalar("select Usual_Repair_ID from U_Basic_Repair_Record where Usual_Repair_Code='BX-KC1'").ToString(), AppFixture.Scalar("select Usual_Repair_ID from Stock_Out_Bill where Out_Bill_ID=" + id).ToString());
             Ui.Run(() => view.Close());
         }
 
         [Fact]
         public void StockReport_And_InDetailReport_ShowTheResultingQuantities()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             if (Stock(code) == "none") StockIn(code, null, "10");
             var page = Ui.OpenPage(fx.Main, "StockReport", "库存报表");
             Run(() => Sele(page));
@@ -298,7 +312,7 @@ namespace PropertyMS.Tests
             Run(() => Sele(detail));
             var ditem = Ui.Get(() => C<TabControl>(detail, "tabControl1").TabPages[1].Controls.OfType<Form>().Single(f => f.GetType().Name == "StockInDetailReportItem"));
             var report = Ui.Get(() => (grproLib.GridppReport)Ui.Field(ditem, "Report"));
-            Assert.Equal(Convert.ToDouble(Id("select sum(In_BillItem_Count) from Stock_In_BillItem I,Stock_Product P where I.Product_ID=P.Product_ID and P.Product_Code='" + code + "'")),
+            Assert.Equal(Convert.ToDouble(AppFixture.Scalar("select sum(In_BillItem_Count) from Stock_In_BillItem I,Stock_Product P where I.Product_ID=P.Product_ID and P.Product_Code='" + code + "'")),
                 Ui.Get(() => report.Records.Select("产品编号='" + code + "'").Sum(r => Convert.ToDouble(r["数量"]))));
             Assert.Equal(Main.UserName, Ui.Get(() => report.Parameters["制表人"]));
         }
@@ -312,16 +326,16 @@ namespace PropertyMS.Tests
         [Fact]
         public void Allot_MovesStockBetweenWarehouses()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             StockIn(code, null, "10");
             decimal outBefore = Num(code), inBefore = Num(code, "分仓");
             var page = Ui.OpenPage(fx.Main, "StockAllotManage", "调拨单");
             var bill = Ui.Get(() => Dialog(page, new StockAllotManageAddEdit { FormType = "新增" }));
             Ui.Run(() =>
             {
-                C<ComboBox>(bill, "CmbOutStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
+                C<ComboBox>(bill, "CmbOutStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='总仓'"));
                 C<ComboBox>(bill, "CmbInCommunity").SelectedValue = Convert.ToInt32(Main.CommunityID);
-                C<ComboBox>(bill, "CmbInStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='分仓'"));
+                C<ComboBox>(bill, "CmbInStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='分仓'"));
             });
             AddLines(bill, code, null, "3");
             var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
@@ -334,46 +348,38 @@ namespace PropertyMS.Tests
         [Fact]
         public void Borrow_ThenReturn_GivesStockBack_AndDeletingTheReturnRemovesBothTables()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             StockIn(code, null, "10");
             decimal before = Num(code);
-            var page = Ui.OpenPage(fx.Main, "StockBorrowManage", "借用单");
-            var bill = Ui.Get(() => Dialog(page, new StockBorrowManageAddEdit { FormType = "新增" }));
-            Ui.Run(() => C<TextBox>(bill, "TxtName").Text = "张三");
-            AddLines(bill, code, null, "2");
-            var shown = Run(() => C<Button>(bill, "btnsave").PerformClick());
-            Ui.Run(() => bill.Close());
+            var shown = Borrow("张三", code, "2");
             Assert.Contains("审核成功!", shown);
             Assert.Equal(before - 2, Num(code));
             // take back: the return bill loads the borrow bill's lines
-            string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
-            var rpage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
-            var ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "新增" }));
-            Run(() => Ui.Call(ret, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockBorrowBillSelect)) return false; PickBorrowBill(f, borrowId); return true; });
-            shown = Run(() => C<Button>(ret, "btnsave").PerformClick());
-            Ui.Run(() => ret.Close());
+            string borrowId = AppFixture.Scalar("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
+            shown = Return(borrowId);
             Assert.Contains("审核成功!", shown);
             Assert.Equal(before, Num(code));
             // delete the return bill (unapprove first): header and lines both go
-            string id = Id("select max(Return_Bill_ID) from Stock_Return_Bill").ToString();
-            ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "修改", EditID = id }));
+            string id = AppFixture.Scalar("select max(Return_Bill_ID) from Stock_Return_Bill").ToString();
+            var rpage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
+            var ret = Ui.Get(() => Dialog(rpage, new StockReturnManageAddEdit { FormType = "修改", EditID = id }));
             Run(() => C<Button>(ret, "BtnApprovalNo").PerformClick());
             Assert.Equal(before - 2, Num(code));
             shown = Run(() => C<Button>(ret, "BtnDelete").PerformClick());
             Assert.Contains("单据删除成功！", shown);
-            Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_Bill where Return_Bill_ID=" + id)));
-            Assert.Equal(0L, Convert.ToInt64(Id("select count(*) from Stock_Return_BillItem where Return_Bill_ID=" + id)));
+            Assert.Equal(0L, Convert.ToInt64(AppFixture.Scalar("select count(*) from Stock_Return_Bill where Return_Bill_ID=" + id)));
+            Assert.Equal(0L, Convert.ToInt64(AppFixture.Scalar("select count(*) from Stock_Return_BillItem where Return_Bill_ID=" + id)));
         }
 
         [Fact]
         public void Inventory_CountBelowTheSystemStock_LowersIt()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             StockIn(code, null, "10");
             decimal before = Num(code);
             var page = Ui.OpenPage(fx.Main, "StockInventoryManage", "盘点单");
             var bill = Ui.Get(() => Dialog(page, new StockInventoryManageAddEdit { FormType = "新增" }));
-            Ui.Run(() => C<ComboBox>(bill, "CmbStock").SelectedValue = Convert.ToInt32(Id("select Stock_ID from Stock_Stock where Stock_Name='总仓'")));
+            Ui.Run(() => C<ComboBox>(bill, "CmbStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='总仓'")));
             Run(() => Ui.Call(bill, "BtnStart_Click", null, EventArgs.Empty));
             var g = C<DataGridViewButton>(bill, "dataGridViewButton1");
             int row = Ui.Get(() => g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == code).Index);
@@ -387,7 +393,7 @@ namespace PropertyMS.Tests
         [Fact]
         public void EveryStockReport_ShowsItsRows()
         {
-            string code = Id("select Product_Code from Stock_Product where Product_Name='插座'").ToString();
+            string code = Code("插座");
             StockIn(code, null, "10");
             var outPage = Ui.OpenPage(fx.Main, "StockOutManage", "出库单");
             var bill = Ui.Get(() => Dialog(outPage, new StockOutManageAddEdit { FormType = "新增" }));
@@ -395,18 +401,8 @@ namespace PropertyMS.Tests
             AddLines(bill, code, null, "1");
             Run(() => C<Button>(bill, "btnsave").PerformClick());
             Ui.Run(() => bill.Close());
-            var borrowPage = Ui.OpenPage(fx.Main, "StockBorrowManage", "借用单");
-            bill = Ui.Get(() => Dialog(borrowPage, new StockBorrowManageAddEdit { FormType = "新增" }));
-            Ui.Run(() => C<TextBox>(bill, "TxtName").Text = "李四");
-            AddLines(bill, code, null, "1");
-            Run(() => C<Button>(bill, "btnsave").PerformClick());
-            Ui.Run(() => bill.Close());
-            string borrowId = Id("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString();
-            var returnPage = Ui.OpenPage(fx.Main, "StockReturnManage", "归还单");
-            bill = Ui.Get(() => Dialog(returnPage, new StockReturnManageAddEdit { FormType = "新增" }));
-            Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockBorrowBillSelect)) return false; PickBorrowBill(f, borrowId); return true; });
-            Run(() => C<Button>(bill, "btnsave").PerformClick());
-            Ui.Run(() => bill.Close());
+            Borrow("李四", code, "1");
+            Return(AppFixture.Scalar("select max(Borrow_Bill_ID) from Stock_Borrow_Bill").ToString());
             var empty = new List<string>();
             foreach (var page in new[] { "StockReport", "StockInReport", "StockOutReport", "StockInDetailReport", "StockOutDetailReport",
                 "StockBorrowReport", "StockBorrowDetailReport", "StockBorrowAnalysisReport", "StockReturnReport", "StockReturnDetailReport" })
