@@ -25,7 +25,7 @@ namespace PropertyMS.Tests
             Assert.Equal("4", Scalar("select count(*) from E_Fee_Accounts_Receivable where Contact_ID=" + lease + " and Charging_Item_Name='房屋租金'"));
 
             // collect rent: the 12 months are billed already, nothing left to collect within the contract
-            Ui.Run(() => SetField(board, "EditID", room));
+            Ui.Run(() => Ui.SetField(board, "EditID", room));
             msgs = Dialogs.Run(() => Ui.Call(board, "MISaleName_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<NumericUpDown>(d, "TxtMonthNum").Value = 1));
             Assert.Equal(new[] { "保存失败：租金已收至合同截止日期，请续租后再收取!" }, msgs);
             // remove the last period's bill, then collect it through 收租金 (from the day after the last rent bill)
@@ -60,7 +60,7 @@ namespace PropertyMS.Tests
             }
 
             // tenant info edit
-            Ui.Run(() => SetField(board, "EditID", room));
+            Ui.Run(() => Ui.SetField(board, "EditID", room));
             msgs = Dialogs.Run(() => Ui.Call(board, "toolStripMenuItem1_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<TextBox>(d, "TxtName").Text = ""));
             Assert.Equal(new[] { "保存失败：您还没有填写租户姓名!" }, msgs);
             msgs = Dialogs.Run(() => Ui.Call(board, "toolStripMenuItem1_Click", null, EventArgs.Empty), f => Fill(f, d => Ui.Find<TextBox>(d, "TxtName").Text = "张三丰"));
@@ -68,7 +68,7 @@ namespace PropertyMS.Tests
             Assert.Equal("0", Scalar("select count(*) from E_Fee_LeaseHouse where Room_ID=" + room + " and LeaseHouse_Name<>'张三丰'"));
 
             // end the lease: deposit refunded through the [退] item, room free again
-            msgs = Dialogs.Run(() => { SetField(board, "EditID", room); Ui.Call(board, "退租ToolStripMenuItem_Click", null, EventArgs.Empty); }, f => Fill(f, d =>
+            msgs = Dialogs.Run(() => { Ui.SetField(board, "EditID", room); Ui.Call(board, "退租ToolStripMenuItem_Click", null, EventArgs.Empty); }, f => Fill(f, d =>
             {
                 Assert.Equal("房屋退租", d.Text);
                 Assert.Equal("1000.00", Ui.Find<TextBox>(d, "TxtDeposit").Text);

@@ -20,19 +20,14 @@ namespace PropertyMS.Tests
         private static string S(object o) { return Convert.ToString(o); }
         private static string Scalar(string sql) { return S(AppFixture.Scalar(sql)); }
 
-        private static void SetField(object o, string name, object v)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, v);
-        }
-
-        /// <summary>Clicks a button as a user would, also when its page is not on screen (PerformClick needs it selectable).</summary>
-        private static void Click(Control parent, string name)
+        /// <summary>Clicks a button as a user would, also when its page is not on screen (PerformClick needs it selectable). MeterTests uses it too.</summary>
+        internal static void Click(Control parent, string name)
         {
             typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Find<Button>(parent, name), new object[] { EventArgs.Empty });
         }
 
-        /// <summary>Fills a dialog's fields (on the UI thread) and clicks a button once the handler has returned.</summary>
-        private static bool Fill(Form f, Action<Form> fill, string button = "btnsave")
+        /// <summary>Fills a dialog's fields (on the UI thread) and clicks a button once the handler has returned. MeterTests uses it too.</summary>
+        internal static bool Fill(Form f, Action<Form> fill, string button = "btnsave")
         {
             fill(f);
             // a refused save leaves the dialog open: close it once the message is answered
@@ -86,7 +81,7 @@ namespace PropertyMS.Tests
         {
             HouseItems();
             var page = Ui.OpenPage(app.Main, "HouseLeaseManage", "房屋租赁");
-            Ui.Run(() => SetField(page, "EditID", roomId));
+            Ui.Run(() => Ui.SetField(page, "EditID", roomId));
             var m = Dialogs.Run(() => Ui.Call(page, "租赁ToolStripMenuItem_Click", null, EventArgs.Empty), f =>
             {
                 if (f.Name != "HouseLeaseEdit") return false;
@@ -149,7 +144,7 @@ namespace PropertyMS.Tests
             string park = Scalar("select max(Parking_Item_ID) from E_Basic_Parking_Item");
             SQLHelper.Getcmd("insert into E_Fee_Lease_Parking(Community_ID,Parking_Item_ID,Room_ID,Parking_LeaseType_ID,Lease_Tel,Lease_CarCode,Lease_Price,Lease_Sdate,Lease_Edate,Lease_Money,Lease_Date) values(" + Main.CommunityID + "," + park + "," + room + ",0,'139','京A1',300,'2024-01-01','2024-12-31',3600,GETDATE())");
             var board = Ui.OpenPage(app.Main, "ParkLeaseManage", "车位租售");
-            Ui.Run(() => SetField(board, "EditID", park));
+            Ui.Run(() => Ui.SetField(board, "EditID", park));
             msgs = Dialogs.Run(() => Ui.Call(board, "toolStripMenuItem1_Click", null, EventArgs.Empty), f => Fill(f, d =>
             {
                 Assert.Equal("京A1", Ui.Find<TextBox>(d, "TxtCarCode").Text);

@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PropertyMS.DAL;
 using PropertyMS.Setting;
 using Xunit;
+using static PropertyMS.Tests.LeaseTests;
 
 namespace PropertyMS.Tests
 {
@@ -20,11 +20,6 @@ namespace PropertyMS.Tests
         private static string Scalar(string sql) { return S(AppFixture.Scalar(sql)); }
         private static decimal Dec(string sql) { return Convert.ToDecimal(AppFixture.Scalar(sql)); }
         private static string Id(string table, string key) { return Scalar("select max(" + key + ") from " + table); }
-
-        private static void Click(Control parent, string name)
-        {
-            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Find<Button>(parent, name), new object[] { EventArgs.Empty });
-        }
 
         /// <summary>A building with one unit and rooms of the given areas (billed, occupied); returns floor id and room ids.</summary>
         private static string[] Rooms(string name, params decimal[] areas)
@@ -125,15 +120,13 @@ namespace PropertyMS.Tests
                 var row = g.Rows.Cast<DataGridViewRow>().First(r => S(r.Cells[0].Value) == reading);
                 g.ClearSelection();
                 row.Selected = true;
-                typeof(HotMeterItem).GetField("EditID", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(list, reading);
+                Ui.SetField(list, "EditID", reading);
             });
-            var msgs = Dialogs.Run(() => Click(list, "btnedit"), f =>
+            var msgs = Dialogs.Run(() => Click(list, "btnedit"), f => Fill(f, d =>
             {
-                Assert.Equal("MeterItemEdit", f.Name);
-                Ui.Find<TextBox>(f, "TxtNNum").Text = "45.5";
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            });
+                Assert.Equal("MeterItemEdit", d.Name);
+                Ui.Find<TextBox>(d, "TxtNNum").Text = "45.5";
+            }));
             Assert.Contains("修改成功！是否自动生成应收？", msgs);
             Assert.Equal(45.5m, Dec("select Now_Reading from E_Fee_Meter_Reading where Meter_Fee_ID=" + reading));
             Assert.Equal(21.3m, Fee(item, ids[1], "分户电费"));   // 35.5 × 0.6
@@ -161,17 +154,15 @@ namespace PropertyMS.Tests
             string fixedItem = Item("物业费T7", "Charging_Type_ID,Charging_Item_Formula,Charging_Item_Price,Charging_Item_PointNumber,Charging_Item_PointType", "1,'固定金额/月',100,2,1", ids[1], ids[2]);
             string areaItem = Item("面积费T7", "Charging_Type_ID,Charging_Item_Formula,Charging_Item_Price,Charging_Item_PointNumber,Charging_Item_PointType", "1,'建筑面积*单价/月',1.2,2,1", ids[1]);
             var arm = Ui.OpenPage(app.Main, "AccountsReceivableManage", "应收管理");
-            var msgs = Dialogs.Run(() => Ui.Call(arm, "openwindow", "Cycle"), f =>
+            var msgs = Dialogs.Run(() => Ui.Call(arm, "openwindow", "Cycle"), f => Fill(f, d =>
             {
-                Assert.Equal("ProduceCycleAddEdit", f.Name);
-                Ui.Find<ComboBox>(f, "CmbFloor").SelectedValue = Convert.ToInt32(ids[0]);
-                Ui.Find<DateTimePicker>(f, "TxtSDate").Value = new DateTime(2026, 1, 16);
-                Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2026, 2, 28);
-                foreach (var cb in Ui.Find<FlowLayoutPanel>(f, "panelFee").Controls.OfType<CheckBox>())
+                Assert.Equal("ProduceCycleAddEdit", d.Name);
+                Ui.Find<ComboBox>(d, "CmbFloor").SelectedValue = Convert.ToInt32(ids[0]);
+                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = new DateTime(2026, 1, 16);
+                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = new DateTime(2026, 2, 28);
+                foreach (var cb in Ui.Find<FlowLayoutPanel>(d, "panelFee").Controls.OfType<CheckBox>())
                     cb.Checked = cb.Name == fixedItem || cb.Name == areaItem;
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            });
+            }));
             Assert.Equal(new[] { "应生成 6 条。\n成功 6 条。" }, msgs);
             Assert.Equal(51.61m, Dec("select Fee_Amount from E_Fee_Accounts_Receivable where Charging_Item_ID=" + fixedItem + " and Room_ID=" + ids[1] + " and Account_Month='2026-01'")); // 100 × 16/31
             Assert.Equal(100m, Dec("select Fee_Amount from E_Fee_Accounts_Receivable where Charging_Item_ID=" + fixedItem + " and Room_ID=" + ids[2] + " and Account_Month='2026-02'"));
@@ -183,15 +174,13 @@ namespace PropertyMS.Tests
                 Assert.Contains(g.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => S(c.Value) == "物业费T7"));
             });
             // the same period again: every room continues after its last receivable, so nothing is made twice
-            var again = Dialogs.Run(() => Ui.Call(arm, "openwindow", "Cycle"), f =>
+            var again = Dialogs.Run(() => Ui.Call(arm, "openwindow", "Cycle"), f => Fill(f, d =>
             {
-                Ui.Find<ComboBox>(f, "CmbFloor").SelectedValue = Convert.ToInt32(ids[0]);
-                Ui.Find<DateTimePicker>(f, "TxtSDate").Value = new DateTime(2026, 1, 16);
-                Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2026, 2, 28);
-                foreach (var cb in Ui.Find<FlowLayoutPanel>(f, "panelFee").Controls.OfType<CheckBox>()) cb.Checked = cb.Name == fixedItem;
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            });
+                Ui.Find<ComboBox>(d, "CmbFloor").SelectedValue = Convert.ToInt32(ids[0]);
+                Ui.Find<DateTimePicker>(d, "TxtSDate").Value = new DateTime(2026, 1, 16);
+                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = new DateTime(2026, 2, 28);
+                foreach (var cb in Ui.Find<FlowLayoutPanel>(d, "panelFee").Controls.OfType<CheckBox>()) cb.Checked = cb.Name == fixedItem;
+            }));
             Assert.Equal(new[] { "应生成 0 条。" }, again);
         }
 
@@ -205,13 +194,11 @@ namespace PropertyMS.Tests
             string park = Id("E_Basic_Parking_Item", "Parking_Item_ID");
             SQLHelper.Getcmd("insert into E_Fee_Lease_Parking(Community_ID,Parking_Item_ID,Room_ID,Parking_LeaseType_ID,Lease_CarCode,Lease_BuyDate,Lease_ChargeDate) values(" + Main.CommunityID + "," + park + "," + ids[1] + ",1,'鲁A12345','2026-01-01','2026-01-01')");
             var arm = Ui.OpenPage(app.Main, "AccountsReceivableManage", "应收管理");
-            Func<Form, bool> fill = f =>
+            Func<Form, bool> fill = f => Fill(f, d =>
             {
-                Assert.Equal("ProduceManageFeeAddEdit", f.Name);
-                Ui.Find<DateTimePicker>(f, "TxtEDate").Value = new DateTime(2026, 2, 28);
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            };
+                Assert.Equal("ProduceManageFeeAddEdit", d.Name);
+                Ui.Find<DateTimePicker>(d, "TxtEDate").Value = new DateTime(2026, 2, 28);
+            });
             var msgs = Dialogs.Run(() => Ui.Call(arm, "openwindow", "ManageFee"), fill);
             Assert.Contains("应生成 1 条。\n成功 1 条。", msgs);
             string lease = Scalar("select max(Lease_ID) from E_Fee_Lease_Parking where Parking_Item_ID=" + park);
@@ -242,13 +229,11 @@ namespace PropertyMS.Tests
                 Assert.Equal(1, g.Rows.Count);
                 g.Rows[0].Selected = true;
             });
-            Func<DateTime, Func<Form, bool>> edit = d => f =>
+            Func<DateTime, Func<Form, bool>> edit = date => f => Fill(f, d =>
             {
-                Assert.Equal("BillDateManagentEdit", f.Name);
-                Ui.Find<DateTimePicker>(f, "TxtDate").Value = d;
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            };
+                Assert.Equal("BillDateManagentEdit", d.Name);
+                Ui.Find<DateTimePicker>(d, "TxtDate").Value = date;
+            });
             Assert.Equal(new[] { "修改成功！" }, Dialogs.Run(() => Click(page, "btnedit"), edit(new DateTime(2026, 3, 5, 10, 30, 0))));
             Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), Convert.ToDateTime(AppFixture.Scalar("select Charge_Record_Date from E_Fee_Charge_Record where Charge_Record_ID=" + bill)));
             Ui.Run(() => Assert.Contains("2026", S(Ui.Find<DataGridView>(page, "dtgv").Rows[0].Cells["操作日期"].Value)));
@@ -258,13 +243,11 @@ namespace PropertyMS.Tests
         public void HeatingTagsPage()
         {
             var page = Ui.OpenPage(app.Main, "MeterTuiTag", "供暖费标签");
-            var msgs = Dialogs.Run(() => Click(page, "btnadd"), f =>
+            var msgs = Dialogs.Run(() => Click(page, "btnadd"), f => Fill(f, d =>
             {
-                Ui.Find<TextBox>(f, "txtMeterTuiTag_Name").Text = "2026采暖季";
-                Ui.Find<ComboBox>(f, "txtMeterTuiTag_Status").SelectedIndex = 0;
-                f.BeginInvoke((MethodInvoker)(() => { Click(f, "btnsave"); if (!f.IsDisposed && f.Visible) f.Close(); }));
-                return true;
-            });
+                Ui.Find<TextBox>(d, "txtMeterTuiTag_Name").Text = "2026采暖季";
+                Ui.Find<ComboBox>(d, "txtMeterTuiTag_Status").SelectedIndex = 0;
+            }));
             Assert.Equal("1", Scalar("select MeterTuiTag_Status from E_Basic_MeterTuiTag where MeterTuiTag_Name='2026采暖季'"));
             Ui.Run(() => Assert.Contains(Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>(), r => S(r.Cells[1].Value) == "2026采暖季"));
         }

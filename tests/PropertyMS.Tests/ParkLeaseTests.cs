@@ -39,7 +39,7 @@ namespace PropertyMS.Tests
         /// <summary>Runs one of the board's menu jobs on a space; fill gets ParkEdit.</summary>
         private List<string> Board(Form board, string park, string menu, Action<Form> fill, Action<Form> seen = null)
         {
-            Ui.Run(() => SetField(board, "EditID", park));
+            Ui.Run(() => Ui.SetField(board, "EditID", park));
             return Dialogs.Run(() => Ui.Call(board, menu, null, EventArgs.Empty), f =>
             {
                 if (f.Name != "ParkEdit") return false;

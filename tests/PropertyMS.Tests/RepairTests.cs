@@ -190,7 +190,7 @@ namespace PropertyMS.Tests
             SQLHelper.ExcuteScalar("update U_Basic_Repair_Result set Repair_Result_Img1=@P where Repair_Result_ID=" + result, new System.Data.SqlClient.SqlParameter("@P", ms.ToArray()));
             var results = Ui.OpenPage(app.Main, "RepairResultManage", "维修结果查询");
             Assert.Contains("T-RESULT", GridColumn(results, "工单号"));
-            Ui.Run(() => typeof(RepairResultManage).GetField("ResultEditID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(results, result));
+            Ui.Run(() => Ui.SetField(results, "ResultEditID", result));
             System.Drawing.Size shown = System.Drawing.Size.Empty;
             Exception error = null;
             Dialogs.Run(() => Ui.Call(results, "openwindowResult", "查看"), f =>
