@@ -146,18 +146,6 @@ namespace PropertyMS.Tests
         private static string LastBill(string room) { return Val("select max(Charge_Record_ID) from E_Fee_Charge_Record where Room_ID=" + room); }
 
         [Fact]
-        public void Rounding_FollowsTheItemSettings()
-        {
-            // type 1 rounds half away from zero, 2 cuts, 3 rounds up (towards zero for negatives)
-            Assert.Equal(1.01m, InitForm.SetDecimalPointNew("1.005", 2, 1));
-            Assert.Equal(-1.01m, InitForm.SetDecimalPointNew("-1.005", 2, 1));
-            Assert.Equal(1.23m, InitForm.SetDecimalPointNew("1.239", 2, 2));
-            Assert.Equal(1.24m, InitForm.SetDecimalPointNew("1.231", 2, 3));
-            Assert.Equal(96.77m, InitForm.SetDecimalPointNew((100m * 30 / 31).ToString(), 2, 1));
-            Assert.Equal(0m, InitForm.SetDecimalPointNew("", 2, 1));
-        }
-
-        [Fact]
         public void TemporaryCharge_AddsAnUnpaidReceivable()
         {
             string room = NewRoom();

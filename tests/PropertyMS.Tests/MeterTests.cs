@@ -262,15 +262,27 @@ namespace PropertyMS.Tests
             Ui.Run(() => Assert.Contains(Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>(), r => S(r.Cells["房间"].Value) == "计费日楼-101"));
         }
 
-        [Fact]
-        public void RoundingModes()
+        /// <summary>(value, decimals, rounding type, expected): type 1 rounds half away from zero, 2 cuts, 3 rounds up (towards zero for negatives).</summary>
+        public static readonly TheoryData<string, int, int, decimal> Roundings = new TheoryData<string, int, int, decimal>
         {
-            Assert.Equal(29.4m, InitForm.SetDecimalPointNew("29.375", 1, 1));   // round half away from zero
-            Assert.Equal(1.3m, InitForm.SetDecimalPointNew("1.25", 1, 1));
-            Assert.Equal(29.3m, InitForm.SetDecimalPointNew("29.375", 1, 2));   // cut off
-            Assert.Equal(29.4m, InitForm.SetDecimalPointNew("29.31", 1, 3));    // round up
-            Assert.Equal(29.3m, InitForm.SetDecimalPointNew("29.3", 1, 3));
-            Assert.Equal(0m, InitForm.SetDecimalPointNew("", 2, 1));
+            { "29.375", 1, 1, 29.4m },   // round half away from zero
+            { "1.25", 1, 1, 1.3m },
+            { "1.005", 2, 1, 1.01m },
+            { "-1.005", 2, 1, -1.01m },
+            { (100m * 30 / 31).ToString(), 2, 1, 96.77m },
+            { "29.375", 1, 2, 29.3m },   // cut off
+            { "1.239", 2, 2, 1.23m },
+            { "29.31", 1, 3, 29.4m },    // round up
+            { "29.3", 1, 3, 29.3m },
+            { "1.231", 2, 3, 1.24m },
+            { "", 2, 1, 0m },
+        };
+
+        [Theory]
+        [MemberData(nameof(Roundings))]
+        public void RoundingModes(string value, int decimals, int type, decimal expected)
+        {
+            Assert.Equal(expected, InitForm.SetDecimalPointNew(value, decimals, type));
         }
 
         [Fact]
