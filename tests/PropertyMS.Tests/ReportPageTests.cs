@@ -81,29 +81,35 @@ namespace PropertyMS.Tests
             return rows.Where(r => r[key].StartsWith(tag)).Sum(r => Convert.ToDecimal(r[value]));
         }
 
+        /// <summary>The report pages on the room of Data: page, title, the column naming the room, the amount column, the room's total.</summary>
+        public static readonly TheoryData<string, string, string, string, decimal> ReportPages = new TheoryData<string, string, string, string, decimal>
+        {
+            { "BusinessReport", "营业报表", "费用归属", "收款金额", 145m },
+            { "MonthReport", "月度收费汇总", "费用名称", "结算金额", 145m },
+            { "AllReport", "小区收费汇总", "费用名称", "结算金额", 145m },
+            { "ChargeItemReport", "结算明细表", "房间", "金额", 145m },
+            { "ArrearsItemReport", "欠费明细表", "Room_Code", "Fee_Amount", 80m },
+            { "ChargeAnalysisReport", "收费率分析表", "费用项目", "应收汇总", 230m },
+            { "ReceivableAnalysisReport", "应收分析表", "Room_Code", "应收金额", 230m },
+            { "ReceiptReport", "收据汇总表", "房间", "金额", 145m },
+            { "DiscountReport", "优惠汇总表", "房间", "结算金额", 95m },
+            { "RoomChargeReport", "收费汇总表", "房间", "金额", 145m },
+            { "RoomMeteReport", "仪表用量汇总", "房间", "用量", 80m },
+            { "BalanceReport", "余额汇总表", "房间", "余额", 60m },
+            { "ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80m },
+            { "ArrearsReport", "欠费汇总表", "房间", "欠费金额", 80m },
+            { "ArrearsDetailedReport", "欠费明细查询", "房间", "欠费金额", 80m },
+            { "MonthArrearsReport", "分户月度欠费", "房间", "欠费金额", 80m },
+            { "BillItemReport", "结算明细查询", "房间", "结算金额", 145m },
+            { "ChargeRateReport", "优惠明细表", "房间", "优惠金额", 10m },
+            { "RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145m },
+            { "DepositReport", "押金分析表", "房间", "押金金额", 500m },
+            { "BalanceItemReport", "余额流水查询", "房间", "金额", 60m },
+            { "RoomChargeDateReport", "业主缴费分析", "房间", "缴费金额", 145m },
+        };
+
         [Theory]
-        [InlineData("BusinessReport", "营业报表", "费用归属", "收款金额", 145)]
-        [InlineData("MonthReport", "月度收费汇总", "费用名称", "结算金额", 145)]
-        [InlineData("AllReport", "小区收费汇总", "费用名称", "结算金额", 145)]
-        [InlineData("ChargeItemReport", "结算明细表", "房间", "金额", 145)]
-        [InlineData("ArrearsItemReport", "欠费明细表", "Room_Code", "Fee_Amount", 80)]
-        [InlineData("ChargeAnalysisReport", "收费率分析表", "费用项目", "应收汇总", 230)]
-        [InlineData("ReceivableAnalysisReport", "应收分析表", "Room_Code", "应收金额", 230)]
-        [InlineData("ReceiptReport", "收据汇总表", "房间", "金额", 145)]
-        [InlineData("DiscountReport", "优惠汇总表", "房间", "结算金额", 95)]
-        [InlineData("RoomChargeReport", "收费汇总表", "房间", "金额", 145)]
-        [InlineData("RoomMeteReport", "仪表用量汇总", "房间", "用量", 80)]
-        [InlineData("BalanceReport", "余额汇总表", "房间", "余额", 60)]
-        [InlineData("ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80)]
-        [InlineData("ArrearsReport", "欠费汇总表", "房间", "欠费金额", 80)]
-        [InlineData("ArrearsDetailedReport", "欠费明细查询", "房间", "欠费金额", 80)]
-        [InlineData("MonthArrearsReport", "分户月度欠费", "房间", "欠费金额", 80)]
-        [InlineData("BillItemReport", "结算明细查询", "房间", "结算金额", 145)]
-        [InlineData("ChargeRateReport", "优惠明细表", "房间", "优惠金额", 10)]
-        [InlineData("RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145)]
-        [InlineData("DepositReport", "押金分析表", "房间", "押金金额", 500)]
-        [InlineData("BalanceItemReport", "余额流水查询", "房间", "金额", 60)]
-        [InlineData("RoomChargeDateReport", "业主缴费分析", "房间", "缴费金额", 145)]
+        [MemberData(nameof(ReportPages))]
         public void ReportPage_ShowsTheRoomsTotal_AndAFloorFilterNarrowsIt(string page, string title, string key, string value, decimal total)
         {
             string tag = page;
@@ -137,11 +143,8 @@ namespace PropertyMS.Tests
         {
             string tag = "SeleFloor";
             int floor = Data(tag);
-            foreach (var (page, title) in new[] { ("BusinessReport", "营业报表"), ("MonthReport", "月度收费汇总"), ("AllReport", "小区收费汇总"), ("ChargeItemReport", "结算明细表"),
-                ("ArrearsItemReport", "欠费明细表"), ("ChargeAnalysisReport", "收费率分析表"), ("ReceivableAnalysisReport", "应收分析表"), ("ReceiptReport", "收据汇总表"),
-                ("DiscountReport", "优惠汇总表"), ("RoomChargeReport", "收费汇总表"), ("RoomMeteReport", "仪表用量汇总"), ("BalanceReport", "余额汇总表"),
-                ("ArrearsNoticeReport", "欠费通知单"), ("ArrearsReport", "欠费汇总表"), ("ArrearsDetailedReport", "欠费明细查询"), ("MonthArrearsReport", "分户月度欠费"),
-                ("BillItemReport", "结算明细查询"), ("ChargeRateReport", "优惠明细表"), ("RoomMonthFeeReport", "分户月度收费表"), ("DepositReport", "押金分析表"), ("BalanceItemReport", "余额流水查询") })
+            // RoomChargeDateReport hides its 更多条件 button (BtnMoreSele), so it is left out
+            foreach (var (page, title) in ReportPages.Select(p => ((string)p[0], (string)p[1])).Where(p => p.Item1 != "RoomChargeDateReport"))
             {
                 var (f, _, _) = Run(page, title);
                 var texts = Dialogs.Run(() => Ui.Call(f, "BtnMoreSele_Click", null, EventArgs.Empty), d =>
