@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>The house-lease board jobs (HouseLeaseManage needs RoomManageAddEdit of issue 6: this file is held out of the test build until it lands).</summary>
+    /// <summary>The house-lease board jobs (HouseLeaseManage, which needs RoomManageAddEdit of issue 6).</summary>
     public partial class LeaseTests
     {
         [Fact]
