@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PropertyMS.Setting;
 using Xunit;
+using static PropertyMS.Tests.Pages;
 
 namespace PropertyMS.Tests
 {
@@ -13,68 +14,8 @@ namespace PropertyMS.Tests
     public class BasicDataTests
     {
         private readonly AppFixture app;
-        private static int seq;
 
         public BasicDataTests(AppFixture app) { this.app = app; }
-
-        private static string U(string s) { return s + System.Threading.Interlocked.Increment(ref seq) + DateTime.Now.Ticks % 100000; }
-
-        /// <summary>Fills the dialog's fields (control "txt"+column): text, combo value or combo text, date.</summary>
-        private static void Fill(Form dlg, object[] colvals)
-        {
-            for (int i = 0; i < colvals.Length; i += 2)
-            {
-                Control c = Ui.Find<Control>(dlg, "txt" + colvals[i]);
-                object v = colvals[i + 1];
-                if (c is ComboBox cb)
-                {
-                    cb.SelectedValue = v.ToString();
-                    if (Convert.ToString(cb.SelectedValue) != v.ToString()) cb.SelectedIndex = cb.FindStringExact(v.ToString());
-                }
-                else if (c is DateTimePicker dp) dp.Value = (DateTime)v;
-                else c.Text = v.ToString();
-            }
-        }
-
-        /// <summary>Clicks a button of a page that opens an edit dialog, fills it and saves; returns the message texts shown.</summary>
-        private static List<string> Edit(Form page, string button, params object[] colvals)
-        {
-            Front(page);
-            return Dialogs.Run(() => Ui.Find<Button>(page, button).PerformClick(), dlg =>
-            {
-                Fill(dlg, colvals);
-                dlg.BeginInvoke((MethodInvoker)(() =>
-                {
-                    Ui.Find<Button>(dlg, "btnsave").PerformClick();
-                    if (!dlg.IsDisposed && dlg.Visible) dlg.Close();
-                }));
-                return true;
-            });
-        }
-
-        private static DataTable Grid(Form page) { return Ui.Get(() => (DataTable)Ui.Find<DataGridView>(page, "dtgv").DataSource); }
-
-        /// <summary>Selects the grid row whose column has the value (and sets the page's EditID as a click does).</summary>
-        private static void Select(Form page, string column, string value)
-        {
-            Ui.Run(() =>
-            {
-                var g = Ui.Find<DataGridView>(page, "dtgv");
-                g.ClearSelection();
-                var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
-                row.Selected = true;
-                g.CurrentCell = row.Cells[column];
-                typeof(BasicListPage).GetField("EditID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, row.Cells[0].Value.ToString());
-            });
-        }
-
-        /// <summary>Brings a tab-hosted page to the front (a button on a hidden tab does not click).</summary>
-        private static void Front(Form page)
-        {
-            Ui.Run(() => { if (page.Parent is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; });
-        }
-
-        private static List<string> Delete(Form page) { Front(page); return Dialogs.Run(() => Ui.Find<Button>(page, "btndelete").PerformClick()); }
 
         /// <summary>A floor, a unit and two rooms with owners; the room list and Main's workbench lookup find them; a floor with units is not deleted.</summary>
         [Fact]
@@ -314,19 +255,6 @@ namespace PropertyMS.Tests
             Assert.Contains(Delete(rents), t => t.Contains("删除成功： 1 条"));
         }
 
-        /// <summary>Selects the RoomManage row of an owner as a click does (its EditID follows the click).</summary>
-        private static void SelectRoom(Form page, string owner)
-        {
-            Ui.Run(() =>
-            {
-                var g = Ui.Find<DataGridView>(page, "dtgv");
-                g.ClearSelection();
-                var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["业主"].Value.ToString() == owner);
-                row.Selected = true;
-                Ui.Call(page, "dtgv_Click", null, EventArgs.Empty);
-            });
-        }
-
         /// <summary>Answers a room dialog of RoomManage (FamilyManage etc.): clicks its 新增, fills and saves the edit dialog, closes it.</summary>
         private static Func<Form, bool> RoomRecord(List<string> labels, params object[] colvals)
         {
@@ -370,10 +298,10 @@ namespace PropertyMS.Tests
                 save("Floor_ID", floorId, "Unit_ID", unitId, "Room_Code", "102", "Room_Floor", "1", "Building_Area", "90", "Room_Owner", owner2)));
             Assert.Contains(Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["业主"].Value.ToString()).ToList()), o => o == owner2);
 
-            SelectRoom(page, owner2);
+            Ui.Run(() => SelectRow(page, "业主", owner2));
             Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnedit").PerformClick(), save("Room_Owner", owner3)));
             Assert.Equal("102", AppFixture.Scalar("select Room_Code from E_Basic_Info_Room where Room_Owner='" + owner3 + "'"));
-            SelectRoom(page, owner3);
+            Ui.Run(() => SelectRow(page, "业主", owner3));
             bool readOnly = false;
             Dialogs.Run(() => Ui.Call(page, "查看ToolStripMenuItem_Click", null, EventArgs.Empty), dlg =>
             {
@@ -384,11 +312,11 @@ namespace PropertyMS.Tests
             Assert.True(readOnly);
 
             var labels = new List<string>();
-            SelectRoom(page, owner);
+            Ui.Run(() => SelectRow(page, "业主", owner));
             Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "家庭成员ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Family_Name", member, "Family_Rel", "子女")));
             Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "迁入迁出ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Move_Type", "迁入", "Move_Name", owner2)));
             Ui.Run(() => Ui.Call(page, "刷新ToolStripMenuItem_Click", null, EventArgs.Empty));
-            SelectRoom(page, owner2);
+            Ui.Run(() => SelectRow(page, "业主", owner2));
             Assert.Contains("保存成功！", Dialogs.Run(() => Ui.Call(page, "租客登记ToolStripMenuItem_Click", null, EventArgs.Empty), RoomRecord(labels, "Rent_Name", tenant, "Rent_Tel", "136")));
             Assert.All(labels, l => Assert.EndsWith("  101", l));
             Assert.Equal(roomId, AppFixture.Scalar("select Room_ID from E_Basic_Info_Family where Family_Name='" + member + "'").ToString());
@@ -397,30 +325,14 @@ namespace PropertyMS.Tests
             string xls = System.IO.Path.Combine(System.IO.Path.GetTempPath(), U("rooms") + ".xls");
             try
             {
-                Assert.Contains("导出成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), f =>
-                {
-                    if (f.Name == "ProgressForm") return true;
-                    if (f.GetType().Name != "DialogForm") return false;
-                    Controls(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = xls;
-                    ((Button)f.AcceptButton).PerformClick();
-                    return true;
-                }));
+                Assert.Contains("导出成功！", Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), Dialogs.FileDialog(xls)));
                 Assert.True(new System.IO.FileInfo(xls).Length > 0);
             }
             finally { System.IO.File.Delete(xls); }
 
-            SelectRoom(page, owner2);
+            Ui.Run(() => SelectRow(page, "业主", owner2));
             Assert.Contains(Dialogs.Run(() => Ui.Find<Button>(page, "btndelete").PerformClick()), t => t.Contains("已被引用无法删除： 1 条"));
             Assert.NotNull(AppFixture.Scalar("select Room_ID from E_Basic_Info_Room where Room_ID=" + roomId));
-        }
-
-        private static IEnumerable<Control> Controls(Control c)
-        {
-            foreach (Control k in c.Controls)
-            {
-                yield return k;
-                foreach (Control x in Controls(k)) yield return x;
-            }
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static PropertyMS.Tests.Pages;
 using static PropertyMS.Tests.ReportTests;
 
 namespace PropertyMS.Tests
@@ -15,26 +16,6 @@ namespace PropertyMS.Tests
         private readonly AppFixture app;
         public OperateTests(AppFixture app) { this.app = app; }
 
-        /// <summary>Clicks the page's button, fills the dialog's fields (control "txt"+column; combos by text) and saves; returns the messages.</summary>
-        private static List<string> Edit(Form page, string button, params object[] colvals)
-        {
-            Ui.Run(() => { if (page.Parent is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; });
-            return Dialogs.Run(() => Ui.Find<Button>(page, button).PerformClick(), dlg =>
-            {
-                for (int i = 0; i < colvals.Length; i += 2)
-                {
-                    Control c = Ui.Find<Control>(dlg, "txt" + colvals[i]);
-                    if (c is ComboBox cb) cb.SelectedIndex = cb.FindStringExact(colvals[i + 1].ToString());
-                    else if (c is DateTimePicker dp) dp.Value = (DateTime)colvals[i + 1];
-                    else c.Text = colvals[i + 1].ToString();
-                }
-                dlg.BeginInvoke((MethodInvoker)(() => { Ui.Find<Button>(dlg, "btnsave").PerformClick(); if (!dlg.IsDisposed && dlg.Visible) dlg.Close(); }));
-                return true;
-            });
-        }
-
-        private static DataTable Grid(Form page) { return Ui.Get(() => (DataTable)Ui.Find<DataGridView>(page, "dtgv").DataSource); }
-
         [Fact]
         public void ExpenseItem_Link_Expense_AndTheReports()
         {
@@ -42,18 +23,18 @@ namespace PropertyMS.Tests
             Receipt("OPX", Room("OPX"));
             var items = Ui.OpenPage(app.Main, "OutFeeManage", "支出费用管理");
             Assert.True(Ui.Get(() => Ui.Find<Button>(items, "btnexport").Enabled));
-            Assert.Contains("请输入支出费用！", Edit(items, "btnadd", "OutFee_Name", "", "OutFee_Ord", "1"));
-            Assert.Contains("保存成功！", Edit(items, "btnadd", "OutFee_Name", "OPX保洁支出", "OutFee_Ord", "1"));
+            Assert.Contains("请输入支出费用！", EditByText(items, "btnadd", "OutFee_Name", "", "OutFee_Ord", "1"));
+            Assert.Contains("保存成功！", EditByText(items, "btnadd", "OutFee_Name", "OPX保洁支出", "OutFee_Ord", "1"));
             Assert.Contains(Grid(items).Rows.Cast<DataRow>(), r => r["支出费用"].ToString() == "OPX保洁支出");
 
             var links = Ui.OpenPage(app.Main, "ChargeOutManage", "收支费用关联");
-            Assert.Contains("保存成功！", Edit(links, "btnadd", "OutFee_ID", "OPX保洁支出", "Charging_Item_ID", "OPX保洁费"));
-            Assert.Contains("名称重复，请修改后再保存!", Edit(links, "btnadd", "OutFee_ID", "OPX保洁支出", "Charging_Item_ID", "OPX保洁费"));
+            Assert.Contains("保存成功！", EditByText(links, "btnadd", "OutFee_ID", "OPX保洁支出", "Charging_Item_ID", "OPX保洁费"));
+            Assert.Contains("名称重复，请修改后再保存!", EditByText(links, "btnadd", "OutFee_ID", "OPX保洁支出", "Charging_Item_ID", "OPX保洁费"));
             Assert.Contains(Grid(links).Rows.Cast<DataRow>(), r => r["支出费用"].ToString() == "OPX保洁支出" && r["收费项目"].ToString() == "OPX保洁费");
 
             var fees = Ui.OpenPage(app.Main, "OperateFeeManage", "运营支出录入");
-            Assert.Contains("保存成功！", Edit(fees, "btnadd", "OutFee_ID", "OPX保洁支出", "OperateFee_PayDate", new DateTime(2031, 5, 15), "OperateFee_Amount", "30"));
-            Assert.Contains("保存成功！", Edit(fees, "btnadd", "OutFee_ID", "OPX保洁支出", "OperateFee_PayDate", new DateTime(2031, 6, 15), "OperateFee_Amount", "7"));
+            Assert.Contains("保存成功！", EditByText(fees, "btnadd", "OutFee_ID", "OPX保洁支出", "OperateFee_PayDate", new DateTime(2031, 5, 15), "OperateFee_Amount", "30"));
+            Assert.Contains("保存成功！", EditByText(fees, "btnadd", "OutFee_ID", "OPX保洁支出", "OperateFee_PayDate", new DateTime(2031, 6, 15), "OperateFee_Amount", "7"));
             var row = Grid(fees).Rows.Cast<DataRow>().First(r => r["支出日期"].ToString() == "2031-05-15");
             Assert.Equal(new[] { "OPX保洁支出", "30", "admin" }, new[] { row["支出费用"].ToString(), Convert.ToDecimal(row["金额"]).ToString("0"), row["操作员"].ToString() });
 

@@ -30,28 +30,6 @@ namespace PropertyMS.Tests
             };
         }
 
-        /// <summary>Answers Mono's file dialog with a path (as ExcelTests does).</summary>
-        private static Func<Form, bool> FileDialog(string path)
-        {
-            return f =>
-            {
-                if (f.Name == "ProgressForm") return true;
-                if (f.GetType().Name != "DialogForm") return false;
-                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            };
-        }
-
-        private static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control k in c.Controls)
-            {
-                yield return k;
-                foreach (var x in All(k)) yield return x;
-            }
-        }
-
         private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
         {
             foreach (TreeNode n in nodes)
@@ -59,15 +37,6 @@ namespace PropertyMS.Tests
                 yield return n;
                 foreach (var c in AllNodes(n.Nodes)) yield return c;
             }
-        }
-
-        private static void SelectRow(Form page, string column, string value)
-        {
-            var g = Ui.Find<DataGridView>(page, "dtgv");
-            g.ClearSelection();
-            var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
-            row.Selected = true;
-            Ui.Call(page, "dtgv_Click", null, EventArgs.Empty);
         }
 
         private static string[] MenuEntries(Main m, string top)
@@ -153,7 +122,7 @@ namespace PropertyMS.Tests
             {
                 Ui.Find<TextBox>(page, "txtsele").Text = "LogManagent";
                 Ui.Find<Button>(page, "btnsele").PerformClick();
-                SelectRow(page, "编码", "LogManagent");
+                Pages.SelectRow(page, "编码", "LogManagent");
             });
             var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnedit").PerformClick(), Fill(f =>
             {
@@ -199,7 +168,7 @@ namespace PropertyMS.Tests
             string xls = Path.Combine(Path.GetTempPath(), "pms-log-" + Guid.NewGuid().ToString("N") + ".xlsx");
             try
             {
-                var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), FileDialog(xls));
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnexport").PerformClick(), Dialogs.FileDialog(xls));
                 Assert.Equal(new[] { "导出成功！" }, msgs);
                 Assert.True(new FileInfo(xls).Length > 0);
             }
@@ -226,7 +195,7 @@ namespace PropertyMS.Tests
             try
             {
                 var page = Ui.OpenPage(app.Main, "DataBackUp", "数据备份");
-                Dialogs.Run(() => Ui.Find<Button>(page, "btnBrowse").PerformClick(), FileDialog(file));
+                Dialogs.Run(() => Ui.Find<Button>(page, "btnBrowse").PerformClick(), Dialogs.FileDialog(file));
                 Assert.Equal(file, Ui.Get(() => Ui.Find<TextBox>(page, "txtPath").Text));
                 var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "btnBackUp").PerformClick());
                 Assert.Equal(new[] { "数据备份成功！\n" + file }, msgs);

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using PropertyMS.DAL;
-using PropertyMS.Setting;
 using Xunit;
+using static PropertyMS.Tests.Pages;
 
 namespace PropertyMS.Tests
 {
@@ -14,50 +13,19 @@ namespace PropertyMS.Tests
     public class WechatTests
     {
         private readonly AppFixture app;
-        private static int seq;
 
         public WechatTests(AppFixture app) { this.app = app; }
-
-        private static string U(string s) { return s + System.Threading.Interlocked.Increment(ref seq) + DateTime.Now.Ticks % 100000; }
-
-        private static string Ins(string sql) { return Convert.ToString(SQLHelper.ExcuteScalar(sql + ";select @@IDENTITY")); }
 
         /// <summary>A floor with one unit and n rooms of community 1; returns the floor name and the Room_IDs.</summary>
         private static string NewRooms(int n, out List<string> rooms)
         {
             string floor = U("楼");
-            string fid = Ins("insert into E_Basic_Info_Floor(Community_ID,Floor_Name,Floor_Ord) values(1,'" + floor + "',99)");
-            string uid = Ins("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(" + fid + ",'1单元',1)");
+            int fid = AppFixture.Insert("insert into E_Basic_Info_Floor(Community_ID,Floor_Name,Floor_Ord) values(1,'" + floor + "',99)");
+            int uid = AppFixture.Insert("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(" + fid + ",'1单元',1)");
             rooms = new List<string>();
             for (int i = 1; i <= n; i++)
-                rooms.Add(Ins("insert into E_Basic_Info_Room(Community_ID,Floor_ID,Unit_ID,Room_Code,Room_Owner) values(1," + fid + "," + uid + ",'10" + i + "','" + U("业主") + "')"));
+                rooms.Add(AppFixture.Insert("insert into E_Basic_Info_Room(Community_ID,Floor_ID,Unit_ID,Room_Code,Room_Owner) values(1," + fid + "," + uid + ",'10" + i + "','" + U("业主") + "')").ToString());
             return floor;
-        }
-
-        private static void Fill(Form dlg, object[] colvals)
-        {
-            for (int i = 0; i < colvals.Length; i += 2)
-            {
-                Control c = Ui.Find<Control>(dlg, "txt" + colvals[i]);
-                if (c is ComboBox cb) cb.SelectedValue = colvals[i + 1].ToString();
-                else c.Text = colvals[i + 1].ToString();
-            }
-        }
-
-        /// <summary>Clicks a page's button that opens an edit dialog, fills it and saves; returns the message texts shown.</summary>
-        private static List<string> Edit(Form page, string button, params object[] colvals)
-        {
-            Front(page);
-            return Dialogs.Run(() => Ui.Find<Button>(page, button).PerformClick(), dlg =>
-            {
-                Fill(dlg, colvals);
-                dlg.BeginInvoke((MethodInvoker)(() =>
-                {
-                    Ui.Find<Button>(dlg, "btnsave").PerformClick();
-                    if (!dlg.IsDisposed && dlg.Visible) dlg.Close();
-                }));
-                return true;
-            });
         }
 
         private static Form Open(Main main, string cls, string title)
@@ -67,26 +35,7 @@ namespace PropertyMS.Tests
             return page;
         }
 
-        private static DataTable Grid(Form page) { return Ui.Get(() => (DataTable)Ui.Find<DataGridView>(page, "dtgv").DataSource); }
-
         private static bool Shows(Form page, string column, string value) { return Grid(page).Rows.Cast<DataRow>().Any(r => r[column].ToString() == value); }
-
-        private static void Select(Form page, string column, string value)
-        {
-            Ui.Run(() =>
-            {
-                var g = Ui.Find<DataGridView>(page, "dtgv");
-                g.ClearSelection();
-                var row = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
-                row.Selected = true;
-                g.CurrentCell = row.Cells[column];
-                if (page is BasicListPage) typeof(BasicListPage).GetField("EditID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, row.Cells[0].Value.ToString());
-            });
-        }
-
-        private static void Front(Form page) { Ui.Run(() => { if (page.Parent is TabPage tp) ((TabControl)tp.Parent).SelectedTab = tp; }); }
-
-        private static List<string> Click(Form page, string button) { Front(page); return Dialogs.Run(() => Ui.Find<Button>(page, button).PerformClick()); }
 
         [Fact]
         public void Setting_SetsPortalAddress()
@@ -134,7 +83,7 @@ namespace PropertyMS.Tests
         public void ServeInfo_AddsEntryOfCategory_CategoryInUseNotDeleted()
         {
             string type = U("维修"), name = U("开锁");
-            string tid = Ins("insert into Wechat_ServeType(Community_ID,ServeType_Name,ServeType_Ord) values(1,'" + type + "',1)");
+            int tid = AppFixture.Insert("insert into Wechat_ServeType(Community_ID,ServeType_Name,ServeType_Ord) values(1,'" + type + "',1)");
             var page = Open(app.Main, "WechatServeInfoManage", "便民服务管理");
             Assert.Contains("请选择分类！", Edit(page, "btnadd", "ServeInfo_Name", name, "ServeInfo_Tel", "110", "ServeInfo_Ord", "1"));
             Assert.Contains("保存成功！", Edit(page, "btnadd", "ServeType_ID", tid, "ServeInfo_Name", name, "ServeInfo_Tel", "110", "ServeInfo_Ord", "1"));
@@ -142,7 +91,7 @@ namespace PropertyMS.Tests
 
             var types = Open(app.Main, "WechatServeTypeManage", "便民服务分类");
             Select(types, "分类名称", type);
-            Assert.Contains(Click(types, "btndelete"), t => t.Contains("已被引用无法删除： 1 条"));
+            Assert.Contains(Delete(types), t => t.Contains("已被引用无法删除： 1 条"));
         }
 
         [Fact]
@@ -161,11 +110,11 @@ namespace PropertyMS.Tests
         public void RepairerBind_ShowsAndRemovesBinding()
         {
             string name = U("师傅"), openid = U("oRep");
-            string rid = Ins("insert into Sys_Basic_Repairer(Community_ID,Repairer_Name,Repairer_Tel) values(1,'" + name + "','139')");
-            Ins("insert into Wechat_RepairerOpenid(Repairer_ID,RepairerOpenid_OpenID,Wechat_BindStatus_ID) values(" + rid + ",'" + openid + "',2)");
+            int rid = AppFixture.Insert("insert into Sys_Basic_Repairer(Community_ID,Repairer_Name,Repairer_Tel) values(1,'" + name + "','139')");
+            AppFixture.Insert("insert into Wechat_RepairerOpenid(Repairer_ID,RepairerOpenid_OpenID,Wechat_BindStatus_ID) values(" + rid + ",'" + openid + "',2)");
             var page = Open(app.Main, "WechatRepairerBind", "维修人员绑定");
             Select(page, "OpenID", openid);
-            Click(page, "btndelete");
+            Delete(page);
             Assert.Null(AppFixture.Scalar("select RepairerOpenid_ID from Wechat_RepairerOpenid where RepairerOpenid_OpenID='" + openid + "'"));
             Assert.False(Shows(page, "OpenID", openid));
         }
@@ -174,11 +123,11 @@ namespace PropertyMS.Tests
         public void UserCodeBind_ShowsAndRemovesBinding()
         {
             string openid = U("oUser");
-            Ins("insert into Wechat_UserOpenid(User_ID,Community_ID,UserOpenid_OpenID,UserOpenid_Date) values(1,1,'" + openid + "',GETDATE())");
+            AppFixture.Insert("insert into Wechat_UserOpenid(User_ID,Community_ID,UserOpenid_OpenID,UserOpenid_Date) values(1,1,'" + openid + "',GETDATE())");
             var page = Open(app.Main, "WechatUserCodeBind", "物业账号绑定");
             Assert.Contains(Grid(page).Rows.Cast<DataRow>(), r => r["OpenID"].ToString() == openid && r["账号"].ToString() == "admin");
             Select(page, "OpenID", openid);
-            Click(page, "btndelete");
+            Delete(page);
             Assert.Null(AppFixture.Scalar("select UserOpenid_ID from Wechat_UserOpenid where UserOpenid_OpenID='" + openid + "'"));
         }
 
@@ -187,10 +136,10 @@ namespace PropertyMS.Tests
         {
             NewRooms(1, out var rooms);
             string openid = U("oRoom");
-            Ins("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + openid + "',GETDATE())");
+            AppFixture.Insert("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + openid + "',GETDATE())");
             var page = Open(app.Main, "WechatRoomBind", "房间业主绑定");
             Select(page, "OpenID", openid);
-            Assert.Contains("解绑成功！", Click(page, "btndelete"));
+            Assert.Contains("解绑成功！", Delete(page));
             Assert.Null(AppFixture.Scalar("select RoomOpenid_ID from Wechat_RoomOpenid where RoomOpenid_OpenID='" + openid + "'"));
         }
 
@@ -198,10 +147,10 @@ namespace PropertyMS.Tests
         public void LoginRecord_ShowsAndDeletes()
         {
             string who = U("张");
-            Ins("insert into Wechat_LoginRecord(Community_ID,LoginRecord_OpenID,LoginRecord_Name,LoginRecord_Date) values(1,'o1','" + who + "',GETDATE())");
+            AppFixture.Insert("insert into Wechat_LoginRecord(Community_ID,LoginRecord_OpenID,LoginRecord_Name,LoginRecord_Date) values(1,'o1','" + who + "',GETDATE())");
             var page = Open(app.Main, "WechatLoginRecord", "微端登录记录");
             Select(page, "用户", who);
-            Click(page, "btndelete");
+            Delete(page);
             Assert.False(Shows(page, "用户", who));
         }
 
@@ -210,7 +159,7 @@ namespace PropertyMS.Tests
         {
             NewRooms(2, out var rooms);
             string openid = U("oOwner"), title = U("停水通知");
-            Ins("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + openid + "',GETDATE())");
+            AppFixture.Insert("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + openid + "',GETDATE())");
             var page = Open(app.Main, "WechatSendMessage", "通知推送");
             Assert.Contains("请输入通知内容！", Edit(page, "btnadd", "SendRecord_Title", title, "SendRecord_Content", ""));
             Assert.Contains("保存成功！", Edit(page, "btnadd", "SendRecord_Title", title, "SendRecord_Content", "明天停水"));
@@ -228,11 +177,11 @@ namespace PropertyMS.Tests
         {
             NewRooms(1, out var rooms);
             string title = U("通知");
-            Ins("insert into Wechat_MessageList(MessageList_MessageType,MessageList_CommunityID,MessageList_RoomID,MessageList_OpenID,MessageList_FirstTitle,MessageList_SendStatus) values('Message1',1," + rooms[0] + ",'o','" + title + "',1)");
+            AppFixture.Insert("insert into Wechat_MessageList(MessageList_MessageType,MessageList_CommunityID,MessageList_RoomID,MessageList_OpenID,MessageList_FirstTitle,MessageList_SendStatus) values('Message1',1," + rooms[0] + ",'o','" + title + "',1)");
             var page = Open(app.Main, "WechatSendRecord", "通知记录");
             Assert.Contains(Grid(page).Rows.Cast<DataRow>(), r => r["通知标题"].ToString() == title && r["状态"].ToString() == "已发送");
             Select(page, "通知标题", title);
-            Click(page, "btndelete");
+            Delete(page);
             Assert.False(Shows(page, "通知标题", title));
         }
 
@@ -241,8 +190,8 @@ namespace PropertyMS.Tests
         {
             string floor = NewRooms(3, out var rooms);
             foreach (string o in new[] { "a", "b" })
-                Ins("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + o + "',GETDATE())");
-            Ins("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[1] + ",'c',GETDATE())");
+                AppFixture.Insert("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[0] + ",'" + o + "',GETDATE())");
+            AppFixture.Insert("insert into Wechat_RoomOpenid(Room_ID,RoomOpenid_OpenID,RoomOpenid_Date) values(" + rooms[1] + ",'c',GETDATE())");
             var page = Open(app.Main, "WechatRoomBindReport", "业主绑定统计");
             DataRow row = Grid(page).Rows.Cast<DataRow>().Single(r => r["楼座"].ToString() == floor);
             Assert.Equal(3, Convert.ToInt32(row["房间数"]));
