@@ -24,31 +24,6 @@ namespace PropertyMS.Tests
             Directory.CreateDirectory(dir);
         }
 
-        /// <summary>
-        /// Answers Mono's Open/Save file dialog (a CommonDialog+DialogForm) by typing the path into its file-name box
-        /// and pressing its accept button; leaves the ProgressForm to close itself.
-        /// </summary>
-        internal static Func<Form, bool> FileDialog(string path)
-        {
-            return f =>
-            {
-                if (f.Name == "ProgressForm") return true;
-                if (f.GetType().Name != "DialogForm") return false;
-                All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            };
-        }
-
-        private static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control k in c.Controls)
-            {
-                yield return k;
-                foreach (var x in All(k)) yield return x;
-            }
-        }
-
         private static void WriteBook(string path, params string[][] rows)
         {
             IWorkbook book = path.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
@@ -92,23 +67,23 @@ namespace PropertyMS.Tests
             try
             {
                 string template = Path.Combine(dir, "楼座模板.xls");
-                var msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorDownLoad").PerformClick(), FileDialog(template));
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorDownLoad").PerformClick(), Dialogs.FileDialog(template));
                 Assert.Contains("模板下载成功！", msgs);
                 Assert.Equal(new[] { "楼座", "排序" }, ReadBook(template)[0]);
 
                 string bad = Path.Combine(dir, "bad.xlsx");
                 WriteBook(bad, new[] { "楼座", "排序" }, new[] { "导入A座", "11" }, new[] { "导入B座", "12" }, new[] { "导入C座", "" });
-                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), FileDialog(bad));
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), Dialogs.FileDialog(bad));
                 Assert.Equal(new[] { "检测到有空行存在：\n第3,行！\n" }, msgs);
                 Assert.Equal(0, Ui.Get(() => Ui.Find<DataGridView>(dlg, "dataGridView1").Rows.Count));
 
                 string good = Path.Combine(dir, "good.xls");
                 WriteBook(good, new[] { "楼座", "排序" }, new[] { "导入A座", "11" }, new[] { "导入B座", "12" });
-                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), FileDialog(good));
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), Dialogs.FileDialog(good));
                 Assert.Empty(msgs);
                 Assert.Equal(2, Ui.Get(() => Ui.Find<DataGridView>(dlg, "dataGridView1").Rows.Count));
 
-                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorInport").PerformClick(), FileDialog(""));
+                msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorInport").PerformClick(), Dialogs.FileDialog(""));
                 Assert.Single(msgs);
                 Assert.StartsWith("导入完成！\n共 2 条。\n成功 2 条。", msgs[0]);
                 var floors = AppFixture.Query("select Floor_Name,Floor_Ord from E_Basic_Info_Floor where Floor_Name like '导入%' and Community_ID=" + Main.CommunityID + " order by Floor_Ord");
@@ -146,7 +121,7 @@ namespace PropertyMS.Tests
             Assert.Equal(new[] { "导出楼", "1单元", "901", "甲", "", "", "" }, shown[0]);
 
             string path = Path.Combine(dir, "暖表.xlsx");
-            var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnExport").PerformClick(), FileDialog(path));
+            var msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnExport").PerformClick(), Dialogs.FileDialog(path));
             Assert.Equal(new[] { "导出成功！" }, msgs);
             var book = ReadBook(path);
             Assert.Equal(columns, book[0]);
@@ -155,7 +130,7 @@ namespace PropertyMS.Tests
             // the meter reader fills in 本期读数 and the sheet comes back
             string filled = Path.Combine(dir, "暖表-已抄.xls");
             WriteBook(filled, columns, new[] { "导出楼", "1单元", "901", "甲", "", "", "120.5" }, new[] { "导出楼", "1单元", "902", "乙", "", "", "98" });
-            msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnImport").PerformClick(), FileDialog(filled));
+            msgs = Dialogs.Run(() => Ui.Find<Button>(page, "BtnImport").PerformClick(), Dialogs.FileDialog(filled));
             Assert.Equal(new[] { "上期读数应导入：0 个，成功：0 个，失败：0 个。\n本期读数应导入：2 个，成功：2 个，失败：0 个。" }, msgs);
             Assert.Equal(new[] { "120.5", "98" }, Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["本期读数"].Value.ToString()).ToArray()));
         }

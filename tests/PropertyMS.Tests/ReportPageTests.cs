@@ -32,7 +32,7 @@ namespace PropertyMS.Tests
                 set?.Invoke((ReportShell)f);
                 ((ReportShell)f).Refresh_Method();
             });
-            var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+            var view = Ui.Get(() => Ui.All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
             var (header, rows) = Shown(view);
             return (f, header, rows);
         }
@@ -57,20 +57,20 @@ namespace PropertyMS.Tests
         {
             int room = Room(tag);
             Receipt(tag, room);
-            int divide = Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "能耗')");
-            int power = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",2,'" + tag + "电费'," + divide + ")");
-            Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Start_Reading,This_Reading,Meter_Amount,"
+            int divide = AppFixture.Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "能耗')");
+            int power = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",2,'" + tag + "电费'," + divide + ")");
+            AppFixture.Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Start_Reading,This_Reading,Meter_Amount,"
                 + "Charging_Item_Price,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Community_ID) values("
                 + power + ",'" + tag + "电费'," + room + ",'2031-05','2031-05-01','2031-05-31',100,180,80,1,80,80,0,0,1," + CID + ")");
-            Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
-            Insert("insert into E_Fee_Balance_Detail(Community_ID,Room_ID,Charge_Record_ID,Business_Type,Balance_Detail_Amount,Balance_Detail_User,Balance_Detail_Date) values("
+            AppFixture.Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
+            AppFixture.Insert("insert into E_Fee_Balance_Detail(Community_ID,Room_ID,Charge_Record_ID,Business_Type,Balance_Detail_Amount,Balance_Detail_User,Balance_Detail_Date) values("
                 + CID + "," + room + ",0,'多收的金额转入余额',60,'admin','2031-05-10 09:30:00')");
             if (tag == "DepositReport")
             {
-                int item = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",5,'" + tag + "装修押金',0)");
-                int record = Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,Charge_Record_Status,Charge_Record_User,Charge_Record_Date,Community_ID) values("
+                int item = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",5,'" + tag + "装修押金',0)");
+                int record = AppFixture.Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,Charge_Record_Status,Charge_Record_User,Charge_Record_Date,Community_ID) values("
                     + room + ",'" + tag + "0002',500,1,500,0,'admin','2031-05-12 10:00:00'," + CID + ")");
-                Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values("
+                AppFixture.Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values("
                     + item + ",'" + tag + "装修押金'," + room + ",'2031-05',500,500,1,0,1," + record + "," + CID + ")");
             }
             return Convert.ToInt32(AppFixture.Scalar("select Floor_ID from E_Basic_Info_Room where Room_ID=" + room));
@@ -156,7 +156,7 @@ namespace PropertyMS.Tests
                 });
                 Assert.Empty(texts);
                 Assert.Equal("('" + floor + "')", ((ReportShell)f).FloorID);
-                var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+                var view = Ui.Get(() => Ui.All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
                 var (_, rows) = Shown(view);
                 if (page == "RoomChargeReport") Assert.Equal(145, Sum(rows, "房间", tag, "金额"));
                 Close(f);
@@ -166,9 +166,9 @@ namespace PropertyMS.Tests
         [Fact]
         public void OtherReport_ListsTheOtherIncomeAndExpenseBills()
         {
-            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+            AppFixture.Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
                 + CID + ",1,1,1,'2031-05-20','OTH场地租金',300,'admin','2031-05-20')");
-            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+            AppFixture.Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
                 + CID + ",2,1,1,'2031-06-02','OTH六月',70,'admin','2031-06-02')");
             var (f, _, rows) = Run("OtherReport", "其他收支汇总");
             var row = Assert.Single(rows, r => r["名称"].StartsWith("OTH"));

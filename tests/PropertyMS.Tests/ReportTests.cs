@@ -22,24 +22,13 @@ namespace PropertyMS.Tests
 
         internal static string CID => Main.CommunityID.ToString();
 
-        internal static int Insert(string sql) { return Convert.ToInt32(AppFixture.Scalar(sql + "; select @@IDENTITY")); }
-
-        internal static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control k in c.Controls)
-            {
-                yield return k;
-                foreach (var x in All(k)) yield return x;
-            }
-        }
-
         /// <summary>What a report view shows: its header lines ("name: value") and its rows as column → text.</summary>
         internal static (List<string> header, List<Dictionary<string, string>> rows) Shown(Control view)
         {
             return Ui.Get(() =>
             {
-                var grid = All(view).OfType<DataGridView>().First();
-                var header = All(view).OfType<Label>().Select(l => l.Text).ToList();
+                var grid = Ui.All(view).OfType<DataGridView>().First();
+                var header = Ui.All(view).OfType<Label>().Select(l => l.Text).ToList();
                 var rows = grid.Rows.Cast<DataGridViewRow>().Select(r => grid.Columns.Cast<DataGridViewColumn>()
                     .ToDictionary(c => c.HeaderText, c => Convert.ToString(r.Cells[c.Index].Value))).ToList();
                 return (header, rows);
@@ -49,9 +38,9 @@ namespace PropertyMS.Tests
         /// <summary>A room of its own (floor, unit, room) in the current community; returns Room_ID.</summary>
         internal static int Room(string tag)
         {
-            int floor = Insert("insert into E_Basic_Info_Floor(Floor_Name,Floor_Ord,Community_ID) values('" + tag + "座',1," + CID + ")");
-            int unit = Insert("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(" + floor + ",'" + tag + "单元',1)");
-            return Insert("insert into E_Basic_Info_Room(Floor_ID,Unit_ID,Room_Code,Room_Floor,Building_Area,Room_Owner,Tel,Community_ID) values("
+            int floor = AppFixture.Insert("insert into E_Basic_Info_Floor(Floor_Name,Floor_Ord,Community_ID) values('" + tag + "座',1," + CID + ")");
+            int unit = AppFixture.Insert("insert into E_Basic_Info_Unit(Floor_ID,Unit_Name,Unit_Ord) values(" + floor + ",'" + tag + "单元',1)");
+            return AppFixture.Insert("insert into E_Basic_Info_Room(Floor_ID,Unit_ID,Room_Code,Room_Floor,Building_Area,Room_Owner,Tel,Community_ID) values("
                 + floor + "," + unit + ",'" + tag + "-101','1',88.5,'" + tag + "业主','13800000000'," + CID + ")");
         }
 
@@ -59,17 +48,17 @@ namespace PropertyMS.Tests
         /// and a cleaning fee (50) of May 2031, both in the fee category "tag分类".</summary>
         internal static int Receipt(string tag, int room)
         {
-            int divide = Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "分类')");
-            int water = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",1,'" + tag + "水费'," + divide + ")");
-            int clean = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",1,'" + tag + "保洁费'," + divide + ")");
+            int divide = AppFixture.Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "分类')");
+            int water = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",1,'" + tag + "水费'," + divide + ")");
+            int clean = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",1,'" + tag + "保洁费'," + divide + ")");
             int cash = Convert.ToInt32(AppFixture.Scalar("select top 1 ReceiveMoney_ID from E_Basic_ReceiveMoney order by ReceiveMoney_ID"));
-            int record = Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Charging_Item_Name,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,ReceiveMoney2_ID,Charge_Record2_Money,"
+            int record = AppFixture.Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Charging_Item_Name,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,ReceiveMoney2_ID,Charge_Record2_Money,"
                 + "Charge_Record_Balance,Charge_Record_OutMoney,Charge_Record_Status,Print_Record,Charge_Record_Mark,Charge_Record_User,Charge_Record_Date,Community_ID) values("
                 + room + ",'" + tag + "0001','水费',145," + cash + ",145,0,0,0,0,0,0,'" + tag + "备注','admin','2031-05-10 09:30:00'," + CID + ")");
             string cols = "insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Charging_Item_Price,"
                 + "Fee_Receivable,Fee_LateAmount,Fee_Rate,Fee_Discount,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values(";
-            Insert(cols + water + ",'" + tag + "水费'," + room + ",'2031-05','2031-05-01','2031-05-31',2.5,100,5,100,10,95,1,0,1," + record + "," + CID + ")");
-            Insert(cols + clean + ",'" + tag + "保洁费'," + room + ",'2031-05','2031-05-01','2031-05-31',50,50,0,100,0,50,1,0,1," + record + "," + CID + ")");
+            AppFixture.Insert(cols + water + ",'" + tag + "水费'," + room + ",'2031-05','2031-05-01','2031-05-31',2.5,100,5,100,10,95,1,0,1," + record + "," + CID + ")");
+            AppFixture.Insert(cols + clean + ",'" + tag + "保洁费'," + room + ",'2031-05','2031-05-01','2031-05-31',50,50,0,100,0,50,1,0,1," + record + "," + CID + ")");
             return record;
         }
 
@@ -93,7 +82,7 @@ namespace PropertyMS.Tests
                 Dialogs.Run(() => Ui.Find<Button>(bill, "BtnDisplay").PerformClick(), f =>
                 {
                     previewTitle = f.Text;
-                    previewRows = All(f).OfType<DataGridView>().First().Rows.Count;
+                    previewRows = Ui.All(f).OfType<DataGridView>().First().Rows.Count;
                     f.Close();
                     return true;
                 });
@@ -140,8 +129,8 @@ namespace PropertyMS.Tests
         {
             int room = Room("RPT账单");
             string cols = "insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Fee_Receivable,Fee_Amount,Community_ID) values(0,'";
-            int a = Insert(cols + "RPT账单物业费'," + room + ",'2031-10','2031-10-01','2031-10-31',120,120," + CID + ")");
-            int b = Insert(cols + "RPT账单垃圾费'," + room + ",'2031-10','2031-10-01','2031-10-31',15,15," + CID + ")");
+            int a = AppFixture.Insert(cols + "RPT账单物业费'," + room + ",'2031-10','2031-10-01','2031-10-31',120,120," + CID + ")");
+            int b = AppFixture.Insert(cols + "RPT账单垃圾费'," + room + ",'2031-10','2031-10-01','2031-10-31',15,15," + CID + ")");
             var dlg = Ui.Get(() => { var d = new BillView { RoomID = room.ToString(), ItemID = "(" + a + "," + b + ")" }; d.Show(); return d; });
             try
             {
@@ -160,10 +149,10 @@ namespace PropertyMS.Tests
         public void RepairBill_ShowsTheRepairTicket()
         {
             int room = Room("RPT报修");
-            int repairer = Insert("insert into Sys_Basic_Repairer(Repairer_Name,Repairer_Tel,Community_ID) values('王师傅','13900000001'," + CID + ")");
-            int repair = Insert("insert into U_Basic_Repair_Record(Usual_Repair_Code,Link_Tel,Appointment_Date,Usual_Repair_Reason,Usual_Repair_Update,Community_ID,Room_ID,Repairer_ID) values("
+            int repairer = AppFixture.Insert("insert into Sys_Basic_Repairer(Repairer_Name,Repairer_Tel,Community_ID) values('王师傅','13900000001'," + CID + ")");
+            int repair = AppFixture.Insert("insert into U_Basic_Repair_Record(Usual_Repair_Code,Link_Tel,Appointment_Date,Usual_Repair_Reason,Usual_Repair_Update,Community_ID,Room_ID,Repairer_ID) values("
                 + "'RPTBX001','13700000002','2031-07-02','水管漏水','2031-07-01'," + CID + "," + room + "," + repairer + ")");
-            Insert("insert into U_Basic_Repair_Result(Usual_Repair_ID,Repair_Result_Content) values(" + repair + ",'已更换水管')");
+            AppFixture.Insert("insert into U_Basic_Repair_Result(Usual_Repair_ID,Repair_Result_Content) values(" + repair + ",'已更换水管')");
             var dlg = Ui.Get(() => { var d = new RepairBill { EditID = repair.ToString() }; d.Show(); return d; });
             try
             {
@@ -181,7 +170,7 @@ namespace PropertyMS.Tests
         [Fact]
         public void AccountBill_ShowsTheHandOver()
         {
-            int up = Insert("insert into E_Fee_Charging_Up(Charging_Start_Date,Charging_End_Date,Charging_Up_Money,Charging_Up_Amount,Last_Charging_Up_Money,Total_Charging_Up_Amount,"
+            int up = AppFixture.Insert("insert into E_Fee_Charging_Up(Charging_Start_Date,Charging_End_Date,Charging_Up_Money,Charging_Up_Amount,Last_Charging_Up_Money,Total_Charging_Up_Amount,"
                 + "Real_Charging_Up_Amount,This_UnPaid_Amount,Charging_Up_Mark,Charging_Up_User,Charging_Up_Date,Community_ID) values('2031-08-01','2031-08-31','现金：￥ 300.00',300,20,320,310,10,'RPT交账','admin','2031-09-01'," + CID + ")");
             var dlg = Ui.Get(() => { var d = new AccountBill { EditID = up.ToString() }; d.Show(); return d; });
             try

@@ -72,7 +72,7 @@ namespace PropertyMS.Tests
                 var columns = rows[0].Keys.ToArray();
                 Assert.Contains(rows, r => r["费用项目"] == "RPT导出分类");
 
-                var msgs = Dialogs.Run(() => Ui.Find<Button>(item, "BtnExport").PerformClick(), ExcelTests.FileDialog(path));
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(item, "BtnExport").PerformClick(), Dialogs.FileDialog(path));
                 Assert.Equal(new[] { "导出成功！" }, msgs);
                 // the sheet: the report's parameters (name, value), a blank row, then the column names and the records
                 var book = ExcelTests.ReadBook(path);
@@ -85,7 +85,7 @@ namespace PropertyMS.Tests
                 Dialogs.Run(() => Ui.Find<Button>(item, "BtnPrint").PerformClick(), f =>
                 {
                     previewTitle = f.Text;
-                    previewRows = All(f).OfType<DataGridView>().First().Rows.Count;
+                    previewRows = Ui.All(f).OfType<DataGridView>().First().Rows.Count;
                     f.Close();
                     return true;
                 });
@@ -98,23 +98,23 @@ namespace PropertyMS.Tests
         /// <summary>A warehouse with one product (unit, brand) lent twice on 2031-06-03 (10 at 2.00, 6 at 3.00) and partly returned (3 then 4 of the first).</summary>
         private static (int stock, int product) Borrowed(string tag)
         {
-            int stock = Insert("insert into Stock_Stock(Stock_Name,Stock_Ord,Community_ID) values('" + tag + "仓',1," + CID + ")");
-            int unit = Insert("insert into Stock_Product_Unit(Product_Unit_Name) values('" + tag + "个')");
-            int logo = Insert("insert into Stock_Product_Logo(Product_Logo_Name) values('" + tag + "牌')");
-            int product = Insert("insert into Stock_Product(Product_Type_ID,Product_Code,Product_Name,Product_Logo_ID,Product_Model,Product_Unit_ID,Status_ID) values(1,'"
+            int stock = AppFixture.Insert("insert into Stock_Stock(Stock_Name,Stock_Ord,Community_ID) values('" + tag + "仓',1," + CID + ")");
+            int unit = AppFixture.Insert("insert into Stock_Product_Unit(Product_Unit_Name) values('" + tag + "个')");
+            int logo = AppFixture.Insert("insert into Stock_Product_Logo(Product_Logo_Name) values('" + tag + "牌')");
+            int product = AppFixture.Insert("insert into Stock_Product(Product_Type_ID,Product_Code,Product_Name,Product_Logo_ID,Product_Model,Product_Unit_ID,Status_ID) values(1,'"
                 + tag + "P1','" + tag + "扳手'," + logo + ",'M8'," + unit + ",1)");
             string bill = "insert into Stock_Borrow_Bill(Community_ID,Borrow_Bill_Code,Borrow_Bill_Date,Stock_ID,Borrow_Bill_User,Borrow_Bill_Tel,Borrow_Bill_Address,Borrow_Bill_Mark) values("
                 + CID + ",'" + tag;
-            int b1 = Insert(bill + "J1','2031-06-03 10:00:00'," + stock + ",'张三','139','一号楼','维修用')");
-            int b2 = Insert(bill + "J2','2031-06-03 15:00:00'," + stock + ",'李四','137','二号楼','')");
+            int b1 = AppFixture.Insert(bill + "J1','2031-06-03 10:00:00'," + stock + ",'张三','139','一号楼','维修用')");
+            int b2 = AppFixture.Insert(bill + "J2','2031-06-03 15:00:00'," + stock + ",'李四','137','二号楼','')");
             string item = "insert into Stock_Borrow_BillItem(Borrow_Bill_ID,Product_ID,Borrow_BillItem_Price,Borrow_BillItem_Amount,Borrow_BillItem_Money) values(";
-            Insert(item + b1 + "," + product + ",2,10,20)");
-            Insert(item + b2 + "," + product + ",3,6,18)");
+            AppFixture.Insert(item + b1 + "," + product + ",2,10,20)");
+            AppFixture.Insert(item + b2 + "," + product + ",3,6,18)");
             foreach (int n in new[] { 3, 4 })
             {
-                int r = Insert("insert into Stock_Return_Bill(Community_ID,Return_Bill_Code,Return_Bill_Date,Borrow_Bill_ID,Stock_ID,Approval_Status_ID) values("
+                int r = AppFixture.Insert("insert into Stock_Return_Bill(Community_ID,Return_Bill_Code,Return_Bill_Date,Borrow_Bill_ID,Stock_ID,Approval_Status_ID) values("
                     + CID + ",'" + tag + "H" + n + "','2031-06-04'," + b1 + "," + stock + ",0)");
-                Insert("insert into Stock_Return_BillItem(Return_Bill_ID,Product_ID,Return_BillItem_Price,Return_BillItem_Amount,Return_BillItem_Money) values(" + r + "," + product + ",2," + n + "," + 2 * n + ")");
+                AppFixture.Insert("insert into Stock_Return_BillItem(Return_Bill_ID,Product_ID,Return_BillItem_Price,Return_BillItem_Amount,Return_BillItem_Money) values(" + r + "," + product + ",2," + n + "," + 2 * n + ")");
             }
             return (stock, product);
         }
