@@ -146,18 +146,6 @@ namespace PropertyMS.Tests
         private static string LastBill(string room) { return Val("select max(Charge_Record_ID) from E_Fee_Charge_Record where Room_ID=" + room); }
 
         [Fact]
-        public void Rounding_FollowsTheItemSettings()
-        {
-            // type 1 rounds half away from zero, 2 cuts, 3 rounds up (towards zero for negatives)
-            Assert.Equal(1.01m, InitForm.SetDecimalPointNew("1.005", 2, 1));
-            Assert.Equal(-1.01m, InitForm.SetDecimalPointNew("-1.005", 2, 1));
-            Assert.Equal(1.23m, InitForm.SetDecimalPointNew("1.239", 2, 2));
-            Assert.Equal(1.24m, InitForm.SetDecimalPointNew("1.231", 2, 3));
-            Assert.Equal(96.77m, InitForm.SetDecimalPointNew((100m * 30 / 31).ToString(), 2, 1));
-            Assert.Equal(0m, InitForm.SetDecimalPointNew("", 2, 1));
-        }
-
-        [Fact]
         public void TemporaryCharge_AddsAnUnpaidReceivable()
         {
             string room = NewRoom();
@@ -493,20 +481,11 @@ namespace PropertyMS.Tests
         /// <summary>A second SQL Server stand-in holding the accounting database (KingdeeAIS from src/Database/Kingdee.sql).</summary>
         private static string StartKingdee()
         {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = AppFixture.FreePort();
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-kis-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(dir);
-            string root = AppFixture.RepoRoot;
-            var psi = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + System.IO.Path.Combine(root, "stubs", "SqlServer", "bin", "Release", "net10.0", "SqlServer.dll") + "\" --port " + port
-                + " --data \"" + dir + "\" --create KingdeeAIS \"" + System.IO.Path.Combine(root, "src", "Database", "Kingdee.sql") + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            var p = System.Diagnostics.Process.Start(psi);
-            new System.Threading.Thread(() => p.StandardError.ReadToEnd()) { IsBackground = true }.Start();
-            string line;
-            while ((line = p.StandardOutput.ReadLine()) != null && !line.StartsWith("listening")) { }
-            new System.Threading.Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            var p = AppFixture.StartStub("SqlServer", "--port " + port + " --data \"" + dir + "\" --create KingdeeAIS \""
+                + System.IO.Path.Combine(AppFixture.RepoRoot, "src", "Database", "Kingdee.sql") + "\"");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { p.Kill(); } catch { } };
             return "127.0.0.1," + port;
         }

@@ -32,7 +32,7 @@ namespace PropertyMS.Tests
                 set?.Invoke((ReportShell)f);
                 ((ReportShell)f).Refresh_Method();
             });
-            var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+            var view = Ui.Get(() => Ui.All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
             var (header, rows) = Shown(view);
             return (f, header, rows);
         }
@@ -57,20 +57,20 @@ namespace PropertyMS.Tests
         {
             int room = Room(tag);
             Receipt(tag, room);
-            int divide = Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "能耗')");
-            int power = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",2,'" + tag + "电费'," + divide + ")");
-            Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Start_Reading,This_Reading,Meter_Amount,"
+            int divide = AppFixture.Insert("insert into E_Basic_Charging_Divide(Charging_Divide_Name) values('" + tag + "能耗')");
+            int power = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",2,'" + tag + "电费'," + divide + ")");
+            AppFixture.Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Account_SDate,Account_EDate,Start_Reading,This_Reading,Meter_Amount,"
                 + "Charging_Item_Price,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Community_ID) values("
                 + power + ",'" + tag + "电费'," + room + ",'2031-05','2031-05-01','2031-05-31',100,180,80,1,80,80,0,0,1," + CID + ")");
-            Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
-            Insert("insert into E_Fee_Balance_Detail(Community_ID,Room_ID,Charge_Record_ID,Business_Type,Balance_Detail_Amount,Balance_Detail_User,Balance_Detail_Date) values("
+            AppFixture.Insert("insert into E_Fee_Balance(Community_ID,Room_ID,Balance_Amount,Balance_User,Balance_Date) values(" + CID + "," + room + ",60,'admin','2031-05-10')");
+            AppFixture.Insert("insert into E_Fee_Balance_Detail(Community_ID,Room_ID,Charge_Record_ID,Business_Type,Balance_Detail_Amount,Balance_Detail_User,Balance_Detail_Date) values("
                 + CID + "," + room + ",0,'多收的金额转入余额',60,'admin','2031-05-10 09:30:00')");
             if (tag == "DepositReport")
             {
-                int item = Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",5,'" + tag + "装修押金',0)");
-                int record = Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,Charge_Record_Status,Charge_Record_User,Charge_Record_Date,Community_ID) values("
+                int item = AppFixture.Insert("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Divide_ID) values(" + CID + ",5,'" + tag + "装修押金',0)");
+                int record = AppFixture.Insert("insert into E_Fee_Charge_Record(Room_ID,Charge_Record_No,Amount_Money,ReceiveMoney1_ID,Charge_Record1_Money,Charge_Record_Status,Charge_Record_User,Charge_Record_Date,Community_ID) values("
                     + room + ",'" + tag + "0002',500,1,500,0,'admin','2031-05-12 10:00:00'," + CID + ")");
-                Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values("
+                AppFixture.Insert("insert into E_Fee_Accounts_Receivable(Charging_Item_ID,Charging_Item_Name,Room_ID,Account_Month,Fee_Receivable,Fee_Amount,Receive_Fee_Status,Receive_Fee_Void,Receive_Fee_DepositType,Charge_Record_ID,Community_ID) values("
                     + item + ",'" + tag + "装修押金'," + room + ",'2031-05',500,500,1,0,1," + record + "," + CID + ")");
             }
             return Convert.ToInt32(AppFixture.Scalar("select Floor_ID from E_Basic_Info_Room where Room_ID=" + room));
@@ -81,29 +81,35 @@ namespace PropertyMS.Tests
             return rows.Where(r => r[key].StartsWith(tag)).Sum(r => Convert.ToDecimal(r[value]));
         }
 
+        /// <summary>The report pages on the room of Data: page, title, the column naming the room, the amount column, the room's total.</summary>
+        public static readonly TheoryData<string, string, string, string, decimal> ReportPages = new TheoryData<string, string, string, string, decimal>
+        {
+            { "BusinessReport", "营业报表", "费用归属", "收款金额", 145m },
+            { "MonthReport", "月度收费汇总", "费用名称", "结算金额", 145m },
+            { "AllReport", "小区收费汇总", "费用名称", "结算金额", 145m },
+            { "ChargeItemReport", "结算明细表", "房间", "金额", 145m },
+            { "ArrearsItemReport", "欠费明细表", "Room_Code", "Fee_Amount", 80m },
+            { "ChargeAnalysisReport", "收费率分析表", "费用项目", "应收汇总", 230m },
+            { "ReceivableAnalysisReport", "应收分析表", "Room_Code", "应收金额", 230m },
+            { "ReceiptReport", "收据汇总表", "房间", "金额", 145m },
+            { "DiscountReport", "优惠汇总表", "房间", "结算金额", 95m },
+            { "RoomChargeReport", "收费汇总表", "房间", "金额", 145m },
+            { "RoomMeteReport", "仪表用量汇总", "房间", "用量", 80m },
+            { "BalanceReport", "余额汇总表", "房间", "余额", 60m },
+            { "ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80m },
+            { "ArrearsReport", "欠费汇总表", "房间", "欠费金额", 80m },
+            { "ArrearsDetailedReport", "欠费明细查询", "房间", "欠费金额", 80m },
+            { "MonthArrearsReport", "分户月度欠费", "房间", "欠费金额", 80m },
+            { "BillItemReport", "结算明细查询", "房间", "结算金额", 145m },
+            { "ChargeRateReport", "优惠明细表", "房间", "优惠金额", 10m },
+            { "RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145m },
+            { "DepositReport", "押金分析表", "房间", "押金金额", 500m },
+            { "BalanceItemReport", "余额流水查询", "房间", "金额", 60m },
+            { "RoomChargeDateReport", "业主缴费分析", "房间", "缴费金额", 145m },
+        };
+
         [Theory]
-        [InlineData("BusinessReport", "营业报表", "费用归属", "收款金额", 145)]
-        [InlineData("MonthReport", "月度收费汇总", "费用名称", "结算金额", 145)]
-        [InlineData("AllReport", "小区收费汇总", "费用名称", "结算金额", 145)]
-        [InlineData("ChargeItemReport", "结算明细表", "房间", "金额", 145)]
-        [InlineData("ArrearsItemReport", "欠费明细表", "Room_Code", "Fee_Amount", 80)]
-        [InlineData("ChargeAnalysisReport", "收费率分析表", "费用项目", "应收汇总", 230)]
-        [InlineData("ReceivableAnalysisReport", "应收分析表", "Room_Code", "应收金额", 230)]
-        [InlineData("ReceiptReport", "收据汇总表", "房间", "金额", 145)]
-        [InlineData("DiscountReport", "优惠汇总表", "房间", "结算金额", 95)]
-        [InlineData("RoomChargeReport", "收费汇总表", "房间", "金额", 145)]
-        [InlineData("RoomMeteReport", "仪表用量汇总", "房间", "用量", 80)]
-        [InlineData("BalanceReport", "余额汇总表", "房间", "余额", 60)]
-        [InlineData("ArrearsNoticeReport", "欠费通知单", "Room_Code", "Fee_Amount", 80)]
-        [InlineData("ArrearsReport", "欠费汇总表", "房间", "欠费金额", 80)]
-        [InlineData("ArrearsDetailedReport", "欠费明细查询", "房间", "欠费金额", 80)]
-        [InlineData("MonthArrearsReport", "分户月度欠费", "房间", "欠费金额", 80)]
-        [InlineData("BillItemReport", "结算明细查询", "房间", "结算金额", 145)]
-        [InlineData("ChargeRateReport", "优惠明细表", "房间", "优惠金额", 10)]
-        [InlineData("RoomMonthFeeReport", "分户月度收费表", "房间", "结算金额", 145)]
-        [InlineData("DepositReport", "押金分析表", "房间", "押金金额", 500)]
-        [InlineData("BalanceItemReport", "余额流水查询", "房间", "金额", 60)]
-        [InlineData("RoomChargeDateReport", "业主缴费分析", "房间", "缴费金额", 145)]
+        [MemberData(nameof(ReportPages))]
         public void ReportPage_ShowsTheRoomsTotal_AndAFloorFilterNarrowsIt(string page, string title, string key, string value, decimal total)
         {
             string tag = page;
@@ -137,11 +143,8 @@ namespace PropertyMS.Tests
         {
             string tag = "SeleFloor";
             int floor = Data(tag);
-            foreach (var (page, title) in new[] { ("BusinessReport", "营业报表"), ("MonthReport", "月度收费汇总"), ("AllReport", "小区收费汇总"), ("ChargeItemReport", "结算明细表"),
-                ("ArrearsItemReport", "欠费明细表"), ("ChargeAnalysisReport", "收费率分析表"), ("ReceivableAnalysisReport", "应收分析表"), ("ReceiptReport", "收据汇总表"),
-                ("DiscountReport", "优惠汇总表"), ("RoomChargeReport", "收费汇总表"), ("RoomMeteReport", "仪表用量汇总"), ("BalanceReport", "余额汇总表"),
-                ("ArrearsNoticeReport", "欠费通知单"), ("ArrearsReport", "欠费汇总表"), ("ArrearsDetailedReport", "欠费明细查询"), ("MonthArrearsReport", "分户月度欠费"),
-                ("BillItemReport", "结算明细查询"), ("ChargeRateReport", "优惠明细表"), ("RoomMonthFeeReport", "分户月度收费表"), ("DepositReport", "押金分析表"), ("BalanceItemReport", "余额流水查询") })
+            // RoomChargeDateReport hides its 更多条件 button (BtnMoreSele), so it is left out
+            foreach (var (page, title) in ReportPages.Select(p => ((string)p[0], (string)p[1])).Where(p => p.Item1 != "RoomChargeDateReport"))
             {
                 var (f, _, _) = Run(page, title);
                 var texts = Dialogs.Run(() => Ui.Call(f, "BtnMoreSele_Click", null, EventArgs.Empty), d =>
@@ -153,7 +156,7 @@ namespace PropertyMS.Tests
                 });
                 Assert.Empty(texts);
                 Assert.Equal("('" + floor + "')", ((ReportShell)f).FloorID);
-                var view = Ui.Get(() => All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
+                var view = Ui.Get(() => Ui.All(Ui.Find<TabControl>(f, "tabControl1").SelectedTab).OfType<AxGRDisplayViewer>().First());
                 var (_, rows) = Shown(view);
                 if (page == "RoomChargeReport") Assert.Equal(145, Sum(rows, "房间", tag, "金额"));
                 Close(f);
@@ -163,9 +166,9 @@ namespace PropertyMS.Tests
         [Fact]
         public void OtherReport_ListsTheOtherIncomeAndExpenseBills()
         {
-            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+            AppFixture.Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
                 + CID + ",1,1,1,'2031-05-20','OTH场地租金',300,'admin','2031-05-20')");
-            Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
+            AppFixture.Insert("insert into U_Basic_Other_Record(Community_ID,Other_Bill_Type_ID,Other_Bill_Status_ID,ReceiveMoney_ID,Usual_Other_BillDate,Usual_Other_Name,Usual_Other_Amount,Usual_Other_User,Usual_Other_Date) values("
                 + CID + ",2,1,1,'2031-06-02','OTH六月',70,'admin','2031-06-02')");
             var (f, _, rows) = Run("OtherReport", "其他收支汇总");
             var row = Assert.Single(rows, r => r["名称"].StartsWith("OTH"));
