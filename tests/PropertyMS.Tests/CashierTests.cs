@@ -450,16 +450,18 @@ namespace PropertyMS.Tests
             Settle(cm, cash, "0.00", "120.00");
             // 结转参数配置: the item is carried over, opening balance 500
             var set = Ui.OpenPage(app.Main, "JieZhuanSettingManagent", "结转参数配置");
+            // the dialog is filled by the handler (left to Dialogs.Run's default it would be closed unsaved)
             Dialogs.Run(() =>
             {
                 var f = new JieZhuanSettingManagentAddEdit { Owner = set, FormType = "修改", EditID = item };
-                f.Load += (s, e) =>
-                {
-                    Ui.Find<TextBox>(f, "TxtStartMoney").Text = "500";
-                    f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
-                };
                 f.ShowDialog();
                 f.Dispose();
+            }, f =>
+            {
+                if (!(f is JieZhuanSettingManagentAddEdit)) return false;
+                Ui.Find<TextBox>(f, "TxtStartMoney").Text = "500";
+                f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnsave").PerformClick()));
+                return true;
             });
             // carry over January: only the January fee, 60.00
             var page = Ui.OpenPage(app.Main, "JieZhuanInComeManagent", "结转收入");
