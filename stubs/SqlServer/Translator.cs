@@ -593,7 +593,6 @@ sealed class Translator
         {
             if (l.Null || r.Null) return new X { Sql = $"({l.Sql} + {r.Sql})", Ty = lt ?? rt };
             if (lt != null && rt != null && lt.IsStr && rt.IsStr) return new X { Sql = $"({l.Sql} || {r.Sql})", Ty = SqlType.Str };
-            if (lt != null && rt != null && lt.IsNum && rt.IsNum) return new X { Sql = $"({l.Sql} + {r.Sql})", Ty = SqlType.Arith(lt, rt, op) };
             if (lt != null && rt != null && (lt.IsNum || rt.IsNum) && !lt.IsDate && !rt.IsDate) return new X { Sql = $"({l.Sql} + {r.Sql})", Ty = SqlType.Arith(lt, rt, op) };
             return new X { Sql = $"tsql_add({l.Sql}, {r.Sql})", Ty = lt != null && rt != null && lt.IsDate ? lt : null };
         }
@@ -725,7 +724,8 @@ sealed class Translator
         if (a.IsStr && b.IsStr) return a.Len < 0 || (b.Len >= 0 && a.Len >= b.Len) ? a : b;
         if (a.IsStr) return b; if (b.IsStr) return a;
         if (a.IsDate || b.IsDate) return a.IsDate ? a : b;
-        return SqlType.Arith(a, b, "+") is { Kind: K.Dec } d ? new SqlType(K.Dec, d.P - 1, d.S) : SqlType.Arith(a, b, "+");
+        var sum = SqlType.Arith(a, b, "+");
+        return sum is { Kind: K.Dec } d ? new SqlType(K.Dec, d.P - 1, d.S) : sum;
     }
 
     static readonly HashSet<string> DateParts = new(StringComparer.OrdinalIgnoreCase)
