@@ -9,7 +9,7 @@ using System.Text;
 sealed class TdsConnection
 {
     static int nextSpid = 51;
-    static readonly byte[] Collation = { 0x04, 0x08, 0xD0, 0x00, 0x00 }; // Chinese_PRC_CI_AS
+    internal static readonly byte[] Collation = { 0x04, 0x08, 0xD0, 0x00, 0x00 }; // Chinese_PRC_CI_AS
     readonly Stream net; readonly string dataDir; readonly int spid = Interlocked.Increment(ref nextSpid);
     int packetSize = 4096;
     Session sess; string loginDb;
@@ -32,7 +32,7 @@ sealed class TdsConnection
                 catch (Exception e) when (e is not IOException and not SocketException)
                 {   // a fault of this server: reported to the client as an error, the connection stays
                     Console.Error.WriteLine(e);
-                    var w = new W(); w.Error(new SqlError(e.Message, 50000)); w.Done(0x02, 0, 0, 0xFD); Send(w);
+                    var w = new W(); w.ErrorDone(new SqlError(e.Message, 50000)); Send(w);
                 }
             }
         }
@@ -53,7 +53,7 @@ sealed class TdsConnection
             case 3: Rpc(data); break;
             case 6: { var w = new W(); w.Done(0x20, 0, 0, 0xFD); Send(w); break; } // attention
             case 14: Tm(data); break;
-            default: { var w = new W(); w.Error(new SqlError("Unsupported TDS request " + type, 50000)); w.Done(0x02, 0, 0, 0xFD); Send(w); break; }
+            default: { var w = new W(); w.ErrorDone(new SqlError("Unsupported TDS request " + type, 50000)); Send(w); break; }
         }
     }
 
@@ -123,7 +123,7 @@ sealed class TdsConnection
         catch (SqlError e)
         {
             if (e.Number == 911) e = new SqlError($"Cannot open database \"{db}\" requested by the login. The login failed.", 4060);
-            w.Error(e); w.Done(0x02, 0, 0, 0xFD); Send(w); return;
+            w.ErrorDone(e); Send(w); return;
         }
         w.EnvChange(1, sess.Db, "master");
         w.EnvChangeBytes(7, Collation);
@@ -227,7 +227,7 @@ sealed class TdsConnection
             else if (req is 7 or 8) { w.B(0xE3); w.U16(1 + 1 + 1 + 8); w.B((byte)(req == 7 ? 9 : 10)); w.B(0); w.B(8); w.Bytes(BitConverter.GetBytes((long)spid)); }
             w.Done(0, 0, 0, 0xFD);
         }
-        catch (SqlError e) { w.Error(e); w.Done(0x02, 0, 0, 0xFD); }
+        catch (SqlError e) { w.ErrorDone(e); }
         Send(w);
     }
 }
@@ -244,7 +244,6 @@ sealed class W
     public void I32(int v) { Span<byte> s = stackalloc byte[4]; BinaryPrimitives.WriteInt32LittleEndian(s, v); ms.Write(s); }
     public void I64(long v) { Span<byte> s = stackalloc byte[8]; BinaryPrimitives.WriteInt64LittleEndian(s, v); ms.Write(s); }
     void BStr(string s) { var b = Encoding.Unicode.GetBytes(s ?? ""); B((byte)(b.Length / 2)); Bytes(b); }
-    void UsStr(string s) { var b = Encoding.Unicode.GetBytes(s ?? ""); U16(b.Length / 2); Bytes(b); }
 
     public void EnvChange(byte type, string nv, string ov)
     {
@@ -270,6 +269,9 @@ sealed class W
         I32(e.Number == 0 ? 50000 : e.Number); B(1); B(16);
         U16(msg.Length / 2); Bytes(msg); B((byte)(srv.Length / 2)); Bytes(srv); B(0); I32(1);
     }
+
+    /// <summary>An error that ends the request: ERROR, then DONE with the error bit.</summary>
+    public void ErrorDone(SqlError e) { Error(e); Done(0x02, 0, 0, 0xFD); }
 
     static bool Max(Result r, int i) => r.Cols[i].Type.Kind switch
     {
@@ -298,7 +300,7 @@ sealed class W
                 case K.DateTime: B(0x6F); B(8); break;
                 case K.Date: B(0x28); break;
                 case K.Bin: B(0xA5); U16(t.Len < 0 ? 0xFFFF : 8000); break;
-                default: B(0xE7); U16(t.Len < 0 ? 0xFFFF : 8000); Bytes(new byte[] { 0x04, 0x08, 0xD0, 0x00, 0x00 }); break;
+                default: B(0xE7); U16(t.Len < 0 ? 0xFFFF : 8000); Bytes(TdsConnection.Collation); break;
             }
             BStr(name);
         }
