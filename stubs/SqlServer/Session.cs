@@ -263,22 +263,25 @@ sealed class Session : IDisposable
 
     sqlite3_stmt PrepareBound(string sql, IDictionary<string, (SqlType Type, object Value)> ps)
     {
-        var st = Sql.Prepare(H, sql);
-        int n = raw.sqlite3_bind_parameter_count(st);
-        for (int i = 1; i <= n; i++)
+        try
         {
-            string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string();
-            var hit = ps.FirstOrDefault(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
-            if (hit.Key == null) { raw.sqlite3_finalize(st); throw new SqlError($"Must declare the scalar variable \"{name}\".", 137); }
-            Sql.Bind(st, i, hit.Value.Value);
+            var st = Sql.Prepare(H, sql);
+            int n = raw.sqlite3_bind_parameter_count(st);
+            for (int i = 1; i <= n; i++)
+            {
+                string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string();
+                var hit = ps.FirstOrDefault(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
+                if (hit.Key == null) { raw.sqlite3_finalize(st); throw new SqlError($"Must declare the scalar variable \"{name}\".", 137); }
+                Sql.Bind(st, i, hit.Value.Value);
+            }
+            return st;
         }
-        return st;
+        catch (SqlError e) { throw Map(e.Message, e.Number); }
     }
 
     long Step(string sql, IDictionary<string, (SqlType Type, object Value)> ps)
     {
-        sqlite3_stmt st;
-        try { st = PrepareBound(sql, ps); } catch (SqlError e) { throw Map(e.Message, e.Number); }
+        var st = PrepareBound(sql, ps);
         try
         {
             int rc;
@@ -291,8 +294,7 @@ sealed class Session : IDisposable
 
     Result Query(string sql, IDictionary<string, (SqlType Type, object Value)> ps, Dictionary<string, SqlType> aliases)
     {
-        sqlite3_stmt st;
-        try { st = PrepareBound(sql, ps); } catch (SqlError e) { throw Map(e.Message, e.Number); }
+        var st = PrepareBound(sql, ps);
         try
         {
             int n = raw.sqlite3_column_count(st), rc;
