@@ -9,7 +9,7 @@ static class Fn
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     public static string DtText(DateTime d) => d.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv);
     static bool Nul(object v) => v is null or DBNull;
-    static string Text(object v) => v switch
+    internal static string Text(object v) => v switch
     {
         string s => s, byte[] b => Encoding.UTF8.GetString(b), double d => ((decimal)d).ToString(Inv),
         _ => Convert.ToString(v, Inv)
@@ -60,7 +60,7 @@ static class Fn
         F("tsql_dbname", a => s.Db);
     }
 
-    static double Num(object v) => v is string t ? double.Parse(t, Inv) : Convert.ToDouble(v, Inv);
+    internal static double Num(object v) => v is string t ? double.Parse(t, Inv) : Convert.ToDouble(v, Inv);
     static DateTime Need(object v) => ParseDt(v, -1) ?? throw Conversion();
     static SqlError Conversion() => new("Conversion failed when converting date and/or time from character string.", 241);
 

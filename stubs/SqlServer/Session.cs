@@ -366,11 +366,11 @@ sealed class Session : IDisposable
                     var m = Math.Round(Fn.ToDec(v), t.S, MidpointRounding.AwayFromZero);
                     return m + new decimal(0, 0, 0, false, (byte)Math.Min(t.S, 28));
                 }
-                case K.Float: return v is string fs ? double.Parse(fs, CultureInfo.InvariantCulture) : Convert.ToDouble(v);
-                case K.Real: return (float)(v is string rs ? double.Parse(rs, CultureInfo.InvariantCulture) : Convert.ToDouble(v));
+                case K.Float: return Fn.Num(v);
+                case K.Real: return (float)Fn.Num(v);
                 case K.DateTime: case K.Date: return Fn.ParseDt(v, -1) ?? throw new SqlError("Conversion failed when converting date and/or time from character string.", 241);
                 case K.Bin: return v is byte[] ? v : System.Text.Encoding.UTF8.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture));
-                default: return v is byte[] b ? System.Text.Encoding.UTF8.GetString(b) : v is double d ? ((decimal)d).ToString(CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
+                default: return Fn.Text(v);
             }
         }
         catch (OverflowException) { throw new SqlError($"Arithmetic overflow error converting expression to data type {t}.", 8115); }
