@@ -54,7 +54,6 @@ sealed class Translator
     }
 
     SqlType firstItem;   // type of the first select item of the last SELECT translated
-    int selects;         // select lists translated so far: the only writers of alias, conflicts, firstItem and into
     string into; bool hasInto;
 
     public Translator(Catalog cat, IDictionary<string, SqlType> pars) { this.cat = cat; this.pars = pars; }
@@ -540,7 +539,6 @@ sealed class Translator
 
     int SelectList(List<Node> ns, int i, int b, List<string> o, bool top)
     {
-        selects++;
         int idx = 0; bool first = true;
         while (i < b)
         {
@@ -739,17 +737,7 @@ sealed class Translator
         string name = ns[i].V, up = name.ToUpperInvariant(); var g = ns[i + 1].Kids; i += 2;
         var args = new List<(int a, int b)>(); int st0 = 0;
         for (int j = 0; j <= g.Count; j++) if (j == g.Count || g[j].IsOp(",")) { if (j > st0 || args.Count > 0 || j < g.Count) args.Add((st0, j)); st0 = j + 1; }
-        // each argument is translated once; translating it again gives the same result unless a select list was
-        // translated meanwhile (it records the aliases that names are looked up in), so only then is it redone
-        var done = new (X Arg, int At)[args.Count];
-        X A(int k)
-        {
-            var r = args[k];
-            if (done[k].Arg != null && done[k].At == selects) return done[k].Arg;
-            int at = selects; var s = Block(g, r.a, r.b, out var t);
-            done[k] = (new X { Sql = s, Ty = t, Null = s == "NULL" }, at);
-            return done[k].Arg;
-        }
+        X A(int k) { var r = args[k]; var s = Block(g, r.a, r.b, out var t); return new X { Sql = s, Ty = t, Null = s == "NULL" }; }
         string All() => string.Join(", ", Enumerable.Range(0, args.Count).Select(k => A(k).Sql));
         X R(string sql, SqlType t) => new() { Sql = sql, Ty = t };
         X res;
