@@ -30,6 +30,9 @@ namespace PropertyMS.Tests
         {
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             StartServer();
+            // the runner (no AppDomain) reads xunit.console.exe.config: the settings of the tests' App.config are set here
+            var own = ConfigurationManager.OpenExeConfiguration(typeof(AppFixture).Assembly.Location);
+            foreach (ConnectionStringSettings s in own.ConnectionStrings.ConnectionStrings) SetConnectionString(s.Name, s.ConnectionString);
             SetConnectionString("ConStr", "Data Source=127.0.0.1," + Port + ";Database=PropertyMS;User ID=sa;Password=sa;Pooling=false");
             Ui.Start();
             var messages = new System.Collections.Generic.List<string>();

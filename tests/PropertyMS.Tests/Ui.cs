@@ -46,11 +46,26 @@ namespace PropertyMS.Tests
             invoker = null;
         }
 
+        /// <summary>Runs f on the UI thread. A modal box that f opens and nobody answers fails the call after two
+        /// minutes: the box is closed (its nested message loop still runs this thread's invokes) and its text reported.</summary>
         public static T Get<T>(Func<T> f)
         {
             T result = default(T);
             Exception error = null;
-            invoker.Invoke((MethodInvoker)(() => { try { result = f(); } catch (Exception e) { error = e; } }));
+            var ar = invoker.BeginInvoke((MethodInvoker)(() => { try { result = f(); } catch (Exception e) { error = e; } }));
+            if (!ar.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
+            {
+                var texts = new List<string>();
+                invoker.BeginInvoke((MethodInvoker)(() =>
+                {
+                    foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m.Modal && m.Visible).ToList())
+                    {
+                        texts.Add(Dialogs.MessageText(m));
+                        m.DialogResult = DialogResult.Cancel;
+                    }
+                })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10));
+                throw new TimeoutException("the UI call did not return; unanswered: " + string.Join(" | ", texts));
+            }
             if (error != null) throw new TargetInvocationException(error.Message, error);
             return result;
         }
@@ -115,15 +130,11 @@ namespace PropertyMS.Tests
             }
         }
 
-        /// <summary>Opens a page of Main as its buttons do and returns the hosted form.</summary>
+        /// <summary>Opens a page of Main as its buttons do (answering the boxes it shows) and returns the hosted form.</summary>
         public static Form OpenPage(Main main, string className, string title)
         {
-            return Get(() =>
-            {
-                main.openpage(className, title, "PropertyMS.Setting." + className);
-                var tabs = Find<TabControl>(main, "tabControl1");
-                return (Form)tabs.TabPages[className].Controls[0];
-            });
+            Dialogs.Run(() => main.openpage(className, title, "PropertyMS.Setting." + className));
+            return Get(() => (Form)Find<TabControl>(main, "tabControl1").TabPages[className].Controls[0]);
         }
     }
 
@@ -186,7 +197,7 @@ namespace PropertyMS.Tests
 
         private static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
 
-        private static string MessageText(Form f)
+        internal static string MessageText(Form f)
         {
             foreach (var fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                 if (fi.FieldType == typeof(string) && fi.Name.Contains("text") && !fi.Name.Contains("caption"))
