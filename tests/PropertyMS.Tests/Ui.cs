@@ -50,6 +50,7 @@ namespace PropertyMS.Tests
         /// minutes: the box is closed (its nested message loop still runs this thread's invokes) and its text reported.</summary>
         public static T Get<T>(Func<T> f)
         {
+            if (!invoker.InvokeRequired) return f();
             T result = default(T);
             Exception error = null;
             var ar = invoker.BeginInvoke((MethodInvoker)(() => { try { result = f(); } catch (Exception e) { error = e; } }));
