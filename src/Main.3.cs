@@ -835,6 +835,7 @@ namespace PropertyMS
             infoeidt.Owner = this;
             infoeidt.StartPosition = FormStartPosition.CenterScreen;
             infoeidt.ShowDialog();
+            infoeidt.Dispose();
         }
 
         /// <summary>

@@ -423,9 +423,9 @@ namespace PropertyMS
 			this.lblComunityName.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.lblComunityName.Font = new System.Drawing.Font("等线", 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.lblComunityName.ForeColor = System.Drawing.Color.White;
-			this.lblComunityName.Location = new System.Drawing.Point(544, 48);
+			this.lblComunityName.Location = new System.Drawing.Point(544, 46);
 			this.lblComunityName.Name = "lblComunityName";
-			this.lblComunityName.Size = new System.Drawing.Size(132, 19);
+			this.lblComunityName.Size = new System.Drawing.Size(132, 24);
 			this.lblComunityName.TabIndex = 8;
 			this.lblComunityName.Text = "示例公馆";
 			this.lblComunityName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -438,9 +438,9 @@ namespace PropertyMS
 			this.lblusername.Cursor = System.Windows.Forms.Cursors.Default;
 			this.lblusername.Font = new System.Drawing.Font("等线", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.lblusername.ForeColor = System.Drawing.Color.White;
-			this.lblusername.Location = new System.Drawing.Point(746, 50);
+			this.lblusername.Location = new System.Drawing.Point(746, 48);
 			this.lblusername.Name = "lblusername";
-			this.lblusername.Size = new System.Drawing.Size(70, 15);
+			this.lblusername.Size = new System.Drawing.Size(70, 20);
 			this.lblusername.TabIndex = 9;
 			this.lblusername.Text = "登陆人员";
 			this.lblusername.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -383,12 +383,13 @@ namespace PropertyMS
         }
 
         /// <summary>
-        /// Every close asks for confirmation. Yes ends the whole application through
+        /// Every close after Main_Load asks for confirmation. Yes ends the whole application through
         /// Application.Exit, not just this window, and No keeps it open. base.OnClosing is not
         /// called, so handlers attached to the Closing event, such as Main_Closing, are not raised
         /// from here.
         /// </summary>
-        private bool exitConfirmed;
+        // Until Main_Load ends, a close is the program's own Application.Exit (the version check): Mono shows no box then.
+        private bool exitConfirmed = true;
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             // Application.Exit() closes this window again (Mono re-enters OnClosing): ask once.
@@ -439,6 +440,8 @@ namespace PropertyMS
             //更新程序版本
             DAL.Version.CheckVersion();
             LoadUrl();
+            // a window that the version check's Application.Exit disposed stays confirmed: Login ends the loop without a box
+            exitConfirmed = IsDisposed;
         }
 
         public void Refresh_Method()
@@ -727,6 +730,7 @@ namespace PropertyMS
         /// </summary>
         private void tabpage_ControlRemoved(object sender, EventArgs e)
         {
+            if (exitConfirmed) return; // Application.Exit closes every page: no tab to remove, no box
             if (tabControl1.SelectedIndex > 0)//第一页停留时不销毁右侧选项卡
             {
                 tabControl1.TabPages.Remove(tabControl1.SelectedTab);

@@ -6,14 +6,16 @@ namespace PropertyMS
     static class Program
     {
         /// <summary>
-        /// 应用程序的主入口点：消息循环运行在登录窗体上（注销时 Main 释放自己并打开新的 Login）。
+        /// 应用程序的主入口点：显示登录窗体后运行消息循环（注销时 Main 释放自己并打开新的 Login）。
+        /// 循环不绑定窗体：Application.Exit 的退出消息在 Mono 下才总能送达（绑定的 Login 可能已被释放）。
         /// </summary>
         [STAThread]
         static void Main()
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Login());
+            new Login().Show();
+            Application.Run();
         }
     }
 }

@@ -44,7 +44,7 @@ namespace PropertyMS.Setting
 
             // This must come after bindCmbCommunity, because SelectedValue can only be matched
             // once the DataSource is set. GetDepositDate depends on this selection.
-            CmbCommunity.SelectedValue = Main.CommunityID;
+            CmbCommunity.SelectedValue = Convert.ToInt32(Main.CommunityID);
             GetDepositDate();
         }
 

@@ -211,32 +211,37 @@ namespace PropertyMS.Tests
         public void ReceiptDateIsChanged()
         {
             var ids = Rooms("单据楼", 70);
-            SQLHelper.Getcmd("insert into E_Fee_Charging_Up(Community_ID,Charging_Start_Date,Charging_End_Date) values(" + Main.CommunityID + ",'2026-01-01','2026-02-01')");
-            SQLHelper.Getcmd("insert into E_Fee_Charge_Record(Community_ID,Room_ID,Charge_Record_No,Charging_Item_Name,Amount_Money,Charge_Record_User,Charge_Record_Date) values(" + Main.CommunityID + "," + ids[1] + ",'JFT7000001','物业费,',100,'admin','2026-03-01 09:00:00')");
+            // the community's last hand-over ends 2040-02-01 (later than any other test's)
+            SQLHelper.Getcmd("insert into E_Fee_Charging_Up(Community_ID,Charging_Start_Date,Charging_End_Date) values(" + Main.CommunityID + ",'2040-01-01','2040-02-01')");
+            string cols = "insert into E_Fee_Charge_Record(Community_ID,Room_ID,Charge_Record_No,Charging_Item_Name,Amount_Money,Charge_Record_User,Charge_Record_Date) values(" + Main.CommunityID + "," + ids[1];
+            SQLHelper.Getcmd(cols + ",'JFT7000000','物业费,',100,'admin','2040-01-15 09:00:00')");
+            SQLHelper.Getcmd(cols + ",'JFT7000001','物业费,',100,'admin','2040-03-01 09:00:00')");
             string bill = Id("E_Fee_Charge_Record", "Charge_Record_ID");
             var page = Ui.OpenPage(app.Main, "BillDateManagent", "修改单据日期");
-            Ui.Run(() =>
+            Action<string> find = no =>
             {
-                // the user's community, as picked in the list
-                var cmb = Ui.Find<ComboBox>(page, "CmbCommunity");
-                if (cmb.SelectedIndex < 1) cmb.SelectedIndex = 1;
-                Ui.Find<TextBox>(page, "txtsele").Text = "JFT7000001";
-            });
-            Assert.Empty(Dialogs.Run(() => Click(page, "btnsele")));
-            Ui.Run(() =>
-            {
-                var g = Ui.Find<DataGridView>(page, "dtgv");
-                Assert.Equal(1, g.Rows.Count);
-                g.Rows[0].Selected = true;
-            });
+                Ui.Run(() => Ui.Find<TextBox>(page, "txtsele").Text = no);
+                Assert.Empty(Dialogs.Run(() => Click(page, "btnsele")));
+                Ui.Run(() =>
+                {
+                    var g = Ui.Find<DataGridView>(page, "dtgv");
+                    Assert.Equal(1, g.Rows.Count);
+                    g.Rows[0].Selected = true;
+                });
+            };
+            // the page opens on the user's community and reads its last hand-over: a receipt dated before it is refused
+            Ui.Run(() => Assert.Equal(Main.CommunityID, Convert.ToString(Ui.Find<ComboBox>(page, "CmbCommunity").SelectedValue)));
+            find("JFT7000000");
+            Assert.Equal(new[] { "已交账的单据不允许修改！" }, Dialogs.Run(() => Click(page, "btnedit")));
+            find("JFT7000001");
             Func<DateTime, Func<Form, bool>> edit = date => f => Fill(f, d =>
             {
                 Assert.Equal("BillDateManagentEdit", d.Name);
                 Ui.Find<DateTimePicker>(d, "TxtDate").Value = date;
             });
-            Assert.Equal(new[] { "修改成功！" }, Dialogs.Run(() => Click(page, "btnedit"), edit(new DateTime(2026, 3, 5, 10, 30, 0))));
-            Assert.Equal(new DateTime(2026, 3, 5, 10, 30, 0), Convert.ToDateTime(AppFixture.Scalar("select Charge_Record_Date from E_Fee_Charge_Record where Charge_Record_ID=" + bill)));
-            Ui.Run(() => Assert.Contains("2026", S(Ui.Find<DataGridView>(page, "dtgv").Rows[0].Cells["操作日期"].Value)));
+            Assert.Equal(new[] { "修改成功！" }, Dialogs.Run(() => Click(page, "btnedit"), edit(new DateTime(2040, 3, 5, 10, 30, 0))));
+            Assert.Equal(new DateTime(2040, 3, 5, 10, 30, 0), Convert.ToDateTime(AppFixture.Scalar("select Charge_Record_Date from E_Fee_Charge_Record where Charge_Record_ID=" + bill)));
+            Ui.Run(() => Assert.Contains("2040", S(Ui.Find<DataGridView>(page, "dtgv").Rows[0].Cells["操作日期"].Value)));
         }
 
         [Fact]

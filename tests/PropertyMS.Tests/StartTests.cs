@@ -104,6 +104,16 @@ namespace PropertyMS.Tests
         }
     
         [Fact]
+        public void ChangePasswordDialogIsDisposedBeforeLogOut()
+        {
+            Form edit = null;
+            Dialogs.Run(() => Ui.Call(app.Main, "lblInfoEdit_Click", null, System.EventArgs.Empty), f => { edit = f; f.Close(); return true; });
+            Assert.IsType<InfoEdit>(edit);
+            // disposed when closed: its finalizer can't run against Main after 注销 disposes Main (Mono's fatal GDI+ error)
+            Assert.True(Ui.Get(() => edit.IsDisposed));
+        }
+
+        [Fact]
         public void AboutShowsTheNewestVersionOfTheUpdateServer()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-soft-" + System.Guid.NewGuid().ToString("N"));

@@ -13,19 +13,25 @@ namespace PropertyMS.Tests
     public static class Ui
     {
         private static Control invoker;
-        private static Thread thread;
+        private static int loopsEnded;
 
         public static void Start()
         {
             if (invoker != null) return;
             var ready = new ManualResetEvent(false);
-            var t = thread = new Thread(() =>
+            var t = new Thread(() =>
             {
                 invoker = new Control();
                 invoker.CreateControl();
                 var h = invoker.Handle;
                 ready.Set();
-                Application.Run();
+                // the program ends a loop with Application.Exit; the next test's forms run on a new loop of the same
+                // thread (Mono posts the quit of a later Exit to a window of the first UI thread)
+                while (true)
+                {
+                    Application.Run();
+                    Interlocked.Increment(ref loopsEnded);
+                }
             });
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
@@ -33,17 +39,25 @@ namespace PropertyMS.Tests
             ready.WaitOne();
         }
 
-        /// <summary>Closes every form and ends the UI thread's message loop, so the test domain unloads cleanly.</summary>
+        /// <summary>Closes every form (a fixture's end; Main's pages may show "主页面不能关闭！"); the UI thread stays for the next fixture.</summary>
         public static void Stop()
         {
-            if (invoker == null) return;
-            invoker.BeginInvoke((MethodInvoker)(() =>
+            Dialogs.Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } } });
+        }
+
+        /// <summary>The number of message loops that have ended so far, for LoopEnded.</summary>
+        public static int LoopsEnded { get { return Volatile.Read(ref loopsEnded); } }
+
+        /// <summary>Whether the program ended its message loop (Application.Exit) after LoopsEnded was "before", within the time.</summary>
+        public static bool LoopEnded(int before, int milliseconds)
+        {
+            var deadline = DateTime.Now.AddMilliseconds(milliseconds);
+            while (LoopsEnded == before)
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } }
-                Application.ExitThread();
-            }));
-            thread.Join(10000);
-            invoker = null;
+                if (DateTime.Now > deadline) return false;
+                Thread.Sleep(50);
+            }
+            return true;
         }
 
         /// <summary>Runs f on the UI thread. A modal box that f opens and nobody answers fails the call after two
