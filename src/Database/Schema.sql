@@ -262,7 +262,7 @@ CREATE TABLE E_Fee_Lease_Parking (
     Community_ID int,
     Parking_Item_ID int,
     Room_ID int,
-    Parking_LeaseType_ID int,  -- Sys_Parking_LeaseType: 0 租赁, 1 售出, 2 续租, 3 退租, 4 收费
+    Parking_LeaseType_ID int,  -- Sys_Parking_LeaseType: 0 租赁, 1 购买, 2 续租, 3 退租, 4 收费
     Lease_Tel nvarchar(50),
     Lease_Card nvarchar(50),
     Lease_CarCode nvarchar(50),

@@ -19,7 +19,7 @@ INSERT INTO Sys_Parking_Status (Parking_Status_ID, Parking_Status_Name) VALUES (
 INSERT INTO Sys_Parking_Status (Parking_Status_ID, Parking_Status_Name) VALUES (3, N'已售');
 INSERT INTO Sys_Parking_Status (Parking_Status_ID, Parking_Status_Name) VALUES (4, N'禁用');
 INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (0, N'租赁');
-INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (1, N'售出');
+INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (1, N'购买');
 INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (2, N'续租');
 INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (3, N'退租');
 INSERT INTO Sys_Parking_LeaseType (Parking_LeaseType_ID, Parking_LeaseType_Name) VALUES (4, N'收费');

@@ -213,7 +213,7 @@ namespace PropertyMS.Setting
         public string Col, Label;
         public char Kind = 'T';
         public bool Req, NoSave;
-        /// <summary>下拉框的数据：SQL（两列：值, 名称；可用 @c 小区、@p 上级字段的值；第一项“选择…”为空值，存为 0）或 "值:名称,值:名称"。</summary>
+        /// <summary>下拉框的数据：SQL（两列：值, 名称；可用 @c 小区、@p 上级字段的值；第一项“选择…”为空值，存为 0）或 "值:名称,值:名称"（空值存为空）。</summary>
         public string Src;
         /// <summary>下拉框的上级字段（如单元的楼座）。</summary>
         public string Parent;
@@ -378,7 +378,7 @@ namespace PropertyMS.Setting
             switch (f.Kind)
             {
                 case 'D': return ((DateTimePicker)f.Ctl).Value.Date;
-                case 'C': string v = Convert.ToString(((ComboBox)f.Ctl).SelectedValue); return v == "" ? "0" : v;
+                case 'C': string v = Convert.ToString(((ComboBox)f.Ctl).SelectedValue); return v == "" && f.Src.StartsWith("select") ? "0" : v;
                 case 'N': return f.Ctl.Text.Trim() == "" ? (object)DBNull.Value : decimal.Parse(f.Ctl.Text.Trim());
                 case 'I': return f.Ctl.Text.Trim() == "" ? (object)DBNull.Value : int.Parse(f.Ctl.Text.Trim());
                 default: return f.Ctl.Text.Trim();

@@ -64,6 +64,8 @@ namespace PropertyMS.Setting
         {
             InitializeComponent();
             GvStyle.SetGridViewType(dtgv);
+            // 回车留给房间查询框：Mono 下 Main 的 AcceptButton 会取走回车和焦点，TxtSele_KeyUp 收不到
+            TxtSele.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Return;
         }
 
         #region 页面加载
@@ -220,9 +222,9 @@ namespace PropertyMS.Setting
                 newRow["ReceiveMoney_ID"] = "0";
                 newRow["ReceiveMoney_Name"] = "收款方式2";
                 dt.Rows.InsertAt(newRow, 0);
-                cmbType2.DataSource = dt;
                 cmbType2.DisplayMember = "ReceiveMoney_Name";
                 cmbType2.ValueMember = "ReceiveMoney_ID";
+                cmbType2.DataSource = dt;
                 ReceiveType1 = cmbType1.SelectedValue.ToString();
             }
         }
@@ -2975,11 +2977,12 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(Sql);
             if (dt.Rows.Count > 0)
             {
+                // the height before the rows: Mono's ListBox throws drawing one row when its height then changes
+                LbRoom.Height = 200;
                 LbRoom.DataSource = dt;
                 LbRoom.DisplayMember = "Room_Name";
                 LbRoom.ValueMember = "Room_ID";
                 LbRoom.Visible = true;
-                LbRoom.Height = 200;
                 LbRoom.Focus();
             }
             else

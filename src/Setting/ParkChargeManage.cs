@@ -95,7 +95,7 @@ namespace PropertyMS.Setting
             if (lease && TxtNameT.Text.Trim() == "") { Refuse("退费名称不能为空!"); return; }
             if (CmbDivide.SelectedIndex <= 0) { Refuse("费用归属必须选择!"); return; }
             if (LeaseDb.Table("select Charging_Item_ID from E_Basic_Charging_Item where Community_ID=@p0 and (Charging_Item_Name=@p1 or Charging_Item_Name=@p2) and Charging_Item_ID<>@p3 and Charging_Item_ID_Contact<>@p3",
-                Main.CommunityID, TxtName.Text.Trim(), lease ? TxtNameT.Text.Trim() : TxtName.Text.Trim(), FormType == "新增" ? "0" : EditID).Rows.Count > 0) { Refuse("名称重复，请修改后再保存!"); return; }
+                Main.CommunityID, TxtName.Text.Trim(), lease ? TxtNameT.Text.Trim() : TxtName.Text.Trim(), FormType == "新增" ? "-1" : EditID).Rows.Count > 0) { Refuse("名称重复，请修改后再保存!"); return; }
             object[] v = { Main.CommunityID, lease ? 1 : 2, TxtName.Text.Trim(), CmbDivide.SelectedValue, (int)TxtPointNumber.Value, CmbPointType.SelectedIndex + 1, (int)TxtNum.Value, TxtMark.Text.Trim(), Main.UserName, EditID, TxtNameT.Text.Trim() };
             if (FormType == "新增")
             {

@@ -77,9 +77,9 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                cmbRepairFeeParent.SelectedValue = dt.Rows[0]["Repair_ParentFee_ID"].ToString();
+                cmbRepairFeeParent.SelectedValue = dt.Rows[0]["Repair_ParentFee_ID"];   //Mono 按值的类型匹配（int 列）
                 cmbRepairFeeParent_SelectedIndexChanged(null, null);
-                cmbRepairFee.SelectedValue = dt.Rows[0]["Repair_Fee_ID"].ToString();
+                cmbRepairFee.SelectedValue = dt.Rows[0]["Repair_Fee_ID"];   //Mono 按值的类型匹配（int 列）
             }
         }
         //根据报修ID获取工费类型ID
@@ -90,9 +90,9 @@ namespace PropertyMS.Setting
             DataTable dt = SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                cmbRepairFeeParent.SelectedValue = dt.Rows[0]["Repair_ParentFee_ID"].ToString();
+                cmbRepairFeeParent.SelectedValue = dt.Rows[0]["Repair_ParentFee_ID"];   //Mono 按值的类型匹配（int 列）
                 cmbRepairFeeParent_SelectedIndexChanged(null, null);
-                cmbRepairFee.SelectedValue = dt.Rows[0]["Repair_Fee_ID"].ToString();
+                cmbRepairFee.SelectedValue = dt.Rows[0]["Repair_Fee_ID"];   //Mono 按值的类型匹配（int 列）
             }
         }
         //加载选中的记录信息到表单中

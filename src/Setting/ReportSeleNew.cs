@@ -416,7 +416,7 @@ namespace PropertyMS.Setting
         {
             if (CmbID != "-1")
             {
-                CmbName.SelectedValue = CmbID;
+                CmbName.SelectedValue = Convert.ToInt32(CmbID);   //值列为int，Mono不转换字符串
             }
             else
             {

@@ -363,7 +363,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -493,7 +493,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -526,7 +526,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -605,7 +605,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -621,7 +621,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -637,7 +637,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -653,7 +653,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {
@@ -669,7 +669,7 @@ namespace PropertyMS.Setting
                 int v_LineNo = 0;
                 v_LineNo = e.RowIndex + 1;
                 string v_Line = v_LineNo.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X, e.RowBounds.Location.Y);
             }
             catch (Exception Msg)
             {

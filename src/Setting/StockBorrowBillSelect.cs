@@ -297,7 +297,7 @@ namespace PropertyMS.Setting
                 // 显示行号：由于是从0开始，需要加1         10:表示相对于理论值X开始偏移量；5：表示相对于Y轴的偏移量，正数是向下偏移，负数是向上偏移
                 rowid = e.RowIndex + 1;
                 string rownum = rowid.ToString();
-                e.Graphics.DrawString(rownum, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rownum, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ee)
             {

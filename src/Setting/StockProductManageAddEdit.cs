@@ -183,10 +183,10 @@ namespace PropertyMS.Setting
                 // TypeID is taken from the loaded row so that saving keeps the category unless
                 // another is picked.
                 TypeID = dt.Rows[0]["Product_Type_ID"].ToString();
-                CmbStatus.SelectedValue = dt.Rows[0]["Status_ID"].ToString();
+                CmbStatus.SelectedValue = dt.Rows[0]["Status_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtModel.Text = dt.Rows[0]["Product_Model"].ToString();
-                CmbUnit.SelectedValue = dt.Rows[0]["Product_Unit_ID"].ToString();
-                CmbLogo.SelectedValue = dt.Rows[0]["Product_Logo_ID"].ToString();
+                CmbUnit.SelectedValue = dt.Rows[0]["Product_Unit_ID"];   //Mono 按值的类型匹配（int 列）
+                CmbLogo.SelectedValue = dt.Rows[0]["Product_Logo_ID"];   //Mono 按值的类型匹配（int 列）
                 TxtUpper.Text = dt.Rows[0]["Product_Upper"].ToString();
                 TxtLower.Text = dt.Rows[0]["Product_Lower"].ToString();
                 TxtInPrice.Text = dt.Rows[0]["Product_InPrice"].ToString();

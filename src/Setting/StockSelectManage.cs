@@ -359,7 +359,7 @@ namespace PropertyMS.Setting
                 int v_RowIdx = 0;
                 v_RowIdx = e.RowIndex + 1;
                 string v_Line = v_RowIdx.ToString();
-                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(v_Line, e.InheritedRowStyle.Font ?? ((Control)sender).Font, v_SolidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception er)
             {

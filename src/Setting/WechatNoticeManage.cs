@@ -338,7 +338,7 @@ namespace PropertyMS.Setting
                 // The row number shown in the header is 1-based and drawn over each painted row.
                 num = e.RowIndex + 1;
                 string datenumber = num.ToString();
-                e.Graphics.DrawString(datenumber, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(datenumber, e.InheritedRowStyle.Font ?? ((Control)sender).Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
             }
             catch (Exception ex)
             {

@@ -108,6 +108,9 @@ namespace PropertyMS.Tests
                 Assert.Contains("保存成功！", Edit(items, "btnadd", "Charging_Item_Name", item + t[0], "Charging_Type_ID", t[0].ToString(), "Charging_Divide_ID", divideId,
                     "Charging_Item_Formula", "建筑面积*单价/月", "Charging_Item_Price", "2.5"));
             Assert.Contains(Grid(items).Rows.Cast<DataRow>(), r => r["收费项目"].ToString() == item + "1" && r["费用归属"].ToString() == divide);
+            // no 计算公式 chosen: the formula stays empty (an id combo's empty choice is stored as 0)
+            Assert.Contains("保存成功！", Edit(items, "btnadd", "Charging_Item_Name", item + "无公式", "Charging_Type_ID", "1", "Charging_Divide_ID", divideId, "Charging_Item_Price", "3"));
+            Assert.Contains(Grid(items).Rows.Cast<DataRow>(), r => r["收费项目"].ToString() == item + "无公式" && r["计算公式"].ToString() == "");
 
             string roomId = NewRoom(U("业主"));
             string itemId = AppFixture.Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='" + item + "1'").ToString();
@@ -401,7 +404,8 @@ namespace PropertyMS.Tests
             }
         }
 
-        /// <summary>The room portrait (RoomPicManagent) finds a room by its owner and shows its family members and tenant.</summary>
+        /// <summary>The room portrait (RoomPicManagent) finds a room by its owner and shows its family members and tenant,
+        /// with row numbers (no "添加行号时发生错误" box: Mono gives the rows no style font).</summary>
         [Fact]
         public void RoomPicture_ShowsFamilyAndTenant()
         {
@@ -411,7 +415,8 @@ namespace PropertyMS.Tests
             RoomDialog<TenantManage>(roomId, f => Edit(f, "btnadd", "Rent_Name", tenant, "Rent_Tel", "135"));
             var page = Ui.OpenPage(app.Main, "RoomPicManagent", "房间画像");
             Front(page);
-            var shown = Ui.Get(() =>
+            List<string> shown = null;
+            var boxes = Dialogs.Run(() =>
             {
                 Ui.Find<TextBox>(page, "TxtSele").Text = owner;
                 Ui.Call(page, "GetRoomList", owner);
@@ -420,11 +425,14 @@ namespace PropertyMS.Tests
                 Ui.Call(page, "LbRoom_Click", null, EventArgs.Empty);
                 var tabs = Ui.Find<TabControl>(page, "tabControl1");
                 tabs.SelectedIndex = 1;
+                Ui.Find<DataGridView>(page, "dtgvFamily").Refresh();
                 var family = (DataTable)Ui.Find<DataGridView>(page, "dtgvFamily").DataSource;
                 tabs.SelectedIndex = 2;
+                Ui.Find<DataGridView>(page, "dtgvRenter").Refresh();
                 var renter = (DataTable)Ui.Find<DataGridView>(page, "dtgvRenter").DataSource;
-                return family.Rows.Cast<DataRow>().Select(r => r[0].ToString()).Concat(renter.Rows.Cast<DataRow>().Select(r => r[0].ToString())).ToList();
+                shown = family.Rows.Cast<DataRow>().Select(r => r[0].ToString()).Concat(renter.Rows.Cast<DataRow>().Select(r => r[0].ToString())).ToList();
             });
+            Assert.Empty(boxes);
             Assert.Equal(new[] { owner, member, tenant }, shown);
         }
 

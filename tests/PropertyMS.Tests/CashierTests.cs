@@ -298,7 +298,37 @@ namespace PropertyMS.Tests
                 f.BeginInvoke((Action)(() => Ui.Find<Button>(f, "btnok").PerformClick()));
                 return true;
             });
+            // the first receipt of the page: the scan method as 收款方式1, none as 收款方式2; 交费记录 lists it
             Assert.Equal(scan, Val("select ReceiveMoney1_ID from E_Fee_Charge_Record where Room_ID=" + room));
+            Assert.Equal("0", Val("select ReceiveMoney2_ID from E_Fee_Charge_Record where Room_ID=" + room));
+            int listed = -1;
+            Dialogs.Run(() => Ui.Call(cm, "BtnBill_Click", null, EventArgs.Empty), f =>
+            {
+                if (!(f is FeeBillList)) return false;
+                Own(f);
+                listed = Ui.Find<DataGridView>(f, "dtgv").Rows.Count;
+                f.Close();
+                return true;
+            });
+            Assert.Equal(1, listed);
+        }
+
+        [Fact]
+        public void RoomSearch_ForOneRoomsCodeLoadsThatRoom()
+        {
+            string room = NewRoom();
+            string code = Val("select Room_Code from E_Basic_Info_Room where Room_ID=" + room);
+            var cm = (CashierManage)Ui.OpenPage(app.Main, "CashierManage", "收银台");
+            Pages.Front(cm);
+            var box = Ui.Get(() => Ui.Find<TextBox>(cm, "TxtSele"));
+            Ui.Run(() => box.Text = code);
+            Assert.Empty(Dialogs.Run(() => { Ui.Call(cm, "TxtSele_KeyUp", box, new KeyEventArgs(Keys.Return)); cm.Refresh(); }));
+            Dialogs.Run(() =>
+            {
+                var list = Ui.Find<ListBox>(cm, "LbRoom");
+                if (list.Visible) { list.SelectedIndex = 0; Ui.Call(cm, "lbSP_Click", list, EventArgs.Empty); }
+            });
+            Assert.Equal(room, Ui.Get(() => (string)Ui.Field(cm, "RoomID")));
         }
 
         [Fact]

@@ -136,6 +136,16 @@ namespace PropertyMS.Tests
             string leaseItem = Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='车位租金'");
             Assert.Equal("1", Scalar("select Charging_ParkFeeType from E_Basic_Charging_Item where Charging_Item_ID_Contact=" + leaseItem));
             Ui.Run(() => Assert.Contains(Ui.Find<DataGridView>(page, "dtgv").Rows.Cast<DataGridViewRow>(), r => S(r.Cells["退费名称"].Value) == "[退]车位租金"));
+            // a second item of the same name is refused; the item itself saves under its own name
+            msgs = Dialogs.Run(() => Click(page, "btnadd"), f => Fill(f, d =>
+            {
+                Ui.Find<TextBox>(d, "TxtName").Text = "车位租金";
+                Ui.Find<TextBox>(d, "TxtNameT").Text = "[退]车位租金二";
+                Ui.Find<ComboBox>(d, "CmbDivide").SelectedIndex = 1;
+            }));
+            Assert.Equal(new[] { "名称重复，请修改后再保存!" }, msgs);
+            Ui.Run(() => { var g = Ui.Find<DataGridView>(page, "dtgv"); g.ClearSelection(); g.Rows.Cast<DataGridViewRow>().First(r => S(r.Cells[0].Value) == leaseItem).Selected = true; });
+            Assert.Equal(new[] { "保存成功!" }, Dialogs.Run(() => Click(page, "btnedit"), f => Fill(f, d => Assert.Equal("车位租金", Ui.Find<TextBox>(d, "TxtName").Text))));
 
             // a leased space: 修改车主信息 changes its latest record
             string room = NewRoom("P01");

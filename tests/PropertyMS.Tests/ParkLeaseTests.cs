@@ -145,6 +145,14 @@ namespace PropertyMS.Tests
             Assert.Equal("3", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
             Assert.Equal(80000M, Convert.ToDecimal(AppFixture.Scalar("select Lease_Money from E_Fee_Lease_Parking where Parking_LeaseType_ID=1 and Parking_Item_ID=" + park)));
             Assert.Equal("0", Scalar("select count(*) from E_Fee_Accounts_Receivable where Parking_Item_ID=" + park));
+
+            // 车位租售记录: deleting the sale (the space's newest record, type 购买) frees the space
+            string lease = Scalar("select max(Lease_ID) from E_Fee_Lease_Parking where Parking_Item_ID=" + park);
+            var list = Ui.OpenPage(app.Main, "ParkLeaseItem", "车位租售记录");
+            Ui.Run(() => { Click(list, "btnsele"); var g = Ui.Find<DataGridView>(list, "dtgv"); g.ClearSelection(); g.Rows.Cast<DataGridViewRow>().First(r => S(r.Cells[0].Value) == lease).Selected = true; });
+            Assert.Equal(new[] { "删除后不可恢复，确定要删除选中的信息吗？", "共选中： 1 条\n删除成功： 1 条" }, Dialogs.Run(() => Click(list, "btndelete")));
+            Assert.Equal("1", Scalar("select Parking_Status_ID from E_Basic_Parking_Item where Parking_Item_ID=" + park));
+            Assert.Equal("0", Scalar("select count(*) from E_Fee_Lease_Parking where Lease_ID=" + lease));
         }
 
         [Fact]

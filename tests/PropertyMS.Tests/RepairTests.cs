@@ -198,6 +198,7 @@ namespace PropertyMS.Tests
                 if (f is RepairResultAddEdit)
                 {
                     Assert.True(Ui.Find<PictureBox>(f, "PicResult1").Visible);
+                    Assert.Equal("换水龙头", Ui.Find<ComboBox>(f, "cmbRepairFee").Text);
                     Ui.Begin(() => { Ui.Call(f, "PicResult1_Click", null, EventArgs.Empty); f.Close(); }, e => { error = e; f.Close(); });
                     return true;
                 }

@@ -215,6 +215,26 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void ProductEdit_ShowsItsUnitBrandAndStatus_AndSaves()
+        {
+            string id = AppFixture.Scalar("select Product_ID from Stock_Product where Product_Name='灯泡'").ToString();
+            var products = Ui.OpenPage(fx.Main, "StockProductManage", "产品资料");
+            Ui.Run(() => Ui.SetField(products, "EditID", id));
+            string shown = null;
+            var msgs = Run(() => Ui.Call(products, "openwindow", "修改"), f =>
+            {
+                if (!(f is StockProductManageAddEdit)) return false;
+                shown = C<ComboBox>(f, "CmbUnit").Text + "/" + C<ComboBox>(f, "CmbLogo").Text + "/" + C<ComboBox>(f, "CmbStatus").Text;
+                C<TextBox>(f, "TxtMark").Text = "节能型";
+                Later(f, () => C<Button>(f, "btnsave").PerformClick());
+                return true;
+            });
+            Assert.Equal("个/公牛/" + AppFixture.Scalar("select Status_Name from Sys_Status where Status_ID=1"), shown);
+            Assert.Contains("修改成功!", msgs);
+            Assert.Equal("节能型", AppFixture.Scalar("select Product_Mark from Stock_Product where Product_ID=" + id));
+        }
+
+        [Fact]
         public void StockIn_TwoBills_GiveMovingAveragePrice_AndUnapproveRestoresIt()
         {
             string code = Code("插座");
