@@ -15,6 +15,7 @@ namespace PropertyMS.Tests
     {
         public ExitTests(AppFixture app)
         {
+            Ui.Release();
             Ui.Run(() => { foreach (var m in Application.OpenForms.OfType<Main>().ToList()) m.Dispose(); });
         }
 

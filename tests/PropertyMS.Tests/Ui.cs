@@ -42,7 +42,16 @@ namespace PropertyMS.Tests
         /// <summary>Closes every form (a fixture's end; Main's pages may show "主页面不能关闭！"); the UI thread stays for the next fixture.</summary>
         public static void Stop()
         {
+            Release();
             Dialogs.Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } } });
+        }
+
+        /// <summary>Makes the dialogs that the open forms own (closed ones too: ShowDialog leaves them undisposed)
+        /// ownerless, before their owners are disposed: Mono's finalizer of an owned form lays out its disposed owner
+        /// and ends the process (GDI+ InvalidParameter).</summary>
+        public static void Release()
+        {
+            Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) foreach (var o in f.OwnedForms) o.Owner = null; });
         }
 
         /// <summary>The number of message loops that have ended so far, for LoopEnded.</summary>
