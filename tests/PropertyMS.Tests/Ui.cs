@@ -39,19 +39,20 @@ namespace PropertyMS.Tests
             ready.WaitOne();
         }
 
-        /// <summary>Closes every form (a fixture's end; Main's pages may show "主页面不能关闭！"); the UI thread stays for the next fixture.</summary>
-        public static void Stop()
-        {
-            Release();
-            Dialogs.Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } } });
-        }
+        /// <summary>A fixture's end: the forms stay open until the process ends (the UI thread serves the next fixture), the dialogs they own released.</summary>
+        public static void Stop() { Release(); }
 
-        /// <summary>Makes the dialogs that the open forms own (closed ones too: ShowDialog leaves them undisposed)
-        /// ownerless, before their owners are disposed: Mono's finalizer of an owned form lays out its disposed owner
-        /// and ends the process (GDI+ InvalidParameter).</summary>
+        /// <summary>Makes the dialogs that the open forms own (closed ones too: ShowDialog leaves them undisposed), and the
+        /// dialogs those own, ownerless before an owner is disposed: Mono's finalizer of an owned form lays out its disposed
+        /// owner and ends the process (GDI+ InvalidParameter).</summary>
         public static void Release()
         {
-            Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) foreach (var o in f.OwnedForms) o.Owner = null; });
+            Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) Release(f); });
+        }
+
+        private static void Release(Form owner)
+        {
+            foreach (var o in owner.OwnedForms) { Release(o); o.Owner = null; }
         }
 
         /// <summary>The number of message loops that have ended so far, for LoopEnded.</summary>
