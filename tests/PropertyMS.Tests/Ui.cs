@@ -39,8 +39,13 @@ namespace PropertyMS.Tests
             ready.WaitOne();
         }
 
-        /// <summary>A fixture's end: the forms stay open until the process ends (the UI thread serves the next fixture), the dialogs they own released.</summary>
-        public static void Stop() { Release(); }
+        /// <summary>A fixture's end: closes every form (Main's pages may show "主页面不能关闭！"), their dialogs released
+        /// first; the UI thread stays for the next fixture.</summary>
+        public static void Stop()
+        {
+            Release();
+            Dialogs.Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) { try { f.Dispose(); } catch { } } });
+        }
 
         /// <summary>Makes the dialogs that the open forms own (closed ones too: ShowDialog leaves them undisposed), and the
         /// dialogs those own, ownerless before an owner is disposed: Mono's finalizer of an owned form lays out its disposed
