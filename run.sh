@@ -22,27 +22,42 @@ case "${1:-}" in
     bin="$PWD/tests/PropertyMS.Tests/bin/Debug/net48"
     cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
     # Mono may crash or hang in a GDI+ finalizer after the runner has written its results, so the results
-    # decide: once they are written, the run gets 30 s to end before it is stopped
+    # decide: once they are complete, the run gets a few seconds to end before it is stopped; a run that
+    # crashes or hangs before that (Mono's native GDI+ errors) leaves none and gets one more try
     run_tests() {
       rm -f "$bin/results.xml"
-      xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
+      timeout 1800 xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
       local runner=$!
-      while kill -0 $runner 2>/dev/null && [ ! -f "$bin/results.xml" ]; do sleep 2; done
-      for _ in $(seq 15); do kill -0 $runner 2>/dev/null || break; sleep 2; done
+      while kill -0 $runner 2>/dev/null && ! grep -qs '</assemblies>' "$bin/results.xml"; do sleep 2; done
+      for _ in $(seq 5); do kill -0 $runner 2>/dev/null || break; sleep 1; done
       pkill -f "$bin/xunit.console.exe" 2>/dev/null || true
+      pkill -f "$PWD/stubs/" 2>/dev/null || true   # stand-ins a stopped run left
       wait $runner 2>/dev/null || true
-      [ -f "$bin/results.xml" ] || { echo "no test results"; exit 1; }
+      grep -qs '</assemblies>' "$bin/results.xml" || { echo "no test results for: $*"; return 1; }
     }
     count() { grep -o '<assembly [^>]*' "$bin/results.xml" | grep -o " $1=\"[0-9]*\"" | grep -o '[0-9]*'; }
-    run_tests "${@:2}"
-    passed=$(count passed); failed=$(( $(count failed) + $(count errors) ))
-    if [ "$failed" -gt 0 ]; then
-      # a GUI test under Mono now and then loses a window event: the failed tests get one more run on their own
+    passed=0; failed=0
+    # one runner for the given arguments; a GUI test under Mono now and then loses a window event, so the
+    # failed tests get one more run on their own
+    run_set() {
+      run_tests "$@" || run_tests "$@" || { failed=$((failed + 1)); return; }
+      local p f retry args=()
+      p=$(count passed); f=$(( $(count failed) + $(count errors) ))
       retry=$(grep -o '<test [^>]*result="Fail"' "$bin/results.xml" | grep -o ' method="[^"]*"\| type="[^"]*"' | sed 's/.*="//;s/"$//' | paste -d. - - | sort -u)
-      args=(); for m in $retry; do args+=(-method "$m"); done
-      echo "retrying: $retry"
-      run_tests "${args[@]}"
-      passed=$((passed + $(count passed))); failed=$(( $(count failed) + $(count errors) ))
+      if [ -n "$retry" ]; then
+        for m in $retry; do args+=(-method "$m"); done
+        echo "retrying: $retry"
+        if run_tests "${args[@]}"; then p=$((p + $(count passed))); f=$(( $(count failed) + $(count errors) )); fi
+      fi
+      passed=$((passed + p)); failed=$((failed + f))
+    }
+    if [ $# -gt 1 ]; then
+      run_set "${@:2}"
+    else
+      # a runner per test class: a long run under Mono is more likely to meet a GDI+ crash, which then costs one class
+      for c in $(grep -ho 'public \(partial \)\?class [A-Za-z]*Tests\b' tests/PropertyMS.Tests/*.cs | awk '{print $NF}' | sort -u); do
+        run_set -class "PropertyMS.Tests.$c"
+      done
     fi
     echo "$passed passed, $failed failed"
     [ "$passed" -gt 0 ] && [ "$failed" -eq 0 ]
