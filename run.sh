@@ -43,7 +43,7 @@ case "${1:-}" in
       run_tests "$@" || run_tests "$@" || { failed=$((failed + 1)); return; }
       local p f retry args=()
       p=$(count passed); f=$(( $(count failed) + $(count errors) ))
-      retry=$(grep -o '<test [^>]*result="Fail"' "$bin/results.xml" | grep -o ' method="[^"]*"\| type="[^"]*"' | sed 's/.*="//;s/"$//' | paste -d. - - | sort -u)
+      retry=$(grep -o '<test [^>]*result="Fail"' "$bin/results.xml" | grep -o ' method="[^"]*"\| type="[^"]*"' | sed 's/.*="//;s/"$//' | paste -d. - - | sort -u || true)
       if [ -n "$retry" ]; then
         for m in $retry; do args+=(-method "$m"); done
         echo "retrying: $retry"
