@@ -108,6 +108,23 @@ namespace PropertyMS.Tests
             return p;
         }
 
+        /// <summary>Starts the update-server stand-in with one package, Soft/&lt;version&gt;.zip (holding update-note-&lt;version&gt;.txt),
+        /// in a new folder, and points SoftUpdateUrl at it.</summary>
+        public static Process StartUpdateServer(string version, out string dir)
+        {
+            dir = Path.Combine(Path.GetTempPath(), "pms-soft-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("update-note-" + version + ".txt", version);
+                zip.Save(Path.Combine(dir, version + ".zip"));
+            }
+            int port = FreePort();
+            var server = StartStub("UpdateServer", "--port " + port + " --dir \"" + dir + "\"");
+            SetConnectionString("SoftUpdateUrl", "http://127.0.0.1:" + port);
+            return server;
+        }
+
         public static DataTable Query(string sql) { return SQLHelper.GetDatatable(sql); }
 
         public static object Scalar(string sql) { var t = Query(sql); return t.Rows.Count > 0 ? t.Rows[0][0] : null; }

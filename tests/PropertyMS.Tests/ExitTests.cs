@@ -36,17 +36,8 @@ namespace PropertyMS.Tests
         [InlineData(false)]
         public void NewerDatabaseVersionIsUpdatedOrCancelledAndTheProgramEnds(bool update)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pms-soft-" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            using (var zip = new Ionic.Zip.ZipFile())
-            {
-                zip.AddEntry("update-note-1.0.1.txt", "1.0.1");
-                zip.Save(Path.Combine(dir, "1.0.1.zip"));
-            }
+            var server = AppFixture.StartUpdateServer("1.0.1", out string dir);
             string note = Path.Combine(Application.StartupPath, "update-note-1.0.1.txt");
-            int port = AppFixture.FreePort();
-            var server = AppFixture.StartStub("UpdateServer", "--port " + port + " --dir \"" + dir + "\"");
-            AppFixture.SetConnectionString("SoftUpdateUrl", "http://127.0.0.1:" + port);
             SQLHelper.Getcmd("update Sys_Version set Version_Code='1.0.1'");
             try
             {

@@ -116,12 +116,7 @@ namespace PropertyMS.Tests
         [Fact]
         public void AboutShowsTheNewestVersionOfTheUpdateServer()
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-soft-" + System.Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.WriteAllBytes(System.IO.Path.Combine(dir, "1.0.1.zip"), new byte[0]);
-            int port = AppFixture.FreePort();
-            var server = AppFixture.StartStub("UpdateServer", "--port " + port + " --dir \"" + dir + "\"");
-            AppFixture.SetConnectionString("SoftUpdateUrl", "http://127.0.0.1:" + port);
+            var server = AppFixture.StartUpdateServer("1.0.1", out string dir);
             try
             {
                 Form about = Ui.Get(() => { var f = new AboutSystem(); f.Show(); return (Form)f; });
