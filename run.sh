@@ -26,7 +26,9 @@ case "${1:-}" in
     # crashes or hangs before that (Mono's native GDI+ errors) leaves none and gets one more try
     run_tests() {
       rm -f "$bin/results.xml"
-      timeout 1800 xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
+      # a home of its own: Mono's file dialog remembers its last folder in ~/.mono and fails on one that is gone
+      rm -rf "$bin/home"; mkdir -p "$bin/home"
+      HOME="$bin/home" timeout 1800 xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
       local runner=$!
       while kill -0 $runner 2>/dev/null && ! grep -qs '</assemblies>' "$bin/results.xml"; do sleep 2; done
       for _ in $(seq 5); do kill -0 $runner 2>/dev/null || break; sleep 1; done
