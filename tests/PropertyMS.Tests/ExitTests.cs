@@ -31,6 +31,33 @@ namespace PropertyMS.Tests
             Assert.True(Ui.LoopEnded(loops, 10000));
         }
 
+        [Fact]
+        public void AboutSystemUpdateThenYesEnds()
+        {
+            var server = AppFixture.StartUpdateServer("1.0.1", out string dir);
+            string note = Path.Combine(Application.StartupPath, "update-note-1.0.1.txt");
+            try
+            {
+                Main main = AppFixture.SignIn("admin", "admin");
+                Ui.Run(() => Ui.Call(main, "btn_MouseDown", Ui.Find<Button>(main, "Setting"), null));
+                int loops = Ui.LoopsEnded;
+                var shown = Dialogs.Run(() => Ui.Find<Button>(main, "btnAboutSYSManagent").PerformClick(), f =>
+                {
+                    if (f is AboutSystem) Ui.Begin(() => Ui.Find<Button>(f, "btnupdate").PerformClick(), e => { });
+                    return f is AboutSystem || f is UpdateSoftProcess;
+                });
+                Assert.Equal(new[] { "升级完成（1.0.1），请重新启动程序！", "确定要退出系统吗?" }, shown);
+                Assert.True(File.Exists(note), "unpacked");
+                Assert.True(Ui.LoopEnded(loops, 10000));
+            }
+            finally
+            {
+                server.Kill();
+                Directory.Delete(dir, true);
+                File.Delete(note);
+            }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
