@@ -114,6 +114,7 @@ namespace PropertyMS.DAL
                 HttpWebResponse myResponse = (HttpWebResponse)request.GetResponse();
                 StreamReader myreader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8);
                 string responseContent = myreader.ReadToEnd();
+                myResponse.Close();
 
                 // The version is the text before the first "<HK>", e.g. "2.1.0<HK>..." gives
                 // "2.1.0". Without the marker, IndexOf is -1, Substring throws, and the catch

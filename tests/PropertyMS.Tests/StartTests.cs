@@ -114,20 +114,23 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
-        public void AboutShowsTheNewestVersionOfTheUpdateServer()
+        public void AboutShowsTheNewestVersionOfTheUpdateServerEachTime()
         {
             var server = AppFixture.StartUpdateServer("1.0.1", out string dir);
             try
             {
-                Form about = Ui.Get(() => { var f = new AboutSystem(); f.Show(); return (Form)f; });
-                Ui.Run(() =>
-                {
-                    Assert.Equal("当前客户端版本：1.0.0", Ui.Find<Label>(about, "lblVersion").Text);
-                    Assert.Equal("注册状态：[未注册]", Ui.Find<Label>(about, "lblReg").Text);
-                    Assert.Equal("最新版本：1.0.1", Ui.Find<Label>(about, "lblNewVersion").Text);
-                    Assert.True(Ui.Find<Button>(about, "btnupdate").Enabled);
-                    about.Close();
-                });
+                Ui.Run(() => Ui.Call(app.Main, "btn_MouseDown", Ui.Find<Button>(app.Main, "Setting"), null));
+                var seen = new List<string>();
+                // opened three times: the update server is asked once more than the two connections a host gets
+                for (int i = 0; i < 3; i++)
+                    Dialogs.Run(() => Ui.Find<Button>(app.Main, "btnAboutSYSManagent").PerformClick(), about =>
+                    {
+                        seen.Add(string.Join(" ", new[] { "lblVersion", "lblReg", "lblNewVersion" }.Select(l => Ui.Find<Label>(about, l).Text))
+                            + " " + Ui.Find<Button>(about, "btnupdate").Enabled);
+                        about.Close();
+                        return true;
+                    });
+                Assert.Equal(Enumerable.Repeat("当前客户端版本：1.0.0 注册状态：[未注册] 最新版本：1.0.1 True", 3), seen);
             }
             finally
             {
