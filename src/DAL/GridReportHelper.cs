@@ -108,7 +108,7 @@ namespace PropertyMS.DAL
             int MatchColumnCount = 0;
             int MatchPropertiesCount = 0;
 
-            MemberInfo[] PropertyInfos = type.GetMembers();
+            MemberInfo[] PropertyInfos = type.GetProperties();
             foreach (MemberInfo mi in PropertyInfos)
             {
                 foreach (IGRField field in Report.DetailGrid.Recordset.Fields)
@@ -131,10 +131,10 @@ namespace PropertyMS.DAL
                 MatchPropertiesCount = 0;
                 for (; MatchPropertiesCount < MatchColumnCount; ++MatchPropertiesCount)
                 {
-                    // Values are fetched by the report field's name, not by the stored member
-                    // index. The lookup in GetPropertyValue is case-sensitive, unlike the matching
-                    // above.
-                    object o = GetPropertyValue(t, MatchFieldPairs[MatchPropertiesCount].grField.Name);
+                    // Values are fetched by the matched property's own name, taken through the
+                    // stored member index. The lookup in GetPropertyValue is case-sensitive, so the
+                    // exact property name is used.
+                    object o = GetPropertyValue(t, PropertyInfos[MatchFieldPairs[MatchPropertiesCount].MatchColumnIndex].Name);
                     // Null property values leave the field at its appended default.
                     if (o != null)
                     {
