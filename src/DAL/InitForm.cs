@@ -396,7 +396,7 @@ namespace PropertyMS.DAL
             {
                 return "W";
             }
-            else if (iCnChar >= 52980 && iCnChar <= 53640)
+            else if (iCnChar >= 52980 && iCnChar <= 53688)
             {
                 return "X";
             }
