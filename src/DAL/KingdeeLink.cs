@@ -46,16 +46,15 @@ namespace PropertyMS.DAL
                 SqlDataAdapter adpter = new SqlDataAdapter(Sqlstr, EntersConnection);
                 DataTable dt = new DataTable();
 
-                // Fill opens and closes the connection itself. Any error leaves dt empty or partly
-                // filled, and it is returned without an exception, the same as a query with no
-                // rows.
+                // Fill opens and closes the connection itself. Any error is passed on to the
+                // caller rather than returning an empty or partly filled table.
                 try
                 {
                     adpter.Fill(dt);
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
 
                 return dt;
@@ -63,7 +62,7 @@ namespace PropertyMS.DAL
         }
 
         /// <summary>
-        /// Returns the affected-row count. Unlike the query method, connection and execution errors
+        /// Returns the affected-row count. As with the query method, connection and execution errors
         /// propagate to the caller.
         /// </summary>
         public static int GetcmdKingdee(string Sqlstr)
