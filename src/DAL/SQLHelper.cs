@@ -64,7 +64,7 @@ namespace PropertyMS.DAL
                     adp.Fill(table);
                 }
                 catch (Exception)
-                { }
+                { throw; }
                 return table;
             }
         }
@@ -104,7 +104,7 @@ namespace PropertyMS.DAL
                         foreach (System.Reflection.PropertyInfo p in ps)
                         {
                             string name = p.Name;
-                            object value = rows[name];
+                            object value = rows[name] == DBNull.Value ? null : rows[name];
                             p.SetValue(t2, value, null);
                         }
                         listT.Add(t2);
