@@ -458,6 +458,11 @@ namespace PropertyMS
                 LblChargeItem.Text = ChargeItem;
                 LblOwnerParkBuyCount.Text = dt.Rows[0]["购买车位"].ToString();
                 }
+                else
+                {
+                LblChargeItem.Text = "-";
+                LblOwnerParkBuyCount.Text = "-";
+                }
             }
             private void ClearRoomInfo()
             {
