@@ -688,11 +688,17 @@ namespace PropertyMS.Setting
         #region 右键菜单栏
         private void 生成周期费用ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openwindow("Cycle");
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnCycle"))//周期费用权限
+            {
+                openwindow("Cycle");
+            }
         }
         private void 生成仪表费用ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openwindow("Mete");
+            if (Main.HP.ContainsValue(this.Name.ToString() + "-btnMete"))//仪表费用权限
+            {
+                openwindow("Mete");
+            }
         }
         #endregion
 
