@@ -113,8 +113,8 @@ namespace PropertyMS.Setting
 
         private void GetDepositDate() 
         {
-            // This reads the community selected when the form loads. The value is fetched only in
-            // the Load handler.
+            // This reads the currently selected community. The value is fetched in the Load
+            // handler and again on each accepted search.
             DataTable date = SQLHelper.GetDatatable("select top 1 Charging_End_Date from E_Fee_Charging_Up where Community_ID=" + CmbCommunity.SelectedValue + " order by Charging_End_Date Desc");
 
             if (date.Rows.Count > 0)
@@ -151,6 +151,7 @@ namespace PropertyMS.Setting
                 // against the combo text rather than its ID. Single quotes are doubled to keep
                 // both values inside their SQL string literals.
                 wh = " and 单据编号 like '%" + this.txtsele.Text.Trim().ToString().Replace("'", "''") + "%' and 小区 = '" + CmbCommunity.Text.ToString().Replace("'", "''") + "'";
+                GetDepositDate();
                 pagebtnclass("首页");
             }
         }
@@ -433,7 +434,8 @@ namespace PropertyMS.Setting
                     // acts on that row.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
