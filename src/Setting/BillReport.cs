@@ -346,6 +346,11 @@ namespace PropertyMS.Setting
         private void BtnExport_Click(object sender, EventArgs e)
         {
             InitForm.AddLog("收据查询", "导出");
+            if (tablename == "" || sortfield == "")
+            {
+                MessageBox.Show("请选择一个小区，再生成报表", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             string exportsql = "select * from " + tablename + " where 1 = 1 " + wh + "order by " + sortfield + "";
             DataTable dt = new DataTable();
             dt = SQLHelper.GetDatatable(exportsql);
