@@ -1886,7 +1886,7 @@ namespace PropertyMS.Setting
 
         private void txtBalance_Leave(object sender, EventArgs e)
         {
-            if (txtBalance.Text.Trim().ToString() == "")
+            if (txtBalance.Text.Trim().ToString() == "" || txtBalance.Text.Trim().ToString() == "-")
             {
                 txtBalance.Text = "0.00";
             }
