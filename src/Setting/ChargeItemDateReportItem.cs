@@ -96,8 +96,8 @@ namespace PropertyMS.Setting
         /// </summary>
         private void ReportInitialize()
         {
-            this.Report.ParameterByName("开始日期").AsString = Convert.ToDateTime(this.SDate).ToShortDateString();
-            this.Report.ParameterByName("截止日期").AsString =Convert.ToDateTime(this.EDate).ToShortDateString();    
+            this.Report.ParameterByName("开始日期").AsString = this.SDate == "" ? "" : Convert.ToDateTime(this.SDate).ToShortDateString();
+            this.Report.ParameterByName("截止日期").AsString = this.EDate == "" ? "" : Convert.ToDateTime(this.EDate).ToShortDateString();    
             this.Report.ParameterByName("开始月份").AsString = this.SMonth;
             this.Report.ParameterByName("截止月份").AsString =this.EMonth;    
             this.Report.ParameterByName("小区名称").AsString = this.CName;           
