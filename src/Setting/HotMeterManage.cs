@@ -366,7 +366,10 @@ namespace PropertyMS.Setting
             // so reacting to it would recurse without end.
             if (e.ColumnIndex == 10) return;
             //当前有数据的用量开始计算
-            GetUseCount();
+            if (e.RowIndex >= 0 && (e.ColumnIndex == 8 || e.ColumnIndex == 9) && dtgv.SelectedRows.Count > 0 && dtgv.SelectedRows[0].Index == e.RowIndex)
+            {
+                GetUseCount();
+            }
         }
 
         //计算用量
@@ -622,6 +625,11 @@ namespace PropertyMS.Setting
             if (ChargeID != CmbCharge.SelectedValue.ToString())
             {
                 MessageBox.Show("保存失败：所选仪表跟生成抄表单的仪表不一致，无法保存！\n（是不是生成账单后您又重新选了仪表？）", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            if (UseTuiTag && CmbTuiTag.SelectedValue == null)
+            {
+                MessageBox.Show("保存失败：未设置暖费标签，无法保存！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             return true;
