@@ -5,6 +5,7 @@ namespace PropertyMS.Setting
     using System;
     using System.ComponentModel;
     using System.Data;
+    using System.Data.SqlClient;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -193,6 +194,7 @@ namespace PropertyMS.Setting
             if (this.ParkStatus == "3") //图释为提醒，只查找租赁中的而且快到期的
             {
                 this.sqlstr += " and HouseLeaseStatus_ID=2";
+                this.sqlstr += " and (select top 1 LeaseHouse_Edate from E_Fee_LeaseHouse where E_Fee_LeaseHouse.Room_ID=E_Basic_Info_Room.Room_ID order by LeaseHouse_ID Desc)<=@WaringDate";
             }
             else if (this.ParkStatus != "")
             {
@@ -201,7 +203,7 @@ namespace PropertyMS.Setting
             if (this.txtsele.Text.Trim().ToString() != "")
             {
                 string txt = this.txtsele.Text.Trim().ToString().Replace("'", "''");
-                this.sqlstr += " and Room_ID in (";
+                this.sqlstr += " and (Room_ID in (";
                 this.sqlstr += "select TA.Room_ID from (";
                 this.sqlstr += "select Room_ID,LeaseHouse_Tel,LeaseHouse_Name";
                 this.sqlstr += " from E_Fee_LeaseHouse";
@@ -212,12 +214,12 @@ namespace PropertyMS.Setting
                 this.sqlstr += " group by Room_ID) and HouseLeaseType_ID<>0 and HouseLeaseType_ID<>3) as TA,E_Basic_Info_Room RM";
                 this.sqlstr += " where TA.Room_ID=RM.Room_ID";
                 this.sqlstr += " and (RM.Room_Code='" + txt + "' or TA.LeaseHouse_Tel like '%" + txt + "%' or LeaseHouse_Name like '%" + txt + "%')";
-                this.sqlstr += " and RM.Community_ID=" + Main.CommunityID + ")";
+                this.sqlstr += " and RM.Community_ID=" + Main.CommunityID + ") or Room_Code like '%" + txt + "%')";
             }
             this.sqlstr += " and Community_ID=" + Main.CommunityID + " group by Floor_ID";
             this.sqlstr += ") as TB on TA.Floor_ID=TB.Floor_ID";
             this.sqlstr += " order by TA.Floor_Ord Asc";
-            DataTable groupBoxtable = SQLHelper.GetDatatable(this.sqlstr);
+            DataTable groupBoxtable = SQLHelper.GetDatatable(this.sqlstr, new SqlParameter("@WaringDate", DateTime.Now.Date.AddDays(WaringDays)));
             if (groupBoxtable.Rows.Count > 0)
             {
                 for (int i = 0; i < groupBoxtable.Rows.Count; i++)
@@ -253,6 +255,7 @@ namespace PropertyMS.Setting
             if (this.ParkStatus == "3") //图释为提醒，只查找租赁中的而且快到期的
             {
                 this.sqlstr += " and HouseLeaseStatus_ID=2";
+                this.sqlstr += " and (select top 1 LeaseHouse_Edate from E_Fee_LeaseHouse where E_Fee_LeaseHouse.Room_ID=E_Basic_Info_Room.Room_ID order by LeaseHouse_ID Desc)<=@WaringDate";
             }
             else if (this.ParkStatus != "")
             {
@@ -274,7 +277,7 @@ namespace PropertyMS.Setting
                 this.sqlstr += " and (RM.Room_Code='" + txt + "' or TA.LeaseHouse_Tel like '%" + txt + "%' or LeaseHouse_Name like '%" + txt + "%')";
                 this.sqlstr += " and RM.Community_ID=" + Main.CommunityID + ") or Room_Code like '%" + txt + "%')";
             }
-            DataTable Btntable = SQLHelper.GetDatatable(this.sqlstr);
+            DataTable Btntable = SQLHelper.GetDatatable(this.sqlstr, new SqlParameter("@WaringDate", DateTime.Now.Date.AddDays(WaringDays)));
             for (int i = 0; i < Btntable.Rows.Count; i++)
             {
                 bool waring = false;
