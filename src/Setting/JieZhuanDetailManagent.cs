@@ -228,7 +228,10 @@ namespace PropertyMS.Setting
             {
                 this.dtgv.ClearSelection();
                 this.dtgv.Rows[e.RowIndex].Selected = true;
-                this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (e.ColumnIndex >= 0)
+                {
+                    this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                }
                 // Cells[0] is the hidden JieZhuan_Detail_ID column.
                 this.EditID = this.dtgv.SelectedRows[0].Cells[0].Value.ToString();
                 this.contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
