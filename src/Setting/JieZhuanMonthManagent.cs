@@ -71,11 +71,11 @@ namespace PropertyMS.Setting
         /// <summary>
         /// 查询数据库时排序的字段
         /// </summary>
-        private string sortfield = "账务月份 Desc";
+        private string sortfield = "账务月份 Desc,收费项目 Desc";
         /// <summary>
         /// 翻页时临时排序的字段
         /// </summary>
-        private string sortingpage = "账务月份 Asc";
+        private string sortingpage = "账务月份 Asc,收费项目 Asc";
         /// <summary>
         /// 保存查询时的条件串
         /// </summary>
@@ -449,7 +449,10 @@ namespace PropertyMS.Setting
                     // matches the row clicked.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                    {
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    }
                     EditID = this.dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     this.contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
