@@ -454,7 +454,8 @@ namespace PropertyMS.Setting
                     // RowIndex -1, the header row, is skipped above.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     this.EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     this.contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
                 }
