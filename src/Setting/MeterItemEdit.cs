@@ -475,7 +475,11 @@ namespace PropertyMS.Setting
         {
             if (BStatus != "0")
             {
-                LblUse.Text = (Convert.ToDecimal(TxtNNum.Text.ToString()) - Convert.ToDecimal(TxtBNum.Text.ToString())).ToString();
+                decimal nowNum;
+                if (decimal.TryParse(TxtNNum.Text.ToString(), out nowNum))
+                {
+                    LblUse.Text = (nowNum - Convert.ToDecimal(TxtBNum.Text.ToString())).ToString();
+                }
             }
             else
             {
