@@ -395,6 +395,7 @@ namespace PropertyMS.Setting
                     {
                         // The sale amount is stored on the record only. A sale creates no
                         // receivable, as LblMoney2 tells the user.
+                        this.TxtMoney_Leave(null, null);
                         decimal moneyS = Convert.ToDecimal(this.TxtMoney.Text.ToString());
                         sqlstr = "insert into E_Fee_Lease_Parking(Parking_Item_ID,Room_ID,Lease_Tel,Lease_Card,Lease_CarCode,Lease_BuyDate,Lease_ChargeDate,Lease_Money,Parking_LeaseType_ID,Lease_Mark,Lease_User,Lease_Date,Community_ID)values(" + this.EditID + "," + this.CmbRoom.SelectedValue.ToString() + ",'" + SqlText(this.TxtTel.Text.Trim().ToString()) + "','" + SqlText(this.TxtCard.Text.Trim().ToString()) + "','" + SqlText(this.TxtCarCode.Text.Trim().ToString()) + "','" + this.SDate.ToString() + "','" + this.EDate.ToString() + "'," + moneyS + ",1,'" + SqlText(this.TxtMark.Text.Trim().ToString()) + "','" + SqlText(Main.UserName) + "',CONVERT(varchar(100), GETDATE(), 120)," + Main.CommunityID + ")";
                         int i = SQLHelper.Getcmd(sqlstr);
@@ -465,7 +466,7 @@ namespace PropertyMS.Setting
                 }
                 else if (FormType == "续租")
                 {
-                    this.TxtMoney_Leave(null, null);
+                    this.TxtAccountMoney_Leave(null, null);
                     // Renewal stores the new period from GB4 and bills TxtAccountMoney. It leaves
                     // the space status unchanged.
                     this.SDate = Convert.ToDateTime(this.TxtSDate1.Value.ToShortDateString());
@@ -807,7 +808,8 @@ namespace PropertyMS.Setting
                     this.TxtSDate.Enabled = false;
                     this.TxtEDate.Enabled = false;
                     // Type 0 is a lease, 1 a sale (dates from Lease_BuyDate and Lease_ChargeDate),
-                    // 2 a renewal. Every other code falls to the last branch.
+                    // 2 a renewal, 3 a termination (dates from Lease_Edate and Lease_OutDate).
+                    // Every other code falls to the last branch.
                     if (dt.Rows[0][10].ToString() == "0")
                     {
                         this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][7].ToString());
@@ -836,6 +838,18 @@ namespace PropertyMS.Setting
                         this.LblEDate.Text = "止续日期";
                         this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][7].ToString());
                         this.TxtEDate.Value = Convert.ToDateTime(dt.Rows[0][8].ToString());
+                        this.GB4.Visible = false;
+                        this.btnsave.Location = new Point(400, 495);
+                        this.btnclose.Location = new Point(485, 495);
+                        this.Height = 580;
+                    }
+                    else if (dt.Rows[0][10].ToString() == "3")
+                    {
+                        this.GB3.Text = "退租信息";
+                        this.LblSDate.Text = "原止日期";
+                        this.LblEDate.Text = "退租日期";
+                        this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][8].ToString());
+                        this.TxtEDate.Value = Convert.ToDateTime(dt.Rows[0][14].ToString());
                         this.GB4.Visible = false;
                         this.btnsave.Location = new Point(400, 495);
                         this.btnclose.Location = new Point(485, 495);
