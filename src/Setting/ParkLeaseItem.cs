@@ -501,7 +501,8 @@ namespace PropertyMS.Setting
                 {
                     this.dtgv.ClearSelection();
                     this.dtgv.Rows[e.RowIndex].Selected = true;
-                    this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
