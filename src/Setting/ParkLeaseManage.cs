@@ -174,7 +174,7 @@ namespace PropertyMS.Setting
             if (txtsele.Text.Trim().ToString() != "")
             {
                 string bh = txtsele.Text.Trim().ToString().Replace("'", "''");
-                sqlstr = sqlstr + " and Parking_Item_ID in (";
+                sqlstr = sqlstr + " and (Parking_Item_ID in (";
                 sqlstr = sqlstr + "select Parking_Item_ID from (";
                 sqlstr = sqlstr + "select Room_ID,Parking_Item_ID,Lease_Tel,Lease_Card,Lease_CarCode";
                 sqlstr = sqlstr + " from E_Fee_Lease_Parking";
@@ -185,7 +185,7 @@ namespace PropertyMS.Setting
                 sqlstr = sqlstr + " group by Parking_Item_ID) and Parking_LeaseType_ID<>3 and Parking_LeaseType_ID<>4) as TA,E_Basic_Info_Room RM";
                 sqlstr = sqlstr + " where TA.Room_ID=RM.Room_ID";
                 sqlstr = sqlstr + " and (RM.Room_Code='" + bh + "' or TA.Lease_Tel like '%" + bh + "%' or Lease_CarCode like '%" + bh + "%')";
-                sqlstr = sqlstr + " and RM.Community_ID=" + Main.CommunityID + ")";
+                sqlstr = sqlstr + " and RM.Community_ID=" + Main.CommunityID + ") or Parking_Item_Code like '%" + bh + "%')";
             }
             sqlstr = sqlstr + " and Community_ID=" + Main.CommunityID + " group by Parking_Area_ID";
             sqlstr = sqlstr + ") as TB on TA.Parking_Area_ID=TB.Parking_Area_ID";
