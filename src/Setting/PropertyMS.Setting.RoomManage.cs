@@ -645,7 +645,8 @@ namespace PropertyMS.Setting
                     //选择鼠标点击的行   
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
 
                     //然后呢，弹出你的menuStrip菜单对象（选中对应项的时候处理的动作就不写了，这我相信你会了）
