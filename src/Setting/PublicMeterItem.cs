@@ -690,7 +690,10 @@ namespace PropertyMS.Setting
                     // act on that row alone.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                    {
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    }
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     this.contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
