@@ -162,6 +162,10 @@ namespace PropertyMS.Setting
             {
                 sqlstr += " and Charge_Record_ID=" + ChargeRecordID;
             }
+            if (ChargeID != "")
+            {
+                sqlstr += " and Charging_Item_ID in " + ChargeID;
+            }
             sqlstr += " group by Charging_Item_ID, Charge_Record_ID, Room_ID, Community_ID";
             sqlstr += ") as TA left join (";
             sqlstr += "select Charge_Record_ID, Charge_Record_No, ReceiveMoney1_ID, ReceiveMoney2_ID, Charge_Record_User, Charge_Record1_Money, Charge_Record2_Money";
@@ -188,6 +192,10 @@ namespace PropertyMS.Setting
             sqlstr += "select ReceiveMoney_ID, ReceiveMoney_Name ReceiveMoney_Name2 from E_Basic_ReceiveMoney";
             sqlstr += ") as TJ on TB.ReceiveMoney2_ID = TJ.ReceiveMoney_ID";
             sqlstr += " where 1 = 1";
+            if (ChargeDivideID != "")//如果费用分类
+            {
+                sqlstr += " and TC.Charging_Divide_ID in " + ChargeDivideID;
+            }
 
             if (SDate != "")//如果开始日期有值
             {
