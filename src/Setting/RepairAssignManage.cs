@@ -371,7 +371,8 @@ namespace PropertyMS.Setting
                 // 选中被右击的那一行
                 this.dtgv.Rows[e.RowIndex].Selected = true;
                 // 将那一行变成当前行
-                this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (e.ColumnIndex >= 0)
+                    this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // Read after the row is selected above, since a right-click alone does not change
                 // the selection.
                 EditID = dtgv.SelectedRows[0].Cells["Usual_Repair_ID"].Value.ToString();
