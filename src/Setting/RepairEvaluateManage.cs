@@ -416,7 +416,8 @@ namespace PropertyMS.Setting
                     // so the menu items act on that row.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EvaluateEditID = dtgv.SelectedRows[0].Cells["Repair_Evaluate_ID"].Value.ToString();
                     RepairEditID = dtgv.SelectedRows[0].Cells["Usual_Repair_ID"].Value.ToString();
                     this.contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
