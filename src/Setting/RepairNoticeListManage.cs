@@ -373,7 +373,8 @@ namespace PropertyMS.Setting
                     // context menu refer to the row under the mouse.
                     this.dtgv.ClearSelection();
                     this.dtgv.Rows[e.RowIndex].Selected = true;
-                    this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = this.dtgv.SelectedRows[0].Cells["Usual_Repair_ID"].Value.ToString();
                     this.contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }
