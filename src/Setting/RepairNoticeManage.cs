@@ -594,7 +594,7 @@ namespace PropertyMS.Setting
                     // A right click selects only the clicked row, so the context menu acts on that
                     // one order. Clicks on the header row (RowIndex -1) are ignored.
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0) dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y);
                 }
