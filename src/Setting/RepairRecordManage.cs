@@ -440,7 +440,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();//清除选中状态
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
                 }
@@ -460,6 +461,11 @@ namespace PropertyMS.Setting
         private void 维修结果ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PropertyMS.DAL.InitForm.AddLog("报修管理", "录入维修结果");
+            if (dtgv.SelectedRows.Count == 0)
+            {
+                MessageBox.Show("请选中一行后再点击操作", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             //如果已完成，不允许新增维修结果
             string tmpstatus = "";
             tmpstatus = GetBillStatusByID(dtgv.SelectedRows[0].Cells[0].Value.ToString());
@@ -531,6 +537,11 @@ namespace PropertyMS.Setting
         private void 指派维修人员ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PropertyMS.DAL.InitForm.AddLog("报修管理", "指派维修人员");
+            if (dtgv.SelectedRows.Count == 0)
+            {
+                MessageBox.Show("请选中一行后再点击操作", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             //如果已指派，是否重新指派
             string tmpstatus = "";
             tmpstatus = GetBillStatusByID(dtgv.SelectedRows[0].Cells[0].Value.ToString());
