@@ -114,6 +114,7 @@ namespace PropertyMS.Setting
                 {
                     this.Rbt2.Checked = true;
                 }
+                this.ResultStatus = this.Rbt3.Checked ? 3 : 2;
                 this.TxtContent.Text = dt.Rows[0]["Repair_Result_Content"].ToString();
                 if (dt.Rows[0]["Repair_Result_Img1"].ToString() != "")
                 {
@@ -315,9 +316,9 @@ namespace PropertyMS.Setting
                 dr["Repair_Fee_ID"] = "0";
                 dr["Repair_Fee_Name"] = "选择二级类型";
                 ddt.Rows.InsertAt(dr, 0);
-                this.cmbRepairFee.DataSource = ddt;
                 this.cmbRepairFee.DisplayMember = "Repair_Fee_Name";
                 this.cmbRepairFee.ValueMember = "Repair_Fee_ID";
+                this.cmbRepairFee.DataSource = ddt;
             }
         }
 
