@@ -366,7 +366,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     RepairEditID = dtgv.SelectedRows[0].Cells["Usual_Repair_ID"].Value.ToString();
                     ResultEditID = dtgv.SelectedRows[0].Cells["Repair_Result_ID"].Value.ToString();
                     this.contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
