@@ -384,9 +384,9 @@ namespace PropertyMS.Setting
             DataTable dt = DAL.SQLHelper.GetDatatable(sqlstr);
             if (dt.Rows.Count > 0)
             {
-                AllMoney = dt.Rows[0]["收款金额"].ToString();
-                BalanceMoney = dt.Rows[0]["余额抵扣"].ToString();
-                OutMoney = dt.Rows[0]["收款结余"].ToString();
+                AllMoney = dt.Rows[0]["收款金额"] == DBNull.Value ? "0" : dt.Rows[0]["收款金额"].ToString();
+                BalanceMoney = dt.Rows[0]["余额抵扣"] == DBNull.Value ? "0" : dt.Rows[0]["余额抵扣"].ToString();
+                OutMoney = dt.Rows[0]["收款结余"] == DBNull.Value ? "0" : dt.Rows[0]["收款结余"].ToString();
             }
         }
 
