@@ -212,7 +212,7 @@ namespace PropertyMS.Setting
                 string DBStockID = CmbOutStock.SelectedValue.ToString();
                 if (PID == "")
                 {
-                    break;
+                    continue;
                 }
                 CheckDBNum = CheckStockNum(DBStockID, PID,ProductNum);
                 if (CheckDBNum == "小")
@@ -336,7 +336,7 @@ namespace PropertyMS.Setting
             {
                 if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                 {
-                    break;
+                    continue;
                 }
                 string ProductID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string PriceNum = ToSqlNumber(dataGridViewButton1.Rows[i].Cells[9].Value.ToString());
@@ -367,7 +367,7 @@ namespace PropertyMS.Setting
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                     {
-                        break;
+                        continue;
                     }
                     string ProductID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
@@ -472,7 +472,7 @@ namespace PropertyMS.Setting
             {
                 if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString()=="")
                 {
-                    break;
+                    continue;
                 }
                 if (dataGridViewButton1.Rows[i].Cells[10].Value.ToString() == "" || dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                 {
@@ -656,7 +656,7 @@ namespace PropertyMS.Setting
                 string PIDN = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 if (PIDN == "")
                 {
-                    break;
+                    continue;
                 }
                 if (PIDN == NewPID)
                 {
@@ -774,7 +774,7 @@ namespace PropertyMS.Setting
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                     {
-                        break;
+                        continue;
                     }
                     string ProductID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
