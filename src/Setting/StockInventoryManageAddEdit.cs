@@ -430,7 +430,7 @@ namespace PropertyMS.Setting
             {
                 if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                 {
-                    break;
+                    continue;
                 }
                 string NumType = dataGridViewButton1.Rows[i].Cells[13].Value.ToString();
                 string Amount = dataGridViewButton1.Rows[i].Cells[14].Value.ToString();
@@ -564,7 +564,7 @@ namespace PropertyMS.Setting
             {
                 if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                 {
-                    return;
+                    continue;
                 }
                 string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string Inventory_BillItem_ProductPrice = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
@@ -607,7 +607,7 @@ namespace PropertyMS.Setting
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                     {
-                        break;
+                        continue;
                     }
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Inventory_BillItem_ProductPrice = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
@@ -697,7 +697,7 @@ namespace PropertyMS.Setting
                 }
                 else
                 {
-                    sqlstr = "update Stock_Account set Account_Num=Account_Num+" + (Convert.ToDecimal(Inventory_BillItem_ActualAmount) - Convert.ToDecimal(Inventory_BillItem_SystemAmount)) + ",Account_Price=(Account_Price*Account_Num+" + Inventory_BillItem_DifferenceMoney + ")/(Account_Num+" + (Convert.ToDecimal(Inventory_BillItem_ActualAmount) - Convert.ToDecimal(Inventory_BillItem_SystemAmount)) + ") where Stock_ID=" + StockID + " and Product_ID=" + Product_ID + "";
+                    sqlstr = "update Stock_Account set Account_Num=Account_Num+" + (Convert.ToDecimal(Inventory_BillItem_ActualAmount) - Convert.ToDecimal(Inventory_BillItem_SystemAmount)) + ",Account_Price=CASE WHEN Account_Num+(" + (Convert.ToDecimal(Inventory_BillItem_ActualAmount) - Convert.ToDecimal(Inventory_BillItem_SystemAmount)) + ")=0 THEN 0 ELSE (Account_Price*Account_Num+" + Inventory_BillItem_DifferenceMoney + ")/(Account_Num+" + (Convert.ToDecimal(Inventory_BillItem_ActualAmount) - Convert.ToDecimal(Inventory_BillItem_SystemAmount)) + ") END where Stock_ID=" + StockID + " and Product_ID=" + Product_ID + "";
                 }
 
             }
@@ -774,7 +774,7 @@ namespace PropertyMS.Setting
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                     {
-                        break;
+                        continue;
                     }
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Inventory_BillItem_ProductPrice = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
@@ -934,7 +934,7 @@ namespace PropertyMS.Setting
             {
                 if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
                 {
-                    break;
+                    continue;
                 }
                 else
                 {
@@ -1141,7 +1141,7 @@ namespace PropertyMS.Setting
                 string OldPID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 if (OldPID == "")
                 {
-                    break;
+                    continue;
                 }
                 else
                 {
