@@ -94,9 +94,9 @@ namespace PropertyMS.Setting
             //查SQL
             sqlstr = "";
             sqlstr += "select Stock_Name '仓库',Product_Code '产品编号',Product_Name '产品名称',Product_Model '规格型号',Product_Logo_Name '品牌',Product_Unit_Name '计量单位'";
-            // AVG is the plain mean of line prices, not weighted by quantity. Lines of 10 at 2.00
-            // and 1 at 4.00 give 3.00, while amount over quantity is 24/11, about 2.18.
-            sqlstr += ",SUM(Out_BillItem_Count)  '出库数量',AVG(Out_BillItem_Price)  '出库均价',SUM(Out_BillItem_Money)  '出库金额'";
+            // The average price is total amount over total quantity, so it is weighted by quantity.
+            // Lines of 10 at 2.00 and 1 at 4.00 give 24/11, about 2.18.
+            sqlstr += ",SUM(Out_BillItem_Count)  '出库数量',SUM(Out_BillItem_Money)/NULLIF(SUM(Out_BillItem_Count),0)  '出库均价',SUM(Out_BillItem_Money)  '出库金额'";
             sqlstr += " from (";
             sqlstr += "select * from Stock_Out_BillItem";
             sqlstr += ") as TA left join(";
@@ -329,9 +329,9 @@ namespace PropertyMS.Setting
             //查SQL
             sqlstr = "";
             sqlstr += "select Stock_Name '仓库',Product_Code '产品编号',Product_Name '产品名称',Product_Model '规格型号',Product_Logo_Name '品牌',Product_Unit_Name '计量单位'";
-            // Same unweighted average as the issue report: lines of 10 at 2.00 and 1 at 4.00 give
-            // 3.00, not 24/11.
-            sqlstr += ",SUM(In_BillItem_Count)  '入库数量',AVG(In_BillItem_Price)  '入库均价',SUM(In_BillItem_Money)  '入库金额'";
+            // Same weighted average as the issue report: lines of 10 at 2.00 and 1 at 4.00 give
+            // 24/11, not 3.00.
+            sqlstr += ",SUM(In_BillItem_Count)  '入库数量',SUM(In_BillItem_Money)/NULLIF(SUM(In_BillItem_Count),0)  '入库均价',SUM(In_BillItem_Money)  '入库金额'";
             sqlstr += " from (";
             sqlstr += "select * from Stock_In_BillItem";
             sqlstr += ") as TA left join(";
