@@ -599,13 +599,23 @@ namespace PropertyMS.Setting
         {
             // The list is rebound on every click so that brands added through the "+" button
             // appear without reopening the form.
+            object sel = CmbLogo.SelectedValue;
             BindCmbLogo();
+            if (sel != null)
+            {
+                CmbLogo.SelectedValue = sel;
+            }
         }
 
         private void CmbUnit_Click(object sender, EventArgs e)
         {
             // The list is rebound on click so that units added through the "+" button show up.
+            object sel = CmbUnit.SelectedValue;
             BindCmbUnit();
+            if (sel != null)
+            {
+                CmbUnit.SelectedValue = sel;
+            }
         }
 
         private void BtnProductType_Click(object sender, EventArgs e)
