@@ -407,7 +407,10 @@ namespace PropertyMS.Setting
                 // acts on the clicked row alone.
                 this.dtgv.ClearSelection();
                 this.dtgv.Rows[e.RowIndex].Selected = true;
-                this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (e.ColumnIndex >= 0)
+                {
+                    this.dtgv.CurrentCell = this.dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                }
                 this.EditID = this.dtgv.SelectedRows[0].Cells[0].Value.ToString();
                 this.contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
             }
