@@ -610,7 +610,8 @@ namespace PropertyMS.Setting
                     // on that row and not on an earlier multi-selection.
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     this.EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
                 }

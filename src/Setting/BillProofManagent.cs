@@ -311,7 +311,8 @@ namespace PropertyMS.Setting
                     return;
                 dtgv.ClearSelection();
                 dtgv.Rows[e.RowIndex].Selected = true;
-                dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (e.ColumnIndex >= 0)
+                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
 
                 contextMenuStrip1.Show(Cursor.Position.X, Cursor.Position.Y);

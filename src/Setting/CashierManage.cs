@@ -1905,7 +1905,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     this.contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
                 }

@@ -642,7 +642,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();//将原本选择的取消
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    this.dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];//设置当前单元格为右键所在单元格
+                    if (e.ColumnIndex >= 0)
+                        this.dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];//设置当前单元格为右键所在单元格
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(MousePosition.X, MousePosition.Y);
                 }

@@ -604,7 +604,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     //采用此方法弹出菜单，弹出坐标默认是在屏幕左上角，顾用光标当前的位置。这样弹出的坐标就不是位置坐标，而是绝对坐标了。
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);

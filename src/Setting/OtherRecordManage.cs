@@ -504,7 +504,8 @@ namespace PropertyMS.Setting
                     // apply to the row under the cursor.
                     dtgv.ClearSelection();  //清除所有行已存在的选定状态
                     dtgv.Rows[e.RowIndex].Selected = true;  //将当前行设置为选中状态
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];  //将当前右击单元格设置为当前单元格
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];  //将当前右击单元格设置为当前单元格
                     this.EditID = this.dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y); //在鼠标位置显示右键菜单
                 }

@@ -354,7 +354,8 @@ namespace PropertyMS.Setting
                 {
                     dtgv.ClearSelection();
                     dtgv.Rows[e.RowIndex].Selected = true;
-                    dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                    if (e.ColumnIndex >= 0)
+                        dtgv.CurrentCell = dtgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
                     // A right-click also picks the row, so the menu acts on it.
                     EditID = dtgv.SelectedRows[0].Cells[0].Value.ToString();
                     contextMenuStrip1.Show(Control.MousePosition.X, Control.MousePosition.Y);
