@@ -808,8 +808,7 @@ namespace PropertyMS.Setting
                     this.TxtSDate.Enabled = false;
                     this.TxtEDate.Enabled = false;
                     // Type 0 is a lease, 1 a sale (dates from Lease_BuyDate and Lease_ChargeDate),
-                    // 2 a renewal, 3 a termination (dates from Lease_Edate and Lease_OutDate).
-                    // Every other code falls to the last branch.
+                    // 2 a renewal. Every other code falls to the last branch.
                     if (dt.Rows[0][10].ToString() == "0")
                     {
                         this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][7].ToString());
@@ -838,18 +837,6 @@ namespace PropertyMS.Setting
                         this.LblEDate.Text = "止续日期";
                         this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][7].ToString());
                         this.TxtEDate.Value = Convert.ToDateTime(dt.Rows[0][8].ToString());
-                        this.GB4.Visible = false;
-                        this.btnsave.Location = new Point(400, 495);
-                        this.btnclose.Location = new Point(485, 495);
-                        this.Height = 580;
-                    }
-                    else if (dt.Rows[0][10].ToString() == "3")
-                    {
-                        this.GB3.Text = "退租信息";
-                        this.LblSDate.Text = "原止日期";
-                        this.LblEDate.Text = "退租日期";
-                        this.TxtSDate.Value = Convert.ToDateTime(dt.Rows[0][8].ToString());
-                        this.TxtEDate.Value = Convert.ToDateTime(dt.Rows[0][14].ToString());
                         this.GB4.Visible = false;
                         this.btnsave.Location = new Point(400, 495);
                         this.btnclose.Location = new Point(485, 495);
