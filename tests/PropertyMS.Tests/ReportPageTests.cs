@@ -139,6 +139,17 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void ReceiptReport_NarrowsToAChargeItem()
+        {
+            string tag = "ReceiptItem";
+            Data(tag);
+            string water = AppFixture.Scalar("select Charging_Item_ID from E_Basic_Charging_Item where Charging_Item_Name='" + tag + "水费'").ToString();
+            var (f, _, rows) = Run("ReceiptReport", "收据汇总表", p => p.ChargeID = "('" + water + "')");
+            Assert.Equal(95, Sum(rows, "房间", tag, "金额"));
+            Close(f);
+        }
+
+        [Fact]
         public void ReportPages_FilterThroughReportSeleNew()
         {
             string tag = "SeleFloor";

@@ -215,6 +215,12 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void ProductShortcut_IsTheInitialsOfTheName()
+        {
+            Assert.Equal("XXDP", PropertyMS.DAL.InitForm.GetSpellCode("学校灯泡"));
+        }
+
+        [Fact]
         public void ProductEdit_ShowsItsUnitBrandAndStatus_AndSaves()
         {
             string id = AppFixture.Scalar("select Product_ID from Stock_Product where Product_Name='灯泡'").ToString();
@@ -224,6 +230,9 @@ namespace PropertyMS.Tests
             var msgs = Run(() => Ui.Call(products, "openwindow", "修改"), f =>
             {
                 if (!(f is StockProductManageAddEdit)) return false;
+                // clicking the unit and brand lists rebinds them (to show ones just added) and keeps the choice
+                Ui.Call(f, "CmbUnit_Click", null, EventArgs.Empty);
+                Ui.Call(f, "CmbLogo_Click", null, EventArgs.Empty);
                 shown = C<ComboBox>(f, "CmbUnit").Text + "/" + C<ComboBox>(f, "CmbLogo").Text + "/" + C<ComboBox>(f, "CmbStatus").Text;
                 C<TextBox>(f, "TxtMark").Text = "节能型";
                 Later(f, () => C<Button>(f, "btnsave").PerformClick());
@@ -265,6 +274,27 @@ namespace PropertyMS.Tests
             Run(() => C<Button>(bill, "btnsave").PerformClick());   // after 去审 only 保存 is enabled; it approves again
             Ui.Run(() => bill.Close());
             Assert.Equal("30.00@7.00", Stock(code));
+        }
+
+        [Fact]
+        public void StockIn_DeletingAFirstLine_StillSavesTheLineAfterIt()
+        {
+            string first = Code("插座"), second = Code("灯泡");
+            decimal before = Num(second);
+            var page = Ui.OpenPage(fx.Main, "StockInManage", "入库单");
+            var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "新增" }));
+            Run(() => Ui.Call(bill, "BtnSeleCustom_Click", null, EventArgs.Empty), f => { if (!(f is StockUnitSelect)) return false; PickFirst(f, "建材公司"); return true; });
+            AddLines(bill, first, null, "4", second, null, "6");
+            var g = C<DataGridViewButton>(bill, "dataGridViewButton1");
+            Ui.Run(() =>
+            {
+                g.CurrentCell = g.Rows[0].Cells[2];
+                g.Rows[1].Cells[10].Value = "6";   // Mono dropped the value set in the cell that was current
+                Ui.Call(bill, "删除明细ToolStripMenuItem_Click", null, EventArgs.Empty);
+            });
+            Assert.Contains("审核成功!", Run(() => C<Button>(bill, "btnsave").PerformClick()));
+            Ui.Run(() => bill.Close());
+            Assert.Equal(before + 6, Num(second));
         }
 
         [Fact]
