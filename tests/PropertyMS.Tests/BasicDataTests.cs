@@ -9,7 +9,7 @@ using static PropertyMS.Tests.Pages;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>Basic data pages (issue 6): each page creates its rows through its own dialog, then the page that uses them reads them back.</summary>
+    /// <summary>Basic data pages: each page creates its rows through its own dialog, then the page that uses them reads them back.</summary>
     [Collection("App")]
     public class BasicDataTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>The house-lease board jobs (HouseLeaseManage, which needs RoomManageAddEdit of issue 6).</summary>
+    /// <summary>The house-lease board jobs (HouseLeaseManage, which needs RoomManageAddEdit).</summary>
     public partial class LeaseTests
     {
         [Fact]

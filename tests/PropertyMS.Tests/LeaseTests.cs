@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>House and parking leases, other income (issue 9).</summary>
+    /// <summary>House and parking leases, other income.</summary>
     [Collection("App")]
     public partial class LeaseTests
     {

@@ -9,7 +9,7 @@ using static PropertyMS.Tests.LeaseTests;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>Meters, receivables and billing dates (issue 7).</summary>
+    /// <summary>Meters, receivables and billing dates.</summary>
     [Collection("App")]
     public class MeterTests
     {

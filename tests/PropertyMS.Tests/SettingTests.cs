@@ -7,7 +7,7 @@ using Xunit;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>System settings (issue 14): users, roles, menus, logs, backup, print templates.</summary>
+    /// <summary>System settings: users, roles, menus, logs, backup, print templates.</summary>
     [Collection("App")]
     public class SettingTests
     {
@@ -212,8 +212,8 @@ namespace PropertyMS.Tests
         {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Report");
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "ZzIssue14Test.grf");
-            File.Copy(Path.Combine(dir, "ChargeReportItem.grf"), file, true);  // a template of issue 4 (结算汇总表)
+            string file = Path.Combine(dir, "ZzTemplateTest.grf");
+            File.Copy(Path.Combine(dir, "ChargeReportItem.grf"), file, true);  // the 结算汇总表 template
             try
             {
                 var page = Ui.OpenPage(app.Main, "PrintDesign", "设置打印模板");
@@ -221,7 +221,7 @@ namespace PropertyMS.Tests
                 {
                     var list = Ui.Find<ListBox>(page, "lstReport");
                     Assert.Contains("ChargeReportItem.grf", list.Items.Cast<string>());
-                    list.SelectedItem = "ZzIssue14Test.grf";
+                    list.SelectedItem = "ZzTemplateTest.grf";
                     var grid = Ui.Find<AxgrdesLib.AxGRDesigner>(page, "axGRDesigner1").Controls.OfType<DataGridView>().Single();
                     var title = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "Title");
                     Assert.Equal("结算汇总表", title.Cells[2].Value);

@@ -8,7 +8,7 @@ using static PropertyMS.Tests.Pages;
 
 namespace PropertyMS.Tests
 {
-    /// <summary>WeChat portal pages (issue 13): rows the portal would write are put into the database, the pages show and remove them.</summary>
+    /// <summary>WeChat portal pages: rows the portal would write are put into the database, the pages show and remove them.</summary>
     [Collection("App")]
     public class WechatTests
     {
