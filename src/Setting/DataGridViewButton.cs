@@ -44,6 +44,21 @@ namespace PropertyMS.Setting
             finally { InValueChanged = false; }
         }
 
+        /// <summary>
+        /// 删除明细后，其后的明细依次上移一行，末行清空（第 0 列不动），使明细保持连续；移动时不引发 CellValueChanged。
+        /// </summary>
+        public void MoveLinesUp(int row)
+        {
+            InValueChanged = true;
+            try
+            {
+                for (int r = row; r < Rows.Count - 1; r++)
+                    for (int c = 1; c < Columns.Count; c++) Rows[r].Cells[c].Value = Rows[r + 1].Cells[c].Value;
+                for (int c = 1; c < Columns.Count; c++) Rows[Rows.Count - 1].Cells[c].Value = "";
+            }
+            finally { InValueChanged = false; }
+        }
+
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);

@@ -967,21 +967,11 @@ namespace PropertyMS.Setting
         /// <param name="e"></param>
         private void 删除明细ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            //后面的明细依次上移，保持明细连续
-            int r = dataGridViewButton1.CurrentRow.Index;
-            dataGridViewButton1.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
-            for (; r < dataGridViewButton1.Rows.Count - 1 && dataGridViewButton1.Rows[r + 1].Cells[1].Value.ToString() != ""; r++)
-            {
-                for (int i = 1; i < dataGridViewButton1.Columns.Count; i++)
-                {
-                    dataGridViewButton1.Rows[r].Cells[i].Value = dataGridViewButton1.Rows[r + 1].Cells[i].Value;
-                }
-            }
             for (int i = 1; i < dataGridViewButton1.Columns.Count; i++)
             {
-                dataGridViewButton1.Rows[r].Cells[i].Value = "";
+                dataGridViewButton1.CurrentRow.Cells[i].Value = "";
             }
-            dataGridViewButton1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
+            dataGridViewButton1.MoveLinesUp(dataGridViewButton1.CurrentRow.Index);
         }
 
         /// <summary>

@@ -859,21 +859,7 @@ namespace PropertyMS.Setting
             {
                 dataGridViewButton1.CurrentRow.Cells[k].Value = "";
             }
-            //后面的明细依次上移，保持明细连续
-            int index = dataGridViewButton1.CurrentRow.Index;
-            dataGridViewButton1.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
-            for (int i = index; i < dataGridViewButton1.Rows.Count - 1; i++)
-            {
-                for (int k = 1; k < dataGridViewButton1.Columns.Count; k++)
-                {
-                    dataGridViewButton1.Rows[i].Cells[k].Value = dataGridViewButton1.Rows[i + 1].Cells[k].Value;
-                }
-            }
-            for (int k = 1; k < dataGridViewButton1.Columns.Count; k++)
-            {
-                dataGridViewButton1.Rows[dataGridViewButton1.Rows.Count - 1].Cells[k].Value = "";
-            }
-            dataGridViewButton1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
+            dataGridViewButton1.MoveLinesUp(dataGridViewButton1.CurrentRow.Index);
         }
         //右键菜单
         private void dataGridViewButton1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)

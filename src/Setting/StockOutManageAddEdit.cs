@@ -913,21 +913,11 @@ namespace PropertyMS.Setting
 
         private void 删除明细ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            //后面的明细依次上移，保持明细连续
-            int r = dataGridViewButton1.CurrentRow.Index;
-            dataGridViewButton1.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
-            for (; r < dataGridViewButton1.Rows.Count - 1 && dataGridViewButton1.Rows[r + 1].Cells[1].Value.ToString() != ""; r++)
-            {
-                for (int p = 1; p < dataGridViewButton1.Columns.Count; p++)
-                {
-                    dataGridViewButton1.Rows[r].Cells[p].Value = dataGridViewButton1.Rows[r + 1].Cells[p].Value;
-                }
-            }
             for (int p = 1; p < dataGridViewButton1.Columns.Count; p++)
             {
-                dataGridViewButton1.Rows[r].Cells[p].Value = "";
+                dataGridViewButton1.CurrentRow.Cells[p].Value = "";
             }
-            dataGridViewButton1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewButton1_CellValueChanged);
+            dataGridViewButton1.MoveLinesUp(dataGridViewButton1.CurrentRow.Index);
         }
 
         private void dataGridViewButton1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
