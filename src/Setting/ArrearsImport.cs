@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
@@ -205,16 +204,16 @@ namespace PropertyMS.Setting
                         if (dataGridView1.Rows[i].Cells["费用截止日期"].Value.ToString() != "")
                             sqlstr = sqlstr + ",'" + SqlText(dataGridView1.Rows[i].Cells["费用截止日期"].Value) + "'";
                         if (dataGridView1.Rows[i].Cells["起码"].Value.ToString() != "")
-                            sqlstr = sqlstr + "," + SqlNumber(dataGridView1.Rows[i].Cells["起码"].Value) ?? "";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["起码"].Value.ToString()) ?? "";
                         if (dataGridView1.Rows[i].Cells["止码"].Value.ToString() != "")
-                            sqlstr = sqlstr + "," + SqlNumber(dataGridView1.Rows[i].Cells["止码"].Value) ?? "";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["止码"].Value.ToString()) ?? "";
                         if (dataGridView1.Rows[i].Cells["用量"].Value.ToString() != "")
-                            sqlstr = sqlstr + "," + SqlNumber(dataGridView1.Rows[i].Cells["用量"].Value) ?? "";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["用量"].Value.ToString()) ?? "";
                         if (dataGridView1.Rows[i].Cells["折扣"].Value.ToString() != "")
-                            sqlstr = sqlstr + "," + SqlNumber(dataGridView1.Rows[i].Cells["折扣"].Value) ?? "";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["折扣"].Value.ToString()) ?? "";
                         if (dataGridView1.Rows[i].Cells["优惠"].Value.ToString() != "")
-                            sqlstr = sqlstr + "," + SqlNumber(dataGridView1.Rows[i].Cells["优惠"].Value) ?? "";
-                        sqlstr = sqlstr + ", " + SqlNumber(dataGridView1.Rows[i].Cells["单价"].Value) + ", " + SqlNumber(dataGridView1.Rows[i].Cells["应收金额"].Value) + ", " + SqlNumber(dataGridView1.Rows[i].Cells["结算金额"].Value) + ", 0, 0, 0, 1, 0, 0,0, '" + SqlText(Main.UserName) + "', CONVERT(varchar(100), GETDATE(), 120))";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["优惠"].Value.ToString()) ?? "";
+                        sqlstr = sqlstr + ", " + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["单价"].Value.ToString()) + ", " + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["应收金额"].Value.ToString()) + ", " + DepositImport.SqlNumber(dataGridView1.Rows[i].Cells["结算金额"].Value.ToString()) + ", 0, 0, 0, 1, 0, 0,0, '" + SqlText(Main.UserName) + "', CONVERT(varchar(100), GETDATE(), 120))";
 
                         int intrtn = DAL.SQLHelper.Getcmd(sqlstr);
                         if (intrtn == 1)
@@ -295,14 +294,6 @@ namespace PropertyMS.Setting
         private static string SqlText(object value)
         {
             return Convert.ToString(value).Replace("'", "''");
-        }
-
-        /// <summary>
-        /// 数字按当前区域解析，以“.”作小数点写入SQL
-        /// </summary>
-        private static string SqlNumber(object value)
-        {
-            return Convert.ToDecimal(Convert.ToString(value)).ToString(CultureInfo.InvariantCulture);
         }
 
         private void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)

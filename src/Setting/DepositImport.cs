@@ -317,7 +317,7 @@ namespace PropertyMS.Setting
         /// <summary>
         /// 数值文本转为SQL数值字面量
         /// </summary>
-        private static string SqlNumber(string value)
+        internal static string SqlNumber(string value)
         {
             // Parses with the current culture and writes with the invariant culture, so the SQL
             // text always uses '.' as the decimal point. Non-numeric text throws, which the row

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -180,7 +179,7 @@ namespace PropertyMS.Setting
                             }
                             sqlstr = sqlstr + ",Lease_User,Lease_Date)values(" + Main.CommunityID + ", " + ParkID + ", " + RoomID + ", '" + SqlText(this.dataGridView1.Rows[i].Cells["电话"].Value.ToString()) + "'";
                             sqlstr = sqlstr + ", '" + SqlText(this.dataGridView1.Rows[i].Cells["身份证号"].Value.ToString()) + "', '" + SqlText(this.dataGridView1.Rows[i].Cells["车牌号码"].Value.ToString()) + "', '" + SqlText(this.dataGridView1.Rows[i].Cells["账务月份"].Value.ToString()) + "'";
-                            sqlstr = sqlstr + "," + Convert.ToDecimal(this.dataGridView1.Rows[i].Cells["租赁单价"].Value.ToString()).ToString(CultureInfo.InvariantCulture) + ", " + Convert.ToDecimal(this.dataGridView1.Rows[i].Cells["金额"].Value.ToString()).ToString(CultureInfo.InvariantCulture) + "," + temps + ",'系统初始导入'+'"+ SqlText(this.dataGridView1.Rows[i].Cells["备注"].Value.ToString()) + "'";
+                            sqlstr = sqlstr + "," + DepositImport.SqlNumber(this.dataGridView1.Rows[i].Cells["租赁单价"].Value.ToString()) + ", " + DepositImport.SqlNumber(this.dataGridView1.Rows[i].Cells["金额"].Value.ToString()) + "," + temps + ",'系统初始导入'+'"+ SqlText(this.dataGridView1.Rows[i].Cells["备注"].Value.ToString()) + "'";
                             if (this.dataGridView1.Rows[i].Cells["租赁/购买"].Value.ToString() == "租赁")
                             {
                                 sqlstr = sqlstr + ",'" + SqlText(this.dataGridView1.Rows[i].Cells["租赁开始日期"].Value.ToString()) + "','" + SqlText(this.dataGridView1.Rows[i].Cells["租赁截止日期"].Value.ToString()) + "'";
