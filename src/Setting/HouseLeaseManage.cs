@@ -280,7 +280,6 @@ namespace PropertyMS.Setting
             DataTable Btntable = SQLHelper.GetDatatable(this.sqlstr, new SqlParameter("@WaringDate", DateTime.Now.Date.AddDays(WaringDays)));
             for (int i = 0; i < Btntable.Rows.Count; i++)
             {
-                bool waring = false;
                 if ((((decimal)i) % this.cellnum == 0M) && (i != 0))
                 {
                     k++;
@@ -310,7 +309,6 @@ namespace PropertyMS.Setting
                     {
                         TempBtn.BackColor = Color.Orange;
                         WaringNum++;
-                        waring = true;
                     }
                     //收租金提示：租金缴费项目最新一条的到账结束日期低于今天+Waring天，变红
                     DateTime AccEndDate = GetRoomLeaseDate(Btntable.Rows[i][0].ToString());
@@ -320,7 +318,7 @@ namespace PropertyMS.Setting
                         ChargeNum++;
                     }
                 }
-                if (this.ParkStatus != "3" || waring) gb.Controls.Add(TempBtn);   //提醒：只显示快到期的
+                gb.Controls.Add(TempBtn);
                 TempBtn.MouseDown += new MouseEventHandler(this.btn_MouseDown);
 
             }
