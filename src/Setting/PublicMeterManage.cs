@@ -720,7 +720,7 @@ namespace PropertyMS.Setting
                     if (dtCommunity == dtgvCommunity && dtGuaguo == dtgvGuaguo)
                     {
                         decimal nuf = 0, nuq = 0;
-                        if (dt.Rows[i]["上期读数"].ToString() != "")
+                        if (dt.Rows[i]["上期读数"].ToString() != "" && Main.HP.ContainsValue(this.Name.ToString() + "EditBefore"))
                         {
                             lastTotal++;
                             try
@@ -788,7 +788,7 @@ namespace PropertyMS.Setting
                     if (dtCommunity == dtgvCommunity && dtGuaguo == dtgvGuaguo && dtUnit == dtgvUnit)
                     {
                         decimal nuf = 0, nuq = 0;
-                        if (dt.Rows[i]["上期读数"].ToString() != "")
+                        if (dt.Rows[i]["上期读数"].ToString() != "" && Main.HP.ContainsValue(this.Name.ToString() + "EditBefore"))
                         {
                             lastTotal++;
                             try
@@ -864,7 +864,7 @@ namespace PropertyMS.Setting
                     if (dtCommunity == dtgvCommunity && dtGuaguo == dtgvGuaguo && dtUnit == dtgvUnit && dtFloor == dtgvFloor)
                     {
                         decimal nuf = 0, nuq = 0;
-                        if (dt.Rows[i]["上期读数"].ToString() != "")
+                        if (dt.Rows[i]["上期读数"].ToString() != "" && Main.HP.ContainsValue(this.Name.ToString() + "EditBefore"))
                         {
                             lastTotal++;
                             try
@@ -923,6 +923,12 @@ namespace PropertyMS.Setting
         private void BtnExport_Click(object sender, EventArgs e)
         {
             InitForm.AddLog("抄公摊表", "导出空表");
+            // ShareType follows the combo, so the sheet must still belong to the selected item.
+            if (ChargeID != CmbCharge.SelectedValue.ToString())
+            {
+                MessageBox.Show("所选仪表跟生成抄表单的仪表不一致，无法导出！", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             DataTable dt = ExcelHelper.GetDgvToTable(dtgv);
             if (ShareType == "1")//按小区
             {

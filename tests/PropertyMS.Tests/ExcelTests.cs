@@ -24,7 +24,7 @@ namespace PropertyMS.Tests
             Directory.CreateDirectory(dir);
         }
 
-        private static void WriteBook(string path, params string[][] rows)
+        internal static void WriteBook(string path, params string[][] rows)
         {
             IWorkbook book = path.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("Sheet1");

@@ -148,6 +148,34 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void SharedMeterSheet_ImportLeavesPreviousReadingsWithoutTheRight_AndExportKeepsToTheSheetsItem()
+        {
+            var ids = Rooms("导入楼", 60);
+            string floorItem = Item("楼座公摊费", "Charging_Type_ID,Meter_Type,MeterShare_ID,MeterShare_ChargeType,Charging_Item_Price", "2,2,2,2,1", ids[1]);
+            string communityItem = Item("小区公摊费", "Charging_Type_ID,Meter_Type,MeterShare_ID,MeterShare_ChargeType,Charging_Item_Price", "2,2,1,2,1", ids[1]);
+            var page = Ui.OpenPage(app.Main, "PublicMeterManage", "抄公摊表");
+            Ui.Run(() => Ui.Find<ComboBox>(page, "CmbCharge").SelectedValue = Convert.ToInt32(floorItem));
+            Dialogs.Run(() => Click(page, "btnsele"));
+            var g = Ui.Get(() => Ui.Find<DataGridView>(page, "dtgv"));
+            string community = Ui.Get(() => S(g.Rows.Cast<DataGridViewRow>().Single(r => S(r.Cells["楼座"].Value) == "导入楼").Cells["小区"].Value));
+            string sheet = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pms-public-" + Guid.NewGuid().ToString("N") + ".xls");
+            ExcelTests.WriteBook(sheet, new[] { "小区", "楼座", "上期抄表日期", "上期读数", "本期读数" }, new[] { community, "导入楼", "2026-01-01", "50", "80" });
+            // a user without 抄公摊表-修改上期读数
+            object key = Main.HP.Keys.Cast<object>().Single(k => S(Main.HP[k]) == "PublicMeterManageEditBefore");
+            Main.HP.Remove(key);
+            try
+            {
+                var msgs = Dialogs.Run(() => Click(page, "BtnImport"), Dialogs.FileDialog(sheet));
+                Assert.Equal(new[] { "上期读数应导入：0 个，成功：0 个，失败：0 个。\n本期读数应导入：1 个，成功：1 个，失败：0 个。" }, msgs);
+                Assert.Equal("", Ui.Get(() => S(g.Rows.Cast<DataGridViewRow>().Single(r => S(r.Cells["楼座"].Value) == "导入楼").Cells["上期读数"].Value)));
+            }
+            finally { Main.HP[key] = "PublicMeterManageEditBefore"; System.IO.File.Delete(sheet); }
+            // another sharing level chosen after the sheet was built
+            Ui.Run(() => Ui.Find<ComboBox>(page, "CmbCharge").SelectedValue = Convert.ToInt32(communityItem));
+            Assert.Equal(new[] { "所选仪表跟生成抄表单的仪表不一致，无法导出！" }, Dialogs.Run(() => Click(page, "BtnExport")));
+        }
+
+        [Fact]
         public void PeriodicFeesForTwoMonths()
         {
             var ids = Rooms("周期楼", 60, 90);
