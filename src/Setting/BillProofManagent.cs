@@ -539,7 +539,7 @@ namespace PropertyMS.Setting
             }
             DataTable dt = GetPeriodForVoucher(BillDate);
             string VoucherDate = DateTime.Now.ToShortDateString();
-            if (BillDateType == "3")
+            if (BillDateType == "3" && dt.Rows.Count > 0)
             {
                 VoucherDate = dt.Rows[0]["FEndDate"].ToString();
             }
@@ -671,181 +671,179 @@ namespace PropertyMS.Setting
                         KISProfessionalPlugin.clsDataBase myDataBase = new KISProfessionalPlugin.clsDataBase();
                         myDataBase.InitConnection(ConnectString);
                         myDataBase.BeginTrans();
-
-                        KISProfessionalPlugin.Voucher myVoucher = new KISProfessionalPlugin.Voucher();
-
-                        //根据业务日期或者财务日期取凭证日期(凭证日期必须在帐套的当前期间中)。
-                        myVoucher.VchGroup = GetVoucherGroup(VoucherGroupID);
-                        myVoucher.VchAttachment = 0;
-                        myVoucher.VchDate = GetVoucherDate(DateTime.Now.ToShortDateString());
-
-                        string ChargeRecordIDList = "";
-                        ChargeRecordIDList = "(";
-                        ChargeRecordIDList += dtgv.SelectedRows[0].Cells[0].Value.ToString();
-                        for (int i = 1; i < dtgv.SelectedRows.Count; i++)
-                        {
-                            ChargeRecordIDList += "," + dtgv.SelectedRows[i].Cells[0].Value.ToString();
-                        }
-                        ChargeRecordIDList += ")";
-                        //取费用信息
-                        DataTable dt = GetFeeDT(ChargeRecordIDList);
-                        for (int i = 0; i < dt.Rows.Count; i++)
-                        {
-                            string Charging_Item_Name = dt.Rows[i]["Charging_Item_Name"].ToString();
-                            decimal Charge_Record_Money = Convert.ToDecimal(dt.Rows[i]["收费金额"].ToString());
-                            string FAccountID = dt.Rows[i]["FAccountID"].ToString();
-                            string Faccount_HeSuanID = dt.Rows[i]["Faccount_HeSuanID"].ToString();
-                            decimal Faccount_ShuiLv = 0;
-                            string Faccount_ShuiLvKeMuID = "";
-                            string Faccount_ShuiLvHeSuanID = "";
-                            decimal Charging_Shui_Money = 0;
-                            if (dt.Rows[i]["Faccount_ShuiLv"].ToString() != "")
-                            {
-                                Faccount_ShuiLv = Convert.ToDecimal(dt.Rows[i]["Faccount_ShuiLv"].ToString());
-                                Faccount_ShuiLvKeMuID = dt.Rows[i]["Faccount_ShuiLvKeMuID"].ToString();
-                                Faccount_ShuiLvHeSuanID = dt.Rows[i]["Faccount_ShuiLvHeSuanID"].ToString();
-
-                                Charging_Shui_Money = Charge_Record_Money / (1 + (Faccount_ShuiLv / 100)) * (Faccount_ShuiLv / 100);
-                                Charging_Shui_Money = InitForm.SetDecimalPointNew(Charging_Shui_Money.ToString(), 2, 1);
-
-                                Charge_Record_Money = Charge_Record_Money - Charging_Shui_Money;
-                            }
-
-                            //添加分录 选用
-                            myVoucher.InsertEntry();
-                            myVoucher[myVoucher.nCount - 1].VchExp = Charging_Item_Name;
-                            myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
-                            myVoucher[myVoucher.nCount - 1].VchCredit = Charge_Record_Money;
-                            myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                            if (Faccount_HeSuanID != "")
-                            {
-                                myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
-                            }
-                            if (dt.Rows[i]["Faccount_ShuiLv"].ToString() != "")
-                            {
-                                myVoucher.InsertEntry();
-                                myVoucher[myVoucher.nCount - 1].VchExp = Charging_Item_Name + " 税金";
-                                myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Faccount_ShuiLvKeMuID);
-                                myVoucher[myVoucher.nCount - 1].VchCredit = Charging_Shui_Money;
-                                myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                                if (Faccount_ShuiLvHeSuanID != "")
-                                {
-                                    myVoucher[myVoucher.nCount - 1].ItemID = Faccount_ShuiLvHeSuanID;
-                                }
-                            }
-                        }
-
-                        //取收款方式1
-                        DataTable dt1 = GetType1DT(ChargeRecordIDList);
-                        for (int i = 0; i < dt1.Rows.Count; i++)
-                        {
-                            string ReceiveMoney_Name = dt1.Rows[i]["ReceiveMoney_Name"].ToString();
-                            string FAccountID = dt1.Rows[i]["FAccountID"].ToString();
-                            decimal Charge_Record1_Money = 0;
-                            if (dt1.Rows[i]["收款方式1金额"].ToString() != "")
-                            {
-                                Charge_Record1_Money = Convert.ToDecimal(dt1.Rows[i]["收款方式1金额"].ToString());
-                            }
-                            decimal Rate1 = 0;
-                            if (dt1.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString() != "")
-                            {
-                                Rate1 = Convert.ToDecimal(dt1.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString());
-                            }
-                            string Rate1FAccountID = dt1.Rows[i]["FAccountID_Rate"].ToString();
-                            string Rate1Name = dt1.Rows[i]["Fname_Rate"].ToString();
-                            string Faccount_HeSuanID = dt1.Rows[i]["Faccount_HeSuanID"].ToString();
-                            string Faccount_RateHeSuanID = dt1.Rows[i]["Faccount_RateHeSuanID"].ToString();
-                            decimal Rate1Money = 0;
-                            if (Charge_Record1_Money != 0 )
-                            {
-                                if (Rate1 != 0)
-                                {
-                                    Rate1Money = InitForm.SetDecimalPointRound(Convert.ToString(Charge_Record1_Money * Rate1 / 100), 2);
-                                    Charge_Record1_Money = Charge_Record1_Money - Rate1Money;
-                                }
-                                //费用金额
-                                myVoucher.InsertEntry();
-                                myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name;
-                                myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
-                                myVoucher[myVoucher.nCount - 1].VchDebit = Charge_Record1_Money;
-                                myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                                if (Faccount_HeSuanID != "")
-                                {
-                                    myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
-                                }
-                                if (Rate1 != 0)
-                                {
-                                    myVoucher.InsertEntry();
-                                    myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name + Rate1Name;
-                                    myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Rate1FAccountID);
-                                    myVoucher[myVoucher.nCount - 1].VchDebit = Rate1Money;
-                                    myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                                    if (Faccount_RateHeSuanID != "")
-                                    {
-                                        myVoucher[myVoucher.nCount - 1].ItemID = Faccount_RateHeSuanID;
-                                    }
-                                }
-                            }
-                        }
-
-                        //取收款方式2
-                        DataTable dt2 = GetType2DT(ChargeRecordIDList);
-                        for (int i = 0; i < dt2.Rows.Count; i++)
-                        {
-                            string ReceiveMoney_Name = dt2.Rows[i]["ReceiveMoney_Name"].ToString();
-                            string FAccountID = dt2.Rows[i]["FAccountID"].ToString();
-                            decimal Charge_Record2_Money = 0;
-                            if (dt2.Rows[i]["收款方式2金额"].ToString() != "")
-                            {
-                                Charge_Record2_Money = Convert.ToDecimal(dt2.Rows[i]["收款方式2金额"].ToString());
-                            }
-                            decimal Rate2 = 0;
-                            if (dt2.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString() != "")
-                            {
-                                Rate2 = Convert.ToDecimal(dt2.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString());
-                            }
-                                string Rate2FAccountID = dt2.Rows[i]["FAccountID_Rate"].ToString();
-                            string Rate2Name = dt2.Rows[i]["Fname_Rate"].ToString();
-                            string Faccount_HeSuanID = dt2.Rows[i]["Faccount_HeSuanID"].ToString();
-                            string Faccount_RateHeSuanID = dt2.Rows[i]["Faccount_RateHeSuanID"].ToString();
-                            decimal Rate2Money = 0;
-                            if (Charge_Record2_Money != 0 )
-                            {
-                                if (Rate2 != 0)
-                                {
-                                    Rate2Money = InitForm.SetDecimalPointRound(Convert.ToString(Charge_Record2_Money * Rate2 / 100), 2);
-                                    Charge_Record2_Money = Charge_Record2_Money - Rate2Money;
-                                }
-                                //费用金额
-                                myVoucher.InsertEntry();
-                                myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name;
-                                myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
-                                myVoucher[myVoucher.nCount - 1].VchDebit = Charge_Record2_Money;
-                                myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                                if (Faccount_HeSuanID != "")
-                                {
-                                    myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
-                                }
-                                if (Rate2 != 0)
-                                {
-                                    myVoucher.InsertEntry();
-                                    myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name + Rate2Name;
-                                    myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Rate2FAccountID);
-                                    myVoucher[myVoucher.nCount - 1].VchDebit = Rate2Money;
-                                    myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
-                                    if (Faccount_RateHeSuanID != "")
-                                    {
-                                        myVoucher[myVoucher.nCount - 1].ItemID = Faccount_RateHeSuanID;
-                                    }
-                                }
-                            }
-                        }
-
-
                         bool b = false;
                         string s = "";
+                        string ChargeRecordIDList = "";
                         try
                         {
+                            KISProfessionalPlugin.Voucher myVoucher = new KISProfessionalPlugin.Voucher();
+
+                            //根据业务日期或者财务日期取凭证日期(凭证日期必须在帐套的当前期间中)。
+                            myVoucher.VchGroup = GetVoucherGroup(VoucherGroupID);
+                            myVoucher.VchAttachment = 0;
+                            myVoucher.VchDate = GetVoucherDate(DateTime.Now.ToShortDateString());
+
+                            ChargeRecordIDList = "(";
+                            ChargeRecordIDList += dtgv.SelectedRows[0].Cells[0].Value.ToString();
+                            for (int i = 1; i < dtgv.SelectedRows.Count; i++)
+                            {
+                                ChargeRecordIDList += "," + dtgv.SelectedRows[i].Cells[0].Value.ToString();
+                            }
+                            ChargeRecordIDList += ")";
+                            //取费用信息
+                            DataTable dt = GetFeeDT(ChargeRecordIDList);
+                            for (int i = 0; i < dt.Rows.Count; i++)
+                            {
+                                string Charging_Item_Name = dt.Rows[i]["Charging_Item_Name"].ToString();
+                                decimal Charge_Record_Money = Convert.ToDecimal(dt.Rows[i]["收费金额"].ToString());
+                                string FAccountID = dt.Rows[i]["FAccountID"].ToString();
+                                string Faccount_HeSuanID = dt.Rows[i]["Faccount_HeSuanID"].ToString();
+                                decimal Faccount_ShuiLv = 0;
+                                string Faccount_ShuiLvKeMuID = "";
+                                string Faccount_ShuiLvHeSuanID = "";
+                                decimal Charging_Shui_Money = 0;
+                                if (dt.Rows[i]["Faccount_ShuiLv"].ToString() != "")
+                                {
+                                    Faccount_ShuiLv = Convert.ToDecimal(dt.Rows[i]["Faccount_ShuiLv"].ToString());
+                                    Faccount_ShuiLvKeMuID = dt.Rows[i]["Faccount_ShuiLvKeMuID"].ToString();
+                                    Faccount_ShuiLvHeSuanID = dt.Rows[i]["Faccount_ShuiLvHeSuanID"].ToString();
+
+                                    Charging_Shui_Money = Charge_Record_Money / (1 + (Faccount_ShuiLv / 100)) * (Faccount_ShuiLv / 100);
+                                    Charging_Shui_Money = InitForm.SetDecimalPointNew(Charging_Shui_Money.ToString(), 2, 1);
+
+                                    Charge_Record_Money = Charge_Record_Money - Charging_Shui_Money;
+                                }
+
+                                //添加分录 选用
+                                myVoucher.InsertEntry();
+                                myVoucher[myVoucher.nCount - 1].VchExp = Charging_Item_Name;
+                                myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
+                                myVoucher[myVoucher.nCount - 1].VchCredit = Charge_Record_Money;
+                                myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                if (Faccount_HeSuanID != "")
+                                {
+                                    myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
+                                }
+                                if (dt.Rows[i]["Faccount_ShuiLv"].ToString() != "")
+                                {
+                                    myVoucher.InsertEntry();
+                                    myVoucher[myVoucher.nCount - 1].VchExp = Charging_Item_Name + " 税金";
+                                    myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Faccount_ShuiLvKeMuID);
+                                    myVoucher[myVoucher.nCount - 1].VchCredit = Charging_Shui_Money;
+                                    myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                    if (Faccount_ShuiLvHeSuanID != "")
+                                    {
+                                        myVoucher[myVoucher.nCount - 1].ItemID = Faccount_ShuiLvHeSuanID;
+                                    }
+                                }
+                            }
+
+                            //取收款方式1
+                            DataTable dt1 = GetType1DT(ChargeRecordIDList);
+                            for (int i = 0; i < dt1.Rows.Count; i++)
+                            {
+                                string ReceiveMoney_Name = dt1.Rows[i]["ReceiveMoney_Name"].ToString();
+                                string FAccountID = dt1.Rows[i]["FAccountID"].ToString();
+                                decimal Charge_Record1_Money = 0;
+                                if (dt1.Rows[i]["收款方式1金额"].ToString() != "")
+                                {
+                                    Charge_Record1_Money = Convert.ToDecimal(dt1.Rows[i]["收款方式1金额"].ToString());
+                                }
+                                decimal Rate1 = 0;
+                                if (dt1.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString() != "")
+                                {
+                                    Rate1 = Convert.ToDecimal(dt1.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString());
+                                }
+                                string Rate1FAccountID = dt1.Rows[i]["FAccountID_Rate"].ToString();
+                                string Rate1Name = dt1.Rows[i]["Fname_Rate"].ToString();
+                                string Faccount_HeSuanID = dt1.Rows[i]["Faccount_HeSuanID"].ToString();
+                                string Faccount_RateHeSuanID = dt1.Rows[i]["Faccount_RateHeSuanID"].ToString();
+                                decimal Rate1Money = 0;
+                                if (Charge_Record1_Money != 0 )
+                                {
+                                    if (Rate1 != 0)
+                                    {
+                                        Rate1Money = InitForm.SetDecimalPointRound(Convert.ToString(Charge_Record1_Money * Rate1 / 100), 2);
+                                        Charge_Record1_Money = Charge_Record1_Money - Rate1Money;
+                                    }
+                                    //费用金额
+                                    myVoucher.InsertEntry();
+                                    myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name;
+                                    myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
+                                    myVoucher[myVoucher.nCount - 1].VchDebit = Charge_Record1_Money;
+                                    myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                    if (Faccount_HeSuanID != "")
+                                    {
+                                        myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
+                                    }
+                                    if (Rate1 != 0)
+                                    {
+                                        myVoucher.InsertEntry();
+                                        myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name + Rate1Name;
+                                        myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Rate1FAccountID);
+                                        myVoucher[myVoucher.nCount - 1].VchDebit = Rate1Money;
+                                        myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                        if (Faccount_RateHeSuanID != "")
+                                        {
+                                            myVoucher[myVoucher.nCount - 1].ItemID = Faccount_RateHeSuanID;
+                                        }
+                                    }
+                                }
+                            }
+
+                            //取收款方式2
+                            DataTable dt2 = GetType2DT(ChargeRecordIDList);
+                            for (int i = 0; i < dt2.Rows.Count; i++)
+                            {
+                                string ReceiveMoney_Name = dt2.Rows[i]["ReceiveMoney_Name"].ToString();
+                                string FAccountID = dt2.Rows[i]["FAccountID"].ToString();
+                                decimal Charge_Record2_Money = 0;
+                                if (dt2.Rows[i]["收款方式2金额"].ToString() != "")
+                                {
+                                    Charge_Record2_Money = Convert.ToDecimal(dt2.Rows[i]["收款方式2金额"].ToString());
+                                }
+                                decimal Rate2 = 0;
+                                if (dt2.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString() != "")
+                                {
+                                    Rate2 = Convert.ToDecimal(dt2.Rows[i]["Kingdee_SubjectReceiveType_Rate"].ToString());
+                                }
+                                    string Rate2FAccountID = dt2.Rows[i]["FAccountID_Rate"].ToString();
+                                string Rate2Name = dt2.Rows[i]["Fname_Rate"].ToString();
+                                string Faccount_HeSuanID = dt2.Rows[i]["Faccount_HeSuanID"].ToString();
+                                string Faccount_RateHeSuanID = dt2.Rows[i]["Faccount_RateHeSuanID"].ToString();
+                                decimal Rate2Money = 0;
+                                if (Charge_Record2_Money != 0 )
+                                {
+                                    if (Rate2 != 0)
+                                    {
+                                        Rate2Money = InitForm.SetDecimalPointRound(Convert.ToString(Charge_Record2_Money * Rate2 / 100), 2);
+                                        Charge_Record2_Money = Charge_Record2_Money - Rate2Money;
+                                    }
+                                    //费用金额
+                                    myVoucher.InsertEntry();
+                                    myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name;
+                                    myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(FAccountID);
+                                    myVoucher[myVoucher.nCount - 1].VchDebit = Charge_Record2_Money;
+                                    myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                    if (Faccount_HeSuanID != "")
+                                    {
+                                        myVoucher[myVoucher.nCount - 1].ItemID = Faccount_HeSuanID;
+                                    }
+                                    if (Rate2 != 0)
+                                    {
+                                        myVoucher.InsertEntry();
+                                        myVoucher[myVoucher.nCount - 1].VchExp = ReceiveMoney_Name + Rate2Name;
+                                        myVoucher[myVoucher.nCount - 1].AcctID = GetVoucherCode(Rate2FAccountID);
+                                        myVoucher[myVoucher.nCount - 1].VchDebit = Rate2Money;
+                                        myVoucher[myVoucher.nCount - 1].VchCyid = "RMB";
+                                        if (Faccount_RateHeSuanID != "")
+                                        {
+                                            myVoucher[myVoucher.nCount - 1].ItemID = Faccount_RateHeSuanID;
+                                        }
+                                    }
+                                }
+                            }
+
                             b = myVoucher.Save();
                             s = myVoucher.ErrDescription.ToString();
                         }

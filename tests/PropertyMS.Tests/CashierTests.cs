@@ -583,6 +583,23 @@ namespace PropertyMS.Tests
                 });
                 shown.AddRange(Dialogs.Run(() => Ui.Find<Button>(page, "BtnExport").PerformClick(), null, DialogResult.OK));
             }
+            if (dateType == 2)
+            {
+                // no period holding today, then a tax rate with no tax account: each is refused and nothing is written
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                var period = Kis(kis, "select FYear,FPeriod,FStartDate,FEndDate from t_PeriodDate where FStartDate<='" + today + "' and FEndDate>='" + today + "'").Rows[0];
+                Kis(kis, "delete from t_PeriodDate where FYear=" + period[0] + " and FPeriod=" + period[1]);
+                var noPeriod = new List<string>();
+                Export(noPeriod);
+                Assert.Contains(noPeriod, s => s.StartsWith("出错了：凭证日期不在会计期间内"));
+                Kis(kis, "insert into t_PeriodDate(FYear,FPeriod,FStartDate,FEndDate) values(" + period[0] + "," + period[1] + ",'" + ((DateTime)period[2]).ToString("yyyy-MM-dd") + "','" + ((DateTime)period[3]).ToString("yyyy-MM-dd") + "')");
+                Exec("update Sys_Kingdee_SubjectCharge set Faccount_ShuiLvKeMuID=null where Charging_Item_ID=" + periodic);
+                var noTaxAccount = new List<string>();
+                Export(noTaxAccount);
+                Assert.Contains(noTaxAccount, s => s.StartsWith("出错了："));
+                Assert.DoesNotContain("生成完成！", noTaxAccount);
+                Exec("update Sys_Kingdee_SubjectCharge set Faccount_ShuiLvKeMuID=2221 where Charging_Item_ID=" + periodic);
+            }
             var first = new List<string>();
             Export(first);
             Assert.Contains(first, s => s.StartsWith("出错了：科目不存在"));
@@ -604,6 +621,7 @@ namespace PropertyMS.Tests
             var lines = Kis(kis, "select A.FNumber,E.FDC,E.FAmount from t_VoucherEntry E,t_Account A where E.FAccountID=A.FAccountID order by E.FEntryID").Rows.Cast<DataRow>()
                 .Select(x => x[0] + (x[1].ToString() == "1" ? " Dr " : " Cr ") + Convert.ToDecimal(x[2]).ToString("0.00")).ToArray();
             Assert.Equal(new[] { "6001 Cr 94.34", "2221 Cr 5.66", "6051 Cr 50.00", "1001 Dr 100.00", "1002 Dr 49.70", "6603 Dr 0.30" }, lines);
+            ReportPageTests.Close(page);   // the page reads the date type when it opens
         }
 
         [Fact]
