@@ -432,7 +432,7 @@ namespace PropertyMS.Setting
             }
             if (this.RMCode != "")
             {
-                sqlstr += " and RM.Room_Code = '" + Esc(this.RMCode) + "'";
+                sqlstr += " and RM.Room_Code like '%" + Esc(this.RMCode) + "%'";
             }
             if (this.OName != "")
             {
@@ -489,7 +489,7 @@ namespace PropertyMS.Setting
             }
             if (this.RMCode != "")
             {
-                sqlstr += " and RM.Room_Code = '" + Esc(this.RMCode) + "'";
+                sqlstr += " and RM.Room_Code like '%" + Esc(this.RMCode) + "%'";
             }
             if (this.OName != "")
             {

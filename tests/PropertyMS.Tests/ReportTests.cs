@@ -94,6 +94,20 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void BusinessReportNew_PaymentMethodsFollowAPartRoomCodeAsTheTotalsDo()
+        {
+            Receipt("RPT营业新", Room("RPT营业新"));
+            var rep = Ui.Get(() => { var r = new BusinessReportNewItem { SDate = "2031-05-01", EDate = "2031-05-31", RMCode = "RPT营业新-1" }; r.Show(); return r; });
+            try
+            {
+                var (header, _) = Shown(Ui.Get(() => Ui.Find<AxGRDisplayViewer>(rep, "axGRDisplayViewer1")));
+                Assert.Contains("收款金额: 145", header);
+                Assert.Contains(header, h => h.StartsWith("收款方式: ") && h.Contains(":145"));
+            }
+            finally { Ui.Run(() => rep.Dispose()); }
+        }
+
+        [Fact]
         public void Bill_OpenedFromBillReportShowsTheChosenReceipt()
         {
             int record = Receipt("RPT收据查询", Room("RPT收据查询"));
