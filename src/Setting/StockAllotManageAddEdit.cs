@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -372,9 +373,9 @@ namespace PropertyMS.Setting
                     string ProductID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string PNum = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string OutStock = CmbOutStock.SelectedValue.ToString();
+                    string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(ProductID, OutStock, PNum, PriceNum);
-                    string InStock = CmbInStock.SelectedValue.ToString();
+                    string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(ProductID, InStock, PNum, PriceNum);
                 }
                 MessageBox.Show("审核成功!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -780,10 +781,10 @@ namespace PropertyMS.Setting
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string PNum = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
 
-                    string InStock = CmbInStock.SelectedValue.ToString();
+                    string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(ProductID, InStock, PNum, PriceNum);
 
-                    string OutStock = CmbOutStock.SelectedValue.ToString();
+                    string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(ProductID, OutStock, PNum, PriceNum);
                 }
                 btnsave.Enabled = true;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -404,7 +405,7 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(Product_ID, StockID, Out_BillItem_Count, Out_BillItem_Price);
                 }
                 MessageBox.Show("审核成功!", "消息提示",
@@ -860,7 +861,7 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(Product_ID, StockID, Out_BillItem_Count, Out_BillItem_Price);
                 }
                 btnsave.Enabled = true;

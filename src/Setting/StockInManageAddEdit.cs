@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -392,7 +393,7 @@ namespace PropertyMS.Setting
                     string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(PID, StockID, Count, Price);
                 }
                 MessageBox.Show("审核成功!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -713,7 +714,7 @@ namespace PropertyMS.Setting
             {
                 string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                string StockID = CmbStock.SelectedValue.ToString();
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 if (PID == "")
                 {
                     break;
@@ -782,7 +783,7 @@ namespace PropertyMS.Setting
                     string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(PID, StockID, Count, Price);         
                 }
                 btnsave.Enabled = true;

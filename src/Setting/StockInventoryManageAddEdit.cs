@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using PropertyMS.DAL;
 using System.Windows.Forms;
@@ -615,7 +616,7 @@ namespace PropertyMS.Setting
                     string Inventory_BillItem_ActualAmount = dataGridViewButton1.Rows[i].Cells[12].Value.ToString();
                     string Inventory_BillItem_DifferenceAccount = dataGridViewButton1.Rows[i].Cells[13].Value.ToString();
                     string Inventory_BillItem_DifferenceMoney = dataGridViewButton1.Rows[i].Cells[14].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     if (Convert.ToDecimal(Inventory_BillItem_DifferenceAccount) != 0)
                     {
                         UpdateStock(Product_ID, StockID, Inventory_BillItem_ProductPrice, Inventory_BillItem_SystemAmount, Inventory_BillItem_ActualAmount, Inventory_BillItem_DifferenceMoney);
@@ -782,7 +783,7 @@ namespace PropertyMS.Setting
                     string Inventory_BillItem_ActualAmount = dataGridViewButton1.Rows[i].Cells[12].Value.ToString();
                     string Inventory_BillItem_DifferenceAccount = dataGridViewButton1.Rows[i].Cells[13].Value.ToString();
                     string Inventory_BillItem_DifferenceMoney = dataGridViewButton1.Rows[i].Cells[14].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
 
                     if (Convert.ToDecimal(Inventory_BillItem_DifferenceAccount) != 0)
                     {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using PropertyMS.DAL;
 using PropertyMS.Properties;
@@ -438,7 +439,7 @@ namespace PropertyMS.Setting
                         Out_BillItem_Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                         Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                         Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                        OutStockID = CmbStock.SelectedValue.ToString();
+                        OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                         UpdateStock(Out_BillItem_Product_ID, OutStockID, Out_BillItem_Count, Out_BillItem_Price);
                     }
                 }
@@ -840,7 +841,7 @@ namespace PropertyMS.Setting
                         Out_BillItem_Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                         Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                         Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                        OutStockID = CmbStock.SelectedValue.ToString();
+                        OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                         ReduceStock(Out_BillItem_Product_ID, OutStockID, Out_BillItem_Count, Out_BillItem_Price);
                     }
                 }

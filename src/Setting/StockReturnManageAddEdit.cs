@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.Windows.Forms;
 using PropertyMS.DAL;
@@ -392,7 +393,7 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Return_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Return_BillItem_Amount = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(Product_ID, StockID, Return_BillItem_Amount, Return_BillItem_Price);
 
                 }
@@ -776,7 +777,7 @@ namespace PropertyMS.Setting
             {
                 string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                string StockID = CmbStock.SelectedValue.ToString();
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 if (Product_ID == "")
                 {
                     break;
@@ -847,7 +848,7 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Return_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Return_BillItem_Amount = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = CmbStock.SelectedValue.ToString();
+                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(Product_ID, StockID, Return_BillItem_Amount, Return_BillItem_Price);
                 }
                 

@@ -268,9 +268,13 @@ namespace PropertyMS.Tests
             string id = AppFixture.Scalar("select max(In_Bill_ID) from Stock_In_Bill").ToString();
             Assert.Contains(AppFixture.Scalar("select In_Bill_Code from Stock_In_Bill where In_Bill_ID=" + id), Ui.Get(() => ((DataTable)C<DataGridView>(page, "dtgv").DataSource).Rows.Cast<DataRow>().Select(r => r["单据编号"]).ToList()));
             var bill = Ui.Get(() => Dialog(page, new StockInManageAddEdit { FormType = "修改", EditID = id }));
-            var msgs = Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());
+            decimal branch = Num(code, "分仓");
+            Ui.Run(() => C<ComboBox>(bill, "CmbStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='分仓'")));
+            var msgs = Run(() => C<Button>(bill, "BtnApprovalNo").PerformClick());   // the bill's own warehouse, not the one now chosen
             Assert.Contains("去审成功!", msgs);
             Assert.Equal("10.00@5.00", Stock(code));
+            Assert.Equal(branch, Num(code, "分仓"));
+            Ui.Run(() => C<ComboBox>(bill, "CmbStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='总仓'")));
             Run(() => C<Button>(bill, "btnsave").PerformClick());   // after 去审 only 保存 is enabled; it approves again
             Ui.Run(() => bill.Close());
             Assert.Equal("30.00@7.00", Stock(code));
@@ -345,6 +349,12 @@ namespace PropertyMS.Tests
             Assert.Equal("BX-KC1", Ui.Get(() => C<TextBox>(view, "TxtRepairBillCode").Text));
             Assert.Equal(AppFixture.Scalar("select Usual_Repair_ID from U_Basic_Repair_Record where Usual_Repair_Code='BX-KC1'").ToString(), AppFixture.Scalar("select Usual_Repair_ID from Stock_Out_Bill where Out_Bill_ID=" + id).ToString());
             Ui.Run(() => view.Close());
+            // 去审 after another warehouse is chosen gives the stock back to the bill's own
+            var edit = Ui.Get(() => Dialog(page, new StockOutManageAddEdit { FormType = "修改", EditID = id }));
+            Ui.Run(() => C<ComboBox>(edit, "CmbStock").SelectedValue = Convert.ToInt32(AppFixture.Scalar("select Stock_ID from Stock_Stock where Stock_Name='分仓'")));
+            Assert.Contains("去审成功!", Run(() => C<Button>(edit, "BtnApprovalNo").PerformClick()));
+            Ui.Run(() => edit.Close());
+            Assert.Equal(before, Num(code));
         }
 
         [Fact]
