@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
@@ -242,15 +243,18 @@ namespace PropertyMS.Setting
                             // Deposit_Account_ID=0 and Contact_ID=0.
                             sqlstr = sqlstr + ", " + SqlNumber(dataGridView1.Rows[i].Cells["单价"].Value.ToString()) + ", " + SqlNumber(dataGridView1.Rows[i].Cells["应收金额"].Value.ToString()) + ", " + SqlNumber(dataGridView1.Rows[i].Cells["结算金额"].Value.ToString()) + "," + SqlNumber(dataGridView1.Rows[i].Cells["结算金额"].Value.ToString()) + ", 1, 0, 0, 1, 0, 0,0," + chargeRecordId + ", '" + SqlText(Main.UserName) + "', CONVERT(varchar(100), GETDATE(), 120))";
 
-                            int temp = SQLHelper.Getcmd(sqlstr);
-                            // Only exactly one affected row counts as success; any other result is
-                            // reported under 其他错误.
+                            int temp = 0;
+                            try { temp = SQLHelper.Getcmd(sqlstr); } catch { }
+                            // Only exactly one affected row counts as success; any other result or
+                            // a failed insert is reported under 其他错误, and the charge record
+                            // written for the row is removed again.
                             if (temp == 1)
                             {
                                 okev++;
                             }
                             else
                             {
+                                SQLHelper.GetDatatable("delete from E_Fee_Charge_Record where Charge_Record_ID=@ID", new SqlParameter("@ID", chargeRecordId));
                                 eefe++;
                                 // These row lists start with a comma (",3,7"), while the
                                 // validation lists end with one ("3,7,").

@@ -97,6 +97,38 @@ namespace PropertyMS.Tests
         }
 
         [Fact]
+        public void DepositImport_ARowBecomesAChargeRecordHoldingItsReceivable()
+        {
+            int room = ReportTests.Room("押金导入");
+            AppFixture.Query("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Item_Status) values(" + Main.CommunityID + ",5,'导入装修押金',1)");
+            var page = Ui.OpenPage(app.Main, "ImportDataManage", "初始数据导入");
+            var shown = Ui.Begin(() => Ui.Find<Button>(page, "BtnDepositImport").PerformClick(), e => { });
+            Form dlg = null;
+            for (int i = 0; i < 200 && dlg == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                dlg = Ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "DepositImport" && f.Visible));
+            }
+            Assert.NotNull(dlg);
+            try
+            {
+                string sheet = Path.Combine(dir, "押金.xls");
+                WriteBook(sheet, new[] { "楼座", "单元", "房间", "费用名称", "账务月份", "单价", "应收金额", "折扣", "优惠", "结算金额", "收款方式", "收费日期" },
+                    new[] { "押金导入座", "押金导入单元", "押金导入-101", "导入装修押金", "2026-03", "2000", "2000", "", "", "2000", "现金", "2026-03-05" });
+                Assert.Empty(Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorCheck").PerformClick(), Dialogs.FileDialog(sheet)));
+                var msgs = Dialogs.Run(() => Ui.Find<Button>(dlg, "BtnFloorInport").PerformClick(), Dialogs.FileDialog(""));
+                Assert.StartsWith("导入完成！\n共 1 条。\n成功 1 条。", Assert.Single(msgs));
+                var r = AppFixture.Query("select R.Amount_Money,A.Fee_Amount,A.Account_Month from E_Fee_Charge_Record R,E_Fee_Accounts_Receivable A where A.Charge_Record_ID=R.Charge_Record_ID and R.Room_ID=" + room).Rows.Cast<DataRow>().Single();
+                Assert.Equal("2000|2000|2026-03", Convert.ToDecimal(r[0]).ToString("0") + "|" + Convert.ToDecimal(r[1]).ToString("0") + "|" + r[2]);
+            }
+            finally
+            {
+                Ui.Run(() => dlg.Close());
+                shown.AsyncWaitHandle.WaitOne(10000);
+            }
+        }
+
+        [Fact]
         public void HotMeterExportHoldsTheSheetAndReadingsComeBackFromExcel()
         {
             string c = Main.CommunityID;
