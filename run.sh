@@ -23,12 +23,12 @@ case "${1:-}" in
     cp "$NUGET"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin/"
     # Mono may crash or hang in a GDI+ finalizer after the runner has written its results, so the results
     # decide: once they are complete, the run gets a few seconds to end before it is stopped; a run that
-    # crashes or hangs before that (Mono's native GDI+ errors) leaves none and gets one more try
+    # crashes or hangs before that (Mono's native GDI+ errors; a hung run is stopped after 5 minutes) leaves none and gets one more try
     run_tests() {
       rm -f "$bin/results.xml"
       # a home of its own: Mono's file dialog remembers its last folder in ~/.mono and fails on one that is gone
       rm -rf "$bin/home"; mkdir -p "$bin/home"
-      HOME="$bin/home" timeout 1800 xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
+      HOME="$bin/home" timeout 300 xvfb-run -a mono "$bin/xunit.console.exe" "$bin/PropertyMS.Tests.dll" -noappdomain -parallel none -xml "$bin/results.xml" "$@" &
       local runner=$!
       while kill -0 $runner 2>/dev/null && ! grep -qs '</assemblies>' "$bin/results.xml"; do sleep 2; done
       for _ in $(seq 5); do kill -0 $runner 2>/dev/null || break; sleep 1; done
