@@ -364,6 +364,8 @@ namespace PropertyMS.Setting
         {
             if (SetBillApproval(EditID))
             {
+                string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
+                string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -373,9 +375,7 @@ namespace PropertyMS.Setting
                     string ProductID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string PNum = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(ProductID, OutStock, PNum, PriceNum);
-                    string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(ProductID, InStock, PNum, PriceNum);
                 }
                 MessageBox.Show("审核成功!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -771,6 +771,8 @@ namespace PropertyMS.Setting
         {
             if (SetBillApprovalNo(EditID))
             {
+                string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
+                string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -781,10 +783,8 @@ namespace PropertyMS.Setting
                     string PriceNum = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string PNum = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
 
-                    string InStock = SQLHelper.ExcuteScalar("select Allot_Bill_InStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(ProductID, InStock, PNum, PriceNum);
 
-                    string OutStock = SQLHelper.ExcuteScalar("select Allot_Bill_OutStockID from Stock_Allot_Bill where Allot_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(ProductID, OutStock, PNum, PriceNum);
                 }
                 btnsave.Enabled = true;

@@ -396,6 +396,7 @@ namespace PropertyMS.Setting
         {
             if (SetBillApproval(EditID))
             {
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -405,7 +406,6 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(Product_ID, StockID, Out_BillItem_Count, Out_BillItem_Price);
                 }
                 MessageBox.Show("审核成功!", "消息提示",
@@ -852,6 +852,7 @@ namespace PropertyMS.Setting
         {
             if (SetBillApprovalNo(EditID))
             {
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -861,7 +862,6 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Borrow_Bill where Borrow_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(Product_ID, StockID, Out_BillItem_Count, Out_BillItem_Price);
                 }
                 btnsave.Enabled = true;

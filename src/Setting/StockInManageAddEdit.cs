@@ -384,6 +384,7 @@ namespace PropertyMS.Setting
             InitForm.AddLog("商品入库单", "审核");
             if (SetBillApproval(EditID))
             {
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -393,7 +394,6 @@ namespace PropertyMS.Setting
                     string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(PID, StockID, Count, Price);
                 }
                 MessageBox.Show("审核成功!", "消息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -710,11 +710,11 @@ namespace PropertyMS.Setting
         {
             InitForm.AddLog("商品入库单", "去审");
             string result = "";
+            string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
             for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
             {
                 string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 if (PID == "")
                 {
                     break;
@@ -774,6 +774,7 @@ namespace PropertyMS.Setting
         {
             if (SetBillApprovalNo(EditID))
             {
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -783,7 +784,6 @@ namespace PropertyMS.Setting
                     string PID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_In_Bill where In_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(PID, StockID, Count, Price);         
                 }
                 btnsave.Enabled = true;

@@ -604,6 +604,7 @@ namespace PropertyMS.Setting
             if (SetBillApproval(EditID) == true)
             {
                 //库存增减  
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -616,7 +617,6 @@ namespace PropertyMS.Setting
                     string Inventory_BillItem_ActualAmount = dataGridViewButton1.Rows[i].Cells[12].Value.ToString();
                     string Inventory_BillItem_DifferenceAccount = dataGridViewButton1.Rows[i].Cells[13].Value.ToString();
                     string Inventory_BillItem_DifferenceMoney = dataGridViewButton1.Rows[i].Cells[14].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     if (Convert.ToDecimal(Inventory_BillItem_DifferenceAccount) != 0)
                     {
                         UpdateStock(Product_ID, StockID, Inventory_BillItem_ProductPrice, Inventory_BillItem_SystemAmount, Inventory_BillItem_ActualAmount, Inventory_BillItem_DifferenceMoney);
@@ -771,6 +771,7 @@ namespace PropertyMS.Setting
             if (SetBillApprovalNo(EditID) == true)
             {
                 //库存增减  
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -783,7 +784,6 @@ namespace PropertyMS.Setting
                     string Inventory_BillItem_ActualAmount = dataGridViewButton1.Rows[i].Cells[12].Value.ToString();
                     string Inventory_BillItem_DifferenceAccount = dataGridViewButton1.Rows[i].Cells[13].Value.ToString();
                     string Inventory_BillItem_DifferenceMoney = dataGridViewButton1.Rows[i].Cells[14].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Inventory_Bill where Inventory_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
 
                     if (Convert.ToDecimal(Inventory_BillItem_DifferenceAccount) != 0)
                     {

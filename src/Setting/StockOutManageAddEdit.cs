@@ -427,6 +427,7 @@ namespace PropertyMS.Setting
         {
             if (SetBillApproval(EditID))
             {
+                string OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -435,11 +436,10 @@ namespace PropertyMS.Setting
                     }
                     else
                     {
-                        string Out_BillItem_Product_ID, Out_BillItem_Count, Out_BillItem_Price, OutStockID;
+                        string Out_BillItem_Product_ID, Out_BillItem_Count, Out_BillItem_Price;
                         Out_BillItem_Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                         Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                         Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                        OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                         UpdateStock(Out_BillItem_Product_ID, OutStockID, Out_BillItem_Count, Out_BillItem_Price);
                     }
                 }
@@ -829,6 +829,7 @@ namespace PropertyMS.Setting
         {            
             if (SetBillApprovalNo(EditID))
             {
+                string OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -837,11 +838,10 @@ namespace PropertyMS.Setting
                     }
                     else
                     {
-                        string Out_BillItem_Product_ID, Out_BillItem_Count, Out_BillItem_Price, OutStockID;
+                        string Out_BillItem_Product_ID, Out_BillItem_Count, Out_BillItem_Price;
                         Out_BillItem_Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                         Out_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                         Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                        OutStockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Out_Bill where Out_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                         ReduceStock(Out_BillItem_Product_ID, OutStockID, Out_BillItem_Count, Out_BillItem_Price);
                     }
                 }

@@ -384,6 +384,7 @@ namespace PropertyMS.Setting
             if (SetBillApproval(EditID))
             {
 
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -393,7 +394,6 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Return_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Return_BillItem_Amount = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     UpdateStock(Product_ID, StockID, Return_BillItem_Amount, Return_BillItem_Price);
 
                 }
@@ -773,11 +773,11 @@ namespace PropertyMS.Setting
         {
             InitForm.AddLog("归还单", "去审");
             string Aflag = "";
+            string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
             for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
             {
                 string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                 string Out_BillItem_Count = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 if (Product_ID == "")
                 {
                     break;
@@ -839,6 +839,7 @@ namespace PropertyMS.Setting
             if (SetBillApprovalNo(EditID))
             {
 
+                string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                 for (int i = 0; i < dataGridViewButton1.Rows.Count; i++)
                 {
                     if (dataGridViewButton1.Rows[i].Cells[1].Value.ToString() == "")
@@ -848,7 +849,6 @@ namespace PropertyMS.Setting
                     string Product_ID = dataGridViewButton1.Rows[i].Cells[1].Value.ToString();
                     string Return_BillItem_Price = dataGridViewButton1.Rows[i].Cells[9].Value.ToString();
                     string Return_BillItem_Amount = dataGridViewButton1.Rows[i].Cells[10].Value.ToString();
-                    string StockID = SQLHelper.ExcuteScalar("select Stock_ID from Stock_Return_Bill where Return_Bill_ID=@ID", new SqlParameter("@ID", EditID)).ToString();
                     ReduceStock(Product_ID, StockID, Return_BillItem_Amount, Return_BillItem_Price);
                 }
                 
