@@ -51,19 +51,26 @@ namespace PropertyMS.Tests
             return rows;
         }
 
+        /// <summary>Clicks an import button of ImportDataManage, which shows its dialog modally, and returns the open dialog.</summary>
+        private static (Form dlg, IAsyncResult shown) OpenImport(Form page, string button, string name)
+        {
+            var shown = Ui.Begin(() => Ui.Find<Button>(page, button).PerformClick(), e => { });
+            Form dlg = null;
+            for (int i = 0; i < 200 && dlg == null; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                dlg = Ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == name && f.Visible));
+            }
+            Assert.NotNull(dlg);
+            return (dlg, shown);
+        }
+
         [Fact]
         public void FloorImport_TemplateThenGoodRowsInAndBadRowRefused()
         {
             var page = Ui.OpenPage(app.Main, "ImportDataManage", "初始数据导入");
             // ImportDataManage shows the import dialog modally; the test drives it while it is open.
-            var shown = Ui.Begin(() => Ui.Find<Button>(page, "BtnFloorImport").PerformClick(), e => { });
-            Form dlg = null;
-            for (int i = 0; i < 200 && dlg == null; i++)
-            {
-                System.Threading.Thread.Sleep(50);
-                dlg = Ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "FloorImport" && f.Visible));
-            }
-            Assert.NotNull(dlg);
+            var (dlg, shown) = OpenImport(page, "BtnFloorImport", "FloorImport");
             try
             {
                 string template = Path.Combine(dir, "楼座模板.xls");
@@ -102,14 +109,7 @@ namespace PropertyMS.Tests
             int room = ReportTests.Room("押金导入");
             AppFixture.Query("insert into E_Basic_Charging_Item(Community_ID,Charging_Type_ID,Charging_Item_Name,Charging_Item_Status) values(" + Main.CommunityID + ",5,'导入装修押金',1)");
             var page = Ui.OpenPage(app.Main, "ImportDataManage", "初始数据导入");
-            var shown = Ui.Begin(() => Ui.Find<Button>(page, "BtnDepositImport").PerformClick(), e => { });
-            Form dlg = null;
-            for (int i = 0; i < 200 && dlg == null; i++)
-            {
-                System.Threading.Thread.Sleep(50);
-                dlg = Ui.Get(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "DepositImport" && f.Visible));
-            }
-            Assert.NotNull(dlg);
+            var (dlg, shown) = OpenImport(page, "BtnDepositImport", "DepositImport");
             try
             {
                 string sheet = Path.Combine(dir, "押金.xls");
